@@ -1,0 +1,9 @@
+using System;
+
+namespace CatLanguage.LanguageEvent
+{
+    /// <summary>
+    /// Plain callback shape; EventArgs here carries no data.
+    /// </summary>
+    public delegate void CallbackEventHandler(object source, EventArgs e);
+}
