@@ -46,5 +46,15 @@ namespace Rentadex.Bellelor.ExceptionManagement
         {
             return exception.GetFullExceptionMessage(0);
         }
+
+        /// <summary>
+        /// As GetFullExceptionMessage, with the stack trace of the outer exception appended when
+        /// asked for.
+        /// </summary>
+        public static string GetFullExceptionMessage(this Exception exception, bool includeStackTrace)
+        {
+            var message = exception.GetFullExceptionMessage(0);
+            return includeStackTrace && exception != null ? message + Environment.NewLine + exception.StackTrace : message;
+        }
     }
 }
