@@ -106,6 +106,7 @@ namespace CatCommon
                     FolderType.Certificates => settings.CertificatePdfsDataDirectory,
                     FolderType.SerializedLogRecords => settings.SerializedLogRecordsDataDirectory,
                     FolderType.ErrorLogs => settings.ErrorLogsDataDirectory,
+                    FolderType.Export => settings.ExportFilesDataDirectory,
                     _ => throw new EnumValueNotSupportedException(folderType)
                 };
         }
@@ -142,6 +143,7 @@ namespace CatCommon
                     FolderType.CertificateResources => settings.CertificateResourcesFolderName,
                     FolderType.Certificates => settings.ElectronicCertificatesFolderName,
                     FolderType.SerializedLogRecords => settings.SerializedDataFolderName,
+                    FolderType.Export => settings.ExportFolderName,
                     _ => throw new EnumValueNotSupportedException(folderType)
                 };
         }
@@ -204,7 +206,10 @@ namespace CatCommon
             SerializedLogRecords,
 
             /// <summary>Indicates that the folder type is holding the error logs.</summary>
-            ErrorLogs
+            ErrorLogs,
+
+            /// <summary>Indicates that the folder type is holding the export and import files.</summary>
+            Export
         }
 
         /// <summary>Specifies the different file types.</summary>

@@ -5,6 +5,7 @@ namespace CatCommon
     using System.Windows.Forms;
     using Properties;
     using Rentadex.Bellelor.Assemblies;
+    using CanBeNullAttribute = JetBrains.Annotations.CanBeNullAttribute;
 
     /// <summary>Stores the information on the firmware package.</summary>
     /// <remarks>This structure represents the most recent release date of the firmware package.</remarks>

@@ -731,7 +731,7 @@ namespace CatManager
     {
       try
       {
-        DirectoryInfo directoryInfo = new DirectoryInfo(FileManagement.GetFolderPath(FileManagement.FolderType.LocalApplicationDataTemp));
+        DirectoryInfo directoryInfo = new DirectoryInfo(FileManagement.GetFolderPath(FileManagement.FolderType.Certificates));
 
         // Delete the temp files
         FileInfo[] fileInfos = directoryInfo.GetFiles("~t*.html");

@@ -173,7 +173,7 @@ namespace CatDataCollector.DataCollectionData
         {
             try
             {
-                string szFile = System.IO.Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.data), "DataCollection.xml");
+                string szFile = System.IO.Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData), "DataCollection.xml");
 
                 if (!File.Exists(szFile))
                 {
@@ -240,7 +240,7 @@ namespace CatDataCollector.DataCollectionData
 
                 System.Xml.XmlDocument pDoc = new System.Xml.XmlDocument();
 
-                string szFile = System.IO.Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.data), "DataCollection.xml");
+                string szFile = System.IO.Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData), "DataCollection.xml");
 
                 pDoc.Load(szFile);
 

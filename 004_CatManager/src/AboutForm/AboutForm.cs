@@ -105,7 +105,7 @@ namespace CatManager.AboutForm
         {
             try
             {
-                string exePath = FileManagement.GetFolderPath(FileManagement.FolderType.ExecutionFolder);
+                string exePath = FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData);
                 IEnumerable<string> files;
 
                 // A failure listing the files ends the method before any row is added, including
@@ -172,7 +172,7 @@ namespace CatManager.AboutForm
                 // The path is <execution folder>\Languages\<current language>\CatManagerEULA.pdf,
                 // so each language needs its own copy.
                 string szEulaFilePath = Path.Combine(
-                    FileManagement.GetFolderPath(FileManagement.FolderType.ExecutionFolder),
+                    FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData),
                     "Languages",
                     LanguageData.LanguageData.Instance.CurrentLanguage,
                     "CatManagerEULA.pdf");

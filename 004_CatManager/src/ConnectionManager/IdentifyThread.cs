@@ -667,7 +667,7 @@ namespace CatManager.ConnectionManager
                 CatManager.SystemMessageData.SytemMessageData.Instance.Text( szMessage, CatManager.SystemMessageData.SytemMessageData.Message.Information );
 
                 // The search Path
-                string szApplicationPath = CatCommon.FileManagement.GetFolderPath( CatCommon.FileManagement.FolderType.Applications );
+                string szApplicationPath = CatCommon.FileManagement.GetFolderPath( CatCommon.FileManagement.FolderType.OtherProgramData );
 
                 // Get the available software version.
                 System.Collections.Generic.IEnumerable<string> versionXmlFilePaths;

@@ -135,7 +135,7 @@ namespace CatManager.DataImportForm
                 mParentNode.ForeColor = Color.Blue;
                 mDataTreeView.Nodes.Add(mParentNode);
 
-                string dirPath = FileManagement.GetFolderPath(FileManagement.FolderType.UnitData);
+                string dirPath = FileManagement.GetFolderPath(FileManagement.FolderType.Export);
                 string[] subDirectoryEntries;
                 try
                 {
@@ -461,7 +461,7 @@ namespace CatManager.DataImportForm
             try
             {
                 int nCount = 0;
-                string[] subDirectoryEntries = Directory.GetDirectories(FileManagement.GetFolderPath(FileManagement.FolderType.UnitData));
+                string[] subDirectoryEntries = Directory.GetDirectories(FileManagement.GetFolderPath(FileManagement.FolderType.Export));
                 foreach (string subdirectory in subDirectoryEntries)
                 {
                     string serialNumber = Path.GetFileName(subdirectory);

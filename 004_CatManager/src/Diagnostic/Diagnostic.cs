@@ -45,7 +45,7 @@ namespace CatManager.Diagnostic
                 msg = msg + LanguageData.Instance.GetTagFromName("Diagnostic.Run.Locale", "Locale ") + CultureInfo.CurrentUICulture.Name + Environment.NewLine;
 
                 // Version repository based settings
-                IEnumerable<string> versionXmlFiles = VersionXmlFinder.EnumerateVersionXmlFiles(CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.CommonTools),true);
+                IEnumerable<string> versionXmlFiles = VersionXmlFinder.EnumerateVersionXmlFiles(CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData),true);
                 // The entry assembly is always listed first, followed by one line per version XML
                 // file found under the common tools folder.
                 foreach(CatCommon.CommonData.SoftwareVersion version in new []{new CatCommon.CommonData.SoftwareVersion(Assembly.GetEntryAssembly())}.Concat( versionXmlFiles.Select(file => new CatCommon.CommonData.SoftwareVersion(file))))

@@ -60,7 +60,7 @@ namespace CatManager.FirmwareMessage
                 UInt32 iNumberBytesSent2 = 0;
                 UInt32 iCRC2 = 0;
 
-                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.FtpFiles);
+                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
 
                 // Load app0 to Flash - used to also calculate CRC and No of 16-bit words
@@ -206,7 +206,7 @@ namespace CatManager.FirmwareMessage
             int iRet = 0;
             try
             {
-                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.FtpFiles);
+                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
 
                 // Calculate CRC and No of 16-bit words of app0

@@ -102,7 +102,7 @@ namespace CatManager.FirmwareMessage
                 uint app2_No16BitWords_Read = 0;
 
                 //-- Get the file names
-                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.Firmware);
+                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
                 string szApp0 = string.Format("{0}\\{1}\\app0.bin", szFolder, szProductType);
 
@@ -359,7 +359,7 @@ namespace CatManager.FirmwareMessage
             {
                 //-- Erase the sector....
 
-                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.Firmware);
+                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
                 string szApp0 = string.Format("{0}\\{1}\\app0.bin", szFolder, szProductType);
 

@@ -626,7 +626,7 @@ namespace CatManager.FirmwareMessage
       sCRC = u16Crc.ToString("X");
       // The bt.crc text must equal the CRC in hex without leading zeros, ignoring case only, e.g.
       // CRC 0x0ABC must read "ABC" with no spaces or line break.
-      string crcFile = System.IO.File.ReadAllText(Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.BLE), ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware.ToString(), "bt.crc"));
+      string crcFile = System.IO.File.ReadAllText(Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData), ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware.ToString(), "bt.crc"));
       if (!crcFile.ToUpper().Equals(sCRC.ToUpper()))
       {
         Console.WriteLine("CRC {0} provided doesn't match CRC calculated {1}", sCRC, crcFile);

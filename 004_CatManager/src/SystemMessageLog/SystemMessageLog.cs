@@ -19,7 +19,7 @@ namespace CatManager.SystemMessageLog
         /// </summary>
         private SystemMessageLog()
         {
-            this.mszFile = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.CatFolder);
+            this.mszFile = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.ErrorLogs);
             if (!Directory.Exists(this.mszFile))
             {
                 try

@@ -430,7 +430,7 @@ namespace CatManager.UserAccountForm
                 // file name. Each language therefore needs its own copy of the file. The file is
                 // opened through the shell in its default viewer, and a missing file throws into
                 // the catch below.
-                prc.StartInfo = new ProcessStartInfo(Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.Data), "Languages", LanguageData.Instance.CurrentLanguage, Settings.Default.PrivacyPolicyProtectedDataFileFileName));
+                prc.StartInfo = new ProcessStartInfo(Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData), "Languages", LanguageData.Instance.CurrentLanguage, Settings.Default.PrivacyPolicyProtectedDataFileFileName));
                 prc.Start();
             }
             catch (Exception ex)

@@ -595,7 +595,7 @@ namespace CatManager.UserDetailsForm
 			try
 			{
 				Process privacyStatementFileProcess = new Process();
-				privacyStatementFileProcess.StartInfo = new ProcessStartInfo(Path.Combine(FileManagement.GetFolderPath( FileManagement.FolderType.INSTALLATION ),"Languages", LanguageData.Instance.CurrentLanguage,CatCommon.Properties.Settings.Default.PrivacyPolicyProtectedDataFileFileName));
+				privacyStatementFileProcess.StartInfo = new ProcessStartInfo(Path.Combine(FileManagement.GetFolderPath( FileManagement.FolderType.OtherProgramData ),"Languages", LanguageData.Instance.CurrentLanguage,CatCommon.Properties.Settings.Default.PrivacyPolicyProtectedDataFileFileName));
 				privacyStatementFileProcess.Start();
 			}
 			catch (Exception excep)

@@ -264,7 +264,7 @@ namespace CatManager.ValidationForm
 
                 mCalibrationSerialNumberToolStripComboBox.Items.Clear();
 
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Validation);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Certificates);
 
                 DirectoryInfo validations = new DirectoryInfo(szFolderPath);
 
@@ -494,7 +494,7 @@ namespace CatManager.ValidationForm
         {
             try
             {
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Validation);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Certificates);
 
                 // remove '/' from serial number
                 string szCatSerialNumber = szSerialNumber.Remove(2, 1);
@@ -597,7 +597,7 @@ namespace CatManager.ValidationForm
         {
             try
             {
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Validation);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Certificates);
 
                 // remove '/' from serial number
                 string szCatSerialNumber = szSerialNumber.Remove(2, 1);
@@ -644,7 +644,7 @@ namespace CatManager.ValidationForm
         {
             try
             {
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Validation);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Certificates);
 
                 // remove '/' from serial number
                 string szCatSerialNumber = szSerialNumber.Remove(2, 1);
@@ -1196,7 +1196,7 @@ namespace CatManager.ValidationForm
                 string szCatSerialNumber = mCalibrationSerialNumberToolStripComboBox.SelectedItem.ToString();
 
                 // VAL and CAL xml files sit in a folder named after the CAT
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Validation);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Certificates);
                 string szCatFolderPath = szFolderPath + "\\" + szCatSerialNumber.Remove(2, 1);
 
                 string[] fileArray;

@@ -340,7 +340,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                 szMessage = LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ConfigurationForm.ConfigurationUpgradeProcess.ReadingPCSoftwareVersion", "Reading PC Software Version");
                 SytemMessageData.Instance.Text(szMessage, SytemMessageData.Message.Information);
 
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.CatManager);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData);
 
                 string[] files;
                 try
@@ -396,7 +396,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                 szMessage = LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ConfigurationForm.ConfigurationUpgradeProcess.ReadingPCSoftwareVersion", "Reading PC Software Version");
                 SytemMessageData.Instance.Text(szMessage, SytemMessageData.Message.Information);
 
-                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.CatManager);
+                string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData);
 
                 string[] files;
                 try

@@ -95,7 +95,7 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
                 szMessage = LanguageData.Instance.GetTagFromName(typeof(SoftwareDownloadProcess).Namespace + ".ReadingPCSoftwareVersion", "Reading PC Software Version");
                 SytemMessageData.Instance.Text(szMessage, SytemMessageData.Message.Information);
 
-                String szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Version);
+                String szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData);
 
                 String[] files;
 
@@ -159,7 +159,7 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
                 szMessage = LanguageData.Instance.GetTagFromName(typeof(SoftwareDownloadProcess).Namespace + ".ReadingPCSoftwareVersion", "Reading PC Software Version");
                 SytemMessageData.Instance.Text(szMessage, SytemMessageData.Message.Information);
 
-                String szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Version);
+                String szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData);
 
                 String[] files;
 

@@ -42,7 +42,7 @@ namespace CatManager.ValidationForm.CalibrationData {
         /// </summary>
         public void WriteXML(string szSerialNumber, string szCustomer, string szCustomerAddress, DateTime dateTimeIssue, DateTime dateTimeExpiry) {
             try {
-                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.Utility);
+                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.Certificates);
                 // Slashes in the calibration date would act as path separators in the file name,
                 // so they become dashes. For example, 12/03/2021 becomes 12-03-2021.
                 string szCalibrationDate = this.FlashCalibrationData.CalibrationDate.Replace('/', '-');

@@ -144,7 +144,7 @@ namespace CatManager.ValidationForm.ValidationData
         {
             try
             {
-                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.eCatValidation);
+                string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.Certificates);
                 string szDate = IssueDate;
                 // '/' cannot appear in a Windows file name, so a date like dd/mm/yyyy becomes
                 // dd-mm-yyyy here.

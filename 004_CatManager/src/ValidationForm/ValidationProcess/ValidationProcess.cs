@@ -794,7 +794,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 szMessage = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.ValidationProcess.ReadingPCSoftwareVersion", "Reading PC Software Version");
                 SystemMessageData.SytemMessageData.Instance.Text(szMessage, SystemMessageData.SytemMessageData.Message.Information);
 
-                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.DOWNLOADS);
+                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
                 string[] szFiles;
                 try
@@ -855,7 +855,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 szMessage = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.ValidationProcess.ReadingPCSoftwareVersion", "Reading PC Software Version");
                 SystemMessageData.SytemMessageData.Instance.Text(szMessage, SystemMessageData.SytemMessageData.Message.Information);
 
-                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.DOWNLOADS);
+                string szFolderPath = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
                 string[] szFiles;
                 try
