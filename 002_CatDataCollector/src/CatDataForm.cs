@@ -1941,11 +1941,11 @@ namespace CatDataCollector
                             Utilities.ConvertUTCtoTZ(unitLog.LocatorData.DateRTC, unitLog.LocatorData.TimeRTC, szSystemTimeZone, ref outDate, ref outTime);
 
                             string szDateTimeString = outDate.ConvertDateToString(eDateFormat);
-                            // The filter uses the date as logged on the device, in MMDDYYYY form,
-                            // before any time-zone conversion, so selection.Dates must hold
-                            // strings in that same form. A reading whose converted date falls on
+                            // The filter uses the date as logged on the device, in DDMMYY form
+                            // (the form every writer of the selection stores), before any
+                            // time-zone conversion. A reading whose converted date falls on
                             // the neighbouring day is still kept or dropped by its logged date.
-                            if (!selection.Dates.Contains(unitLog.LocatorData.DateRTC.ConvertDateToString(DateFormat.MMDDYYYY)))
+                            if (!selection.Dates.Contains(unitLog.LocatorData.DateRTC.ConvertDateToString(DateFormat.DDMMYY)))
                             {
                                 continue;
                             }

@@ -1446,7 +1446,7 @@ namespace CatManager
         }
 
 
-        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == ConfigurationData.DataLogging.Eeprom)
+        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == ConfigurationData.DataLogging.ENABLED)
         {
           mDataLogForm.ClearToolStripButton.Enabled = (bWebStatus == true && bSuper == true);
           // The list view is disabled while it is filled. Transfer is offered only when at least
@@ -1499,10 +1499,10 @@ namespace CatManager
 
         switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType)
         {
-          case ConfigurationData.ProductType.C4:
+          case ConfigurationData.ProductType.CAT4BASIC:
           // Depth units other than meters select the "+" variant of each model name, for example
           // C4 in feet shows "C.A.T-4+".
-          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.Meters)
+          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.METRIC)
           {
               SytemMessageData.Instance.Text(szMessage + " : C.A.T-4", SytemMessageData.Message.Information);
           }
@@ -1512,8 +1512,8 @@ namespace CatManager
           }
           break;
 
-          case ConfigurationData.ProductType.C4D:
-          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.Meters)
+          case ConfigurationData.ProductType.CAT4LOGGING:
+          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.METRIC)
           {
             SytemMessageData.Instance.Text(szMessage + " : eC.A.T-4", SytemMessageData.Message.Information);
           }
@@ -1523,8 +1523,8 @@ namespace CatManager
           }
           break;
 
-        case ConfigurationData.ProductType.C42W :
-          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.Meters)
+        case ConfigurationData.ProductType.CAT4BT :
+          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.METRIC)
           {
             SytemMessageData.Instance.Text(szMessage + " : bC.A.T-4", SytemMessageData.Message.Information);
           }
@@ -1534,8 +1534,8 @@ namespace CatManager
           }
           break;
 
-        case ConfigurationData.ProductType.G4:
-          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.Meters)
+        case ConfigurationData.ProductType.CAT4GPSBT:
+          if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits == ConfigurationData.DepthUnits.METRIC)
           {
             SytemMessageData.Instance.Text(szMessage + " : gC.A.T-4", SytemMessageData.Message.Information);
           }
@@ -1560,12 +1560,12 @@ namespace CatManager
         switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.PowerFrequency)
         {
           // Values other than 50Hz and 60Hz print nothing.
-          case ConfigurationData.PowerFrequency.Power50Hz :
+          case ConfigurationData.PowerFrequency.FIFTYHZ :
             {
               SytemMessageData.Instance.Text(szMessage + " : 50Hz", SytemMessageData.Message.Information);
               break;
             }
-          case ConfigurationData.PowerFrequency.Power60Hz :
+          case ConfigurationData.PowerFrequency.SIXTYHZ :
             {
               SytemMessageData.Instance.Text(szMessage + " : 60Hz", SytemMessageData.Message.Information);
               break;
@@ -1588,10 +1588,10 @@ namespace CatManager
 
         switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.StrikeAlert)
         {
-          case ConfigurationData.StrikeAlert.Disabled:
+          case ConfigurationData.StrikeAlert.DISABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceUnavailableRef, SytemMessageData.Message.Information);
             break;
-          case ConfigurationData.StrikeAlert.Enabled:
+          case ConfigurationData.StrikeAlert.ENABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceAvailableRef, SytemMessageData.Message.Information);
             break;
         }
@@ -1603,10 +1603,10 @@ namespace CatManager
 
         switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.CalSafe)
         {
-          case ConfigurationData.CalSafe.Disabled:
+          case ConfigurationData.CalSafe.DISABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceUnavailableRef, SytemMessageData.Message.Information);
             break;
-          case ConfigurationData.CalSafe.Enabled:
+          case ConfigurationData.CalSafe.ENABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceAvailableRef, SytemMessageData.Message.Information);
             break;
         }
@@ -1618,10 +1618,10 @@ namespace CatManager
 
         switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.SwingWarning)
         {
-          case ConfigurationData.SwingWarning.Disabled:
+          case ConfigurationData.SwingWarning.DISABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceUnavailableRef, SytemMessageData.Message.Information);
             break;
-          case ConfigurationData.SwingWarning.Enabled:
+          case ConfigurationData.SwingWarning.ENABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceAvailableRef, SytemMessageData.Message.Information);
             break;
         }
@@ -1635,9 +1635,9 @@ namespace CatManager
         {
           // A disabled RTC Shutdown is deliberately not listed, unlike the other features, which
           // show Unavailable.
-          case ConfigurationData.RtcShutdown.Disabled:
+          case ConfigurationData.RtcShutdown.DISABLED:
             break;
-          case ConfigurationData.RtcShutdown.Enabled:
+          case ConfigurationData.RtcShutdown.ENABLED:
             SytemMessageData.Instance.Text(szMessage + " : " + stringResourceAvailableRef, SytemMessageData.Message.Information);
             break;
         }

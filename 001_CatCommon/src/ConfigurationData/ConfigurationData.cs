@@ -103,6 +103,7 @@ namespace CatCommon.ConfigurationData
 		/// The explicit offsets keep the schema at 4 bytes, Major then Minor, so it marshals inline
 		/// as one word of UnitConfiguration.
 		/// </summary>
+		[Serializable]
 		[StructLayout(LayoutKind.Explicit, Pack=1)]
 		public class Schema
 		{
@@ -116,6 +117,15 @@ namespace CatCommon.ConfigurationData
 			{
 				mMajor = major;
 				mMinor = minor;
+			}
+
+			/// <summary>
+			/// Takes a version packed as Major * 100 + Minor, e.g. 215 for 2.15.
+			/// </summary>
+			public Schema(ushort version)
+			{
+				mMajor = (ushort)(version / 100);
+				mMinor = (ushort)(version % 100);
 			}
 
 			public void Clear()

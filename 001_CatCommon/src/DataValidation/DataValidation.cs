@@ -32,7 +32,7 @@ namespace CatCommon.DataValidation
             return Int32.TryParse( szText, out var _);
         }
 
-        public static bool IsIntValid(string szText, string[] szValues)
+        public static bool IsIntValid(string szText, params string[] szValues)
         {
             bool bIsIntValid = false;
             foreach( string szValue in szValues)

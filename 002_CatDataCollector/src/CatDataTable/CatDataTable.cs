@@ -1,4 +1,3 @@
-using CatDataCollector.XMLSetup;
 using CatDataCollector.DataCollectionData;
 using System.Data;
 

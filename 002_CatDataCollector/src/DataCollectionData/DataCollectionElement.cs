@@ -1,10 +1,7 @@
 namespace CatDataCollector.DataCollectionData
 {
     using CatCommon.CommonData;
-    using CatCommon.CatReaderPort;
     using CatCommon.ExceptionLog;
-    using CatCommon.RENTADEXSensorData;
-    using CatCommon.RENTADEXSensorData.RENTADEXHeading;
     using System;
     using System.Diagnostics;
     using System.Windows.Forms;

@@ -2,10 +2,8 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
-using CatCommon.DataCollectionControls.ColumnChart;
 using CatCommon.ExceptionLog;
 using CatCommon.LanguageData;
-using CatCommon.Parameters;
 using CatCommon.Utilities;
 
 using CatDataCollector.CatDataEvent;

@@ -12,7 +12,7 @@ using CatCommon.ExceptionLog;
 using CatCommon.Utilities;
 
 using CatLanguage.LanguageEvent;
-using CatLanguage.PleaseWaitForm;
+using CatCommon.PleaseWaitForm;
 using CatLanguage.CreateDataTableProcess;
 using CatLanguage.CreateLevel2FilterProcess;
 using CatLanguage.CellEditorForm;
@@ -21,8 +21,6 @@ using CatLanguage.FindForm;
 
 using CatCommon.LanguageData;
 
-using Rentadex.Bellelor.Assemblies;
-using Rentadex.Bellelor.Configuration;
 
 
 #endregion Using Directives

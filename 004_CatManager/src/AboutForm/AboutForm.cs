@@ -69,7 +69,7 @@ namespace CatManager.AboutForm
                     "CatManager.AboutForm.DateHdr.Text", "Date");
                 mDescriptionHdr.Text = LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.DescriptionHdr.Text", "Description");
-                mCopyrightLabel.Text = CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText();
+                mCopyrightLabel.Text = CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText(CatCommon.AssemblyManager.CopyrightTextGenerator.CopyrightFormat.Block);
 
                 // One local is reused for all three tooltips.
                 string mszToolTipText = LanguageData.LanguageData.Instance.GetTagFromName(

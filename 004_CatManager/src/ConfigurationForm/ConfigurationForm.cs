@@ -202,9 +202,9 @@ namespace CatManager.ConfigurationForm
                 // comparing this Value with the device setting, and the selection handler casts it
                 // back. The captions are read only here, so SetLanguages does not relabel these
                 // items.
-                mUnitsComboBox.Items.Add(new ComboBoxOptionItem(mUnitsNoneText, (int)CatCommon.ConfigurationData.ConfigurationData.DepthUnits.None));
-                mUnitsComboBox.Items.Add(new ComboBoxOptionItem(mUnitsImperialText, (int)CatCommon.ConfigurationData.ConfigurationData.DepthUnits.Imperial));
-                mUnitsComboBox.Items.Add(new ComboBoxOptionItem(mUnitsMetricText, (int)CatCommon.ConfigurationData.ConfigurationData.DepthUnits.Metric));
+                mUnitsComboBox.Items.Add(new ComboBoxOptionItem(mUnitsNoneText, (int)CatCommon.ConfigurationData.ConfigurationData.DepthUnits.NONE));
+                mUnitsComboBox.Items.Add(new ComboBoxOptionItem(mUnitsImperialText, (int)CatCommon.ConfigurationData.ConfigurationData.DepthUnits.IMPERIAL));
+                mUnitsComboBox.Items.Add(new ComboBoxOptionItem(mUnitsMetricText, (int)CatCommon.ConfigurationData.ConfigurationData.DepthUnits.METRIC));
 
                 // This runs after the combo items exist but does not touch them.
                 SetLanguages(this, new EventArgs());
@@ -450,14 +450,14 @@ namespace CatManager.ConfigurationForm
                 // Device Details
                 //
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Tiger)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT)
                 {
                     // Only Tiger turns GPS reset on here, and nothing in this method turns it off
                     // again.
                     mGpsResetToolStripButton.Enabled = true;
                 }
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.StrikeAlert == CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.Available)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.StrikeAlert == CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.ENABLED)
                 {
                     mStrikeAlertEnabledPanel.Enabled = true;
 
@@ -465,7 +465,7 @@ namespace CatManager.ConfigurationForm
 
                     // StrikeAlert uses Available/Unavailable as its on/off setting instead of
                     // Enabled/Disabled, matching the two StrikeAlert radio handlers.
-                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert == CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.Available)
+                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert == CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.ENABLED)
                     {
                         mStrikeAlertEnabledRadioButton.Checked = true;
                     }
@@ -479,11 +479,11 @@ namespace CatManager.ConfigurationForm
                     mStrikeAlertEnabledPanel.Enabled = false;
                     mStrikeAlertLabel.Enabled = false;
                     // Checking No raises the disabled handler, which stores
-                    // StrikeAlert.Unavailable.
+                    // StrikeAlert.DISABLED.
                     mStrikeAlertDisabledRadioButton.Checked = true;
                 }
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits != CatCommon.ConfigurationData.ConfigurationData.DepthUnits.None)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DepthUnits != CatCommon.ConfigurationData.ConfigurationData.DepthUnits.NONE)
                 {
                     mUnitsComboBox.Enabled = true;
 
@@ -523,11 +523,11 @@ namespace CatManager.ConfigurationForm
                 // Configuration
                 //
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.CalSafe == CatCommon.ConfigurationData.ConfigurationData.CalSafe.Available)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.CalSafe == CatCommon.ConfigurationData.ConfigurationData.CalSafe.ENABLED)
                 {
                     mCalibrationTableLayoutPanel.Enabled = true;
 
-                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.CalSafe == CatCommon.ConfigurationData.ConfigurationData.CalSafe.Enabled)
+                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.CalSafe == CatCommon.ConfigurationData.ConfigurationData.CalSafe.ENABLED)
                     {
                         mCalSafeEnabledRadioButton.Checked = true;
                     }
@@ -542,13 +542,13 @@ namespace CatManager.ConfigurationForm
                     mCalSafeDisabledRadioButton.Checked = true;
                 }
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.SwingWarning == CatCommon.ConfigurationData.ConfigurationData.SwingWarning.Available)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.SwingWarning == CatCommon.ConfigurationData.ConfigurationData.SwingWarning.ENABLED)
                 {
                     mSwingWarningEnabledPanel.Enabled = true;
 
                     mSwingWarningLabel.Enabled = true;
 
-                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.SwingWarning == CatCommon.ConfigurationData.ConfigurationData.SwingWarning.Enabled)
+                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.SwingWarning == CatCommon.ConfigurationData.ConfigurationData.SwingWarning.ENABLED)
                     {
                         mSwingWarningEnabledRadioButton.Checked = true;
                     }
@@ -564,13 +564,13 @@ namespace CatManager.ConfigurationForm
                     mSwingWarningDisabledRadioButton.Checked = true;
                 }
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth == CatCommon.ConfigurationData.ConfigurationData.Bluetooth.Available)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth == CatCommon.ConfigurationData.ConfigurationData.Bluetooth.ENABLED)
                 {
                     mBluetoothEnabledPanel.Enabled = true;
 
                     mBluetoothLabel.Enabled = true;
 
-                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.Bluetooth == CatCommon.ConfigurationData.ConfigurationData.Bluetooth.Enabled)
+                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.Bluetooth == CatCommon.ConfigurationData.ConfigurationData.Bluetooth.ENABLED)
                     {
                         mBluetoothEnabledRadioButton.Checked = true;
                     }
@@ -586,13 +586,13 @@ namespace CatManager.ConfigurationForm
                     mBluetoothDisabledRadioButton.Checked = true;
                 }
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS == CatCommon.ConfigurationData.ConfigurationData.GPS.Available)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS == CatCommon.ConfigurationData.ConfigurationData.GPS.ENABLED)
                 {
                     mGpsEnabledPanel.Enabled = true;
 
                     mGpsEnabledLabel.Enabled = true;
 
-                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.GPS == CatCommon.ConfigurationData.ConfigurationData.GPS.Enabled)
+                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.GPS == CatCommon.ConfigurationData.ConfigurationData.GPS.ENABLED)
                     {
                         mGpsEnabledRadioButton.Checked = true;
                     }
@@ -629,7 +629,7 @@ namespace CatManager.ConfigurationForm
                 // record.
                 bool bShutdownSupported = false;
 
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware == CatCommon.ConfigurationData.ConfigurationData.Hardware.Cat5)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware == CatCommon.ConfigurationData.ConfigurationData.Hardware.C6748)
                 {
                     bShutdownSupported = true;
                 }
@@ -658,19 +658,19 @@ namespace CatManager.ConfigurationForm
 
                 // RTC shutdown controls are offered on Cat85 only when the version check passed,
                 // and always on SuperCat1 and Tiger.
-                if (((ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat85) && (bShutdownSupported))
-               || (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.SuperCat1)
-               || (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Tiger))
+                if (((ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4LOGGING) && (bShutdownSupported))
+               || (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4BT)
+               || (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT))
                 {
                     mRtcShutdownEnabledPanel.Enabled = true;
-                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown == CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.Available)
+                    if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown == CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.ENABLED)
                     {
                         mRtcShutdownEnabledRadioButton.Enabled = true;
                         mRtcShutdownDisabledRadioButton.Enabled = true;
 
                         mRtcShutdownLabel.Enabled = true;
 
-                        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.RtcShutdown == CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.Enabled)
+                        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.RtcShutdown == CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.ENABLED)
                         {
                             mRtcShutdownEnabledRadioButton.Checked = true;
                         }
@@ -695,7 +695,7 @@ namespace CatManager.ConfigurationForm
                 }
                 else
                 {
-                    // Checking No raises the disabled handler, which stores RtcShutdown.Disabled.
+                    // Checking No raises the disabled handler, which stores RtcShutdown.DISABLED.
                     mRtcShutdownDisabledRadioButton.Checked = true;
 
                     mRtcShutdownEnabledPanel.Enabled = false;
@@ -1026,7 +1026,7 @@ namespace CatManager.ConfigurationForm
                 // Yes/No pair writes only when its own button becomes checked.
                 if (mStrikeAlertEnabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert = CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.Available;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert = CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.ENABLED;
                 }
             }
             catch (Exception ex)
@@ -1041,7 +1041,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mStrikeAlertDisabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert = CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.Unavailable;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert = CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.DISABLED;
                 }
             }
             catch (Exception ex)
@@ -1072,7 +1072,7 @@ namespace CatManager.ConfigurationForm
                 // The due-date slider is editable only while CALSafe is on.
                 if (mCalSafeEnabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.CalSafe = CatCommon.ConfigurationData.ConfigurationData.CalSafe.Enabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.CalSafe = CatCommon.ConfigurationData.ConfigurationData.CalSafe.ENABLED;
                     mCalSafeTrackBar.Enabled = true;
                 }
             }
@@ -1088,7 +1088,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mCalSafeDisabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.CalSafe = CatCommon.ConfigurationData.ConfigurationData.CalSafe.Disabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.CalSafe = CatCommon.ConfigurationData.ConfigurationData.CalSafe.DISABLED;
                     mCalSafeTrackBar.Enabled = false;
                 }
             }
@@ -1104,7 +1104,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mSwingWarningEnabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.SwingWarning = CatCommon.ConfigurationData.ConfigurationData.SwingWarning.Enabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.SwingWarning = CatCommon.ConfigurationData.ConfigurationData.SwingWarning.ENABLED;
                 }
             }
             catch (Exception ex)
@@ -1119,7 +1119,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mSwingWarningDisabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.SwingWarning = CatCommon.ConfigurationData.ConfigurationData.SwingWarning.Disabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.SwingWarning = CatCommon.ConfigurationData.ConfigurationData.SwingWarning.DISABLED;
                 }
             }
             catch (Exception ex)
@@ -1134,7 +1134,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mBluetoothEnabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.Enabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.ENABLED;
                 }
             }
             catch (Exception ex)
@@ -1149,7 +1149,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mBluetoothDisabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.Disabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.DISABLED;
                 }
             }
             catch (Exception ex)
@@ -1165,7 +1165,7 @@ namespace CatManager.ConfigurationForm
                 // The lock-seek, remain-on and SBAS controls follow this switch.
                 if (mGpsEnabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.GPS = CatCommon.ConfigurationData.ConfigurationData.GPS.Enabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.GPS = CatCommon.ConfigurationData.ConfigurationData.GPS.ENABLED;
 
                     mGpsLockSeekLabel.Enabled = true;
                     mGpsLockSeekWarningLabel.Enabled = true;
@@ -1191,7 +1191,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mGpsDisabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.GPS = CatCommon.ConfigurationData.ConfigurationData.GPS.Disabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.GPS = CatCommon.ConfigurationData.ConfigurationData.GPS.DISABLED;
 
                     mGpsLockSeekLabel.Enabled = false;
                     mGpsLockSeekWarningLabel.Enabled = false;
@@ -1283,7 +1283,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mRtcShutdownEnabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.RtcShutdown = CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.Enabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.RtcShutdown = CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.ENABLED;
                 }
             }
             catch (Exception ex)
@@ -1298,7 +1298,7 @@ namespace CatManager.ConfigurationForm
             {
                 if (mRtcShutdownDisabledRadioButton.Checked == true)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.RtcShutdown = CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.Disabled;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.RtcShutdown = CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.DISABLED;
                 }
             }
             catch (Exception ex)

@@ -112,26 +112,25 @@ namespace CatManager.ConnectionManager
                 {
 
                     // Valid for device if they are either the BT or GPs
-                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.TX20BlueTooth:
-                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.RX30:
-                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.GPS500BlueTooth:
-                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.GPS900:
-                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.GPS2000:                  
+                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4BT:
+                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4BASIC:
+                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT:
+                    case CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4LOGGING:                  
                         // Check Bluetooth or not
-                        bool bBluetoothEnabled = factoryConfiguration.Bluetooth == CatCommon.ConfigurationData.ConfigurationData.Bluetooth.BluetoothInstalled;
+                        bool bBluetoothEnabled = factoryConfiguration.Bluetooth == CatCommon.ConfigurationData.ConfigurationData.Bluetooth.ENABLED;
                         if (bBluetoothEnabled == true)
                         {
                             // Bluetooth is installed on this piece of hardware
-                            connectionManager.UnitHeader.CurrentConfiguration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.BluetoothInstalled;
+                            connectionManager.UnitHeader.CurrentConfiguration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.ENABLED;
                         }
                         else
                         {
                             // Bluetooth is NOT installed on this piece of hardware
-                            connectionManager.UnitHeader.CurrentConfiguration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.BluetoothNotInstalled;
+                            connectionManager.UnitHeader.CurrentConfiguration.Bluetooth = CatCommon.ConfigurationData.ConfigurationData.Bluetooth.DISABLED;
                         }
 
 
-                        if (productType == CatCommon.ConfigurationData.ConfigurationData.ProductType.GPS900)
+                        if (productType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT)
                         {
                             szMessage = languageData.GetTagFromName("CatManager.CatForm.IdentifyThread.ReadingSbas", "Reading SBAS");
                             logger.Text(szMessage, CatManager.SystemMessageData.SytemMessageData.Message.Information);
@@ -207,13 +206,13 @@ namespace CatManager.ConnectionManager
 
                         // Only HawkD hardware has its product type written back to the device. The
                         // result of that write is ignored.
-                        if ( connectionManager.UnitHeader.CurrentConfiguration.Hardware == CatCommon.ConfigurationData.ConfigurationData.Hardware.HawkD )
+                        if ( connectionManager.UnitHeader.CurrentConfiguration.Hardware == CatCommon.ConfigurationData.ConfigurationData.Hardware.C6748 )
                         {
                             SetProductType( (uint)connectionManager.UnitHeader.CurrentConfiguration.ProductType );
                         }
 
                         // Check Data Logging or not?
-                        if ( connectionManager.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.NonDataLogging )
+                        if ( connectionManager.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.DISABLED )
                         {
                             // Unit is non data logging
                             // log the found device.
@@ -612,7 +611,7 @@ namespace CatManager.ConnectionManager
                 var eHardwareVersion = CatManager.ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware;
                 switch ( eHardwareVersion )
                 {
-                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.Omega:
+                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.C6747:
                         // Read C.A.T 6747 firmware version.
                         CatManager.FirmwareMessage.C6747FirmwareMessage firmwareMessage = new CatManager.FirmwareMessage.C6747FirmwareMessage( );
                         CatManager.FirmwareMessage.C6747FirmwareVersion firmwareVersion = new CatManager.FirmwareMessage.C6747FirmwareVersion( );
@@ -632,7 +631,7 @@ namespace CatManager.ConnectionManager
                         u16Minor = ( UInt16 )( firmwareVersion.OverallVersion - ( u16Major * 100 ) );
                         break;
 
-                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.HawkD:
+                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.C6748:
                         // Read C.A.T 6748 firmware version.
                         CatManager.FirmwareMessage.C6748FirmwareMessage firmwareMessage2 = new CatManager.FirmwareMessage.C6748FirmwareMessage( );
                         CatManager.FirmwareMessage.C6748FirmwareVersion firmwareVersion2 = new CatManager.FirmwareMessage.C6748FirmwareVersion( );
@@ -737,7 +736,7 @@ namespace CatManager.ConnectionManager
             try
             {
                 // Test for non-data logging 1st.
-                if ( ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.NonDataLogging )
+                if ( ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.DISABLED )
                 {
                     // DON'T CHECK
                     return true;

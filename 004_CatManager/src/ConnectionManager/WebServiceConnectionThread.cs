@@ -179,7 +179,7 @@ namespace CatManager.ConnectionManager
                     // present after a login dialog that returns OK, and an accepted end user
                     // licence. The dialog is shown on the UI thread through Invoke and only when
                     // the first credential check fails.
-                    ConnectionManager.Instance.MyWebServiceConnectionStatus = !AreUserCredentialsValid() && (((bool)mForm.Invoke((Func<bool>)(() => { return new LoginForm.LoginForm().ShowDialog() == DialogResult.OK; })) == false || AreUserCredentialsValid() == false)) || CatCommon.AgreementManager.IsAgreementAccepted(CatCommon.AgreementManager.AgreementType.EndUserLicence) == false ? ConnectionManager.WebServiceConnectionStatus.Offline : ConnectionManager.WebServiceConnectionStatus.Online;
+                    ConnectionManager.Instance.MyWebServiceConnectionStatus = !AreUserCredentialsValid() && (((bool)mForm.Invoke((Func<bool>)(() => { return new LoginForm.LoginForm().ShowDialog() == DialogResult.OK; })) == false || AreUserCredentialsValid() == false)) || CatCommon.AgreementManager.IsAgreementAccepted(CatCommon.AgreementManager.AgreementType.EndUserLicenseAgreement) == false ? ConnectionManager.WebServiceConnectionStatus.Offline : ConnectionManager.WebServiceConnectionStatus.Online;
                 }                
             }
             catch (Exception ex)

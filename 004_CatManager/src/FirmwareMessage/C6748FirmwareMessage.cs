@@ -167,14 +167,14 @@ namespace CatManager.FirmwareMessage
                     // On BLE units the overall version is held back here and set only after the
                     // BLE image is written. An earlier failure then leaves the old overall version
                     // in place.
-                    if (pcConfig.BluetoothType != CatCommon.ConfigurationData.ConfigurationData.BluetoothType.BluetoothLE)
+                    if (pcConfig.BluetoothType != CatCommon.ConfigurationData.ConfigurationData.BluetoothType.BLE)
                     {
                         pcReadVersionInformation.OverallVersion = pcVersion.OverallVersion;
                     }
 
                     n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.REVERSE);
 
-                    if (pcConfig.BluetoothType == CatCommon.ConfigurationData.ConfigurationData.BluetoothType.BluetoothLE)
+                    if (pcConfig.BluetoothType == CatCommon.ConfigurationData.ConfigurationData.BluetoothType.BLE)
                     {
                         //-- 5. Write the BLE Firmware File.
 

@@ -412,7 +412,7 @@ namespace CatManager.UserDetailsForm
 
 							// The terms are checked just before the service call. If they are not
 							// accepted, nothing is sent or written and the form stays open.
-							agreementAccepted = AgreementManager.IsAgreementAccepted( AgreementManager.AgreementType.TERMS_AND_CONDITIONS );
+							agreementAccepted = AgreementManager.IsAgreementAccepted( AgreementManager.AgreementType.PrivacyPolicy );
 
 							if (agreementAccepted)
 							{
@@ -433,7 +433,7 @@ namespace CatManager.UserDetailsForm
 						}
 						else
 						{
-							agreementAccepted = AgreementManager.IsAgreementAccepted( AgreementManager.AgreementType.TERMS_AND_CONDITIONS );
+							agreementAccepted = AgreementManager.IsAgreementAccepted( AgreementManager.AgreementType.PrivacyPolicy );
 
 							if (agreementAccepted)
 							{

@@ -65,7 +65,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                 // reading and writing the configuration.
                 switch (connectionManager.UnitHeader.CurrentConfiguration.Hardware)
                 {
-                    case ConfigurationData.Hardware.Catx4:
+                    case ConfigurationData.Hardware.C6747:
                         {
                             FirmwareMessage.C6747FirmwareVersion pcFirmwareVersion = new FirmwareMessage.C6747FirmwareVersion();
                             if (ReadPCFirmwareVersion(szProduct, ref pcFirmwareVersion) == false)
@@ -97,7 +97,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                         }
                         break;
 
-                    case ConfigurationData.Hardware.Catx5:
+                    case ConfigurationData.Hardware.C6748:
                         {
                             FirmwareMessage.C6748FirmwareVersion pcFirmwareVersion = new FirmwareMessage.C6748FirmwareVersion();
                             if (ReadPCFirmwareVersion(szProduct, ref pcFirmwareVersion) == false)
@@ -450,7 +450,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
 
                 switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware)
                 {
-                    case ConfigurationData.Hardware.Catx4:
+                    case ConfigurationData.Hardware.C6747:
                         {
                             FirmwareMessage.C6747FirmwareMessage firmwareMessage = new FirmwareMessage.C6747FirmwareMessage();
                             FirmwareMessage.C6747FirmwareVersion applicationVersion = new FirmwareMessage.C6747FirmwareVersion();
@@ -465,7 +465,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                         }
                         break;
 
-                    case ConfigurationData.Hardware.Catx5:
+                    case ConfigurationData.Hardware.C6748:
                         {
                             FirmwareMessage.C6748FirmwareMessage firmwareMessage = new FirmwareMessage.C6748FirmwareMessage();
                             FirmwareMessage.C6748FirmwareVersion applicationVersion = new FirmwareMessage.C6748FirmwareVersion();
@@ -506,7 +506,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                 SytemMessageData.Instance.Text(szMessage, SytemMessageData.Message.Information);
 
                 // WRITE THE SAME CONFIG TO MEMORY
-                ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = ConfigurationData.RtcShutdown.On;
+                ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = ConfigurationData.RtcShutdown.ENABLED;
                 nResult = WriteUnitInformation(ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration, ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration, ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.UserInformation);
 
                 // This fixed 5 second pause after the write blocks this worker thread, not the UI
@@ -615,7 +615,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
 
                 // Any pulse rate other than exactly 50 is mapped to 60 Hz, including the 0 left
                 // when the service sets nothing.
-                ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.PowerFrequency = (pulsesPerSecond == 50) ? ConfigurationData.PowerFrequency.Powerline50Hz : ConfigurationData.PowerFrequency.Powerline60Hz;
+                ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.PowerFrequency = (pulsesPerSecond == 50) ? ConfigurationData.PowerFrequency.FIFTYHZ : ConfigurationData.PowerFrequency.SIXTYHZ;
                 // Enum.Parse throws on an empty or unknown name, so one bad field stops the
                 // remaining assignments. Fields set before it keep their new values.
                 ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging = (ConfigurationData.DataLogging)Enum.Parse(typeof(ConfigurationData.DataLogging), dataLogging);
@@ -628,23 +628,23 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
                 // and every other product gets both Bluetooth and GPS Off.
                 if (String.Compare(szProduct, "CAT4BT", true) == 0)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth = ConfigurationData.Bluetooth.On;
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS = ConfigurationData.GPS.Off;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth = ConfigurationData.Bluetooth.ENABLED;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS = ConfigurationData.GPS.DISABLED;
                 }
 
                 else if (String.Compare(szProduct, "CAT4GPSBT", true) == 0)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth = ConfigurationData.Bluetooth.On;
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS = ConfigurationData.GPS.On;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth = ConfigurationData.Bluetooth.ENABLED;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS = ConfigurationData.GPS.ENABLED;
                 }
 
                 else
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth = ConfigurationData.Bluetooth.Off;
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS = ConfigurationData.GPS.Off;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Bluetooth = ConfigurationData.Bluetooth.DISABLED;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.GPS = ConfigurationData.GPS.DISABLED;
                 }
 
-                ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = ConfigurationData.RtcShutdown.Off;
+                ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = ConfigurationData.RtcShutdown.DISABLED;
 
                 return true;
             }

@@ -56,7 +56,7 @@ namespace CatManager.DataLogForm.ClearProcess
                 int iRetVal = 0;
 
                 /* If Cat-4 does not have datalogging available leave */
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.Disabled)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.DISABLED)
                 {
                     szMessage =  LanguageData.Instance.GetTagFromName("CatManager.DataLogForm.ClearProcess.NonLoggingCatDetected", "Non Logging C.A.T-4 Detected");
                     SytemMessageData.Instance.Text(szMessage, SytemMessageData.Message.Warning);

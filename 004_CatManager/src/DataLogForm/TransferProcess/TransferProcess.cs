@@ -86,7 +86,7 @@ namespace CatManager.DataLogForm.TransferProcess
 
                 // A unit with logging switched off has nothing to download, so the transfer stops
                 // here with a warning and Status set to false.
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.Off)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.DISABLED)
                 {
                     strMessage = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.DataLogForm.TransferProcess.NonLoggingCatDetected", "Non Logging C.A.T-4 Detected");
                     SystemMessageData.SytemMessageData.Instance.Text(strMessage, SystemMessageData.SytemMessageData.Message.Warning);
@@ -374,8 +374,8 @@ namespace CatManager.DataLogForm.TransferProcess
                     // sector.
                     for (int i = 0; i < (4 * numwords); )
                     {
-                        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat4DL ||
-                            ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat5DL)
+                        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4LOGGING ||
+                            ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4BT)
                         {
                             CatCommon.CatLoggingData.Cat4LoggingData cat4loggingdata = new CatCommon.CatLoggingData.Cat4LoggingData();
 
@@ -451,8 +451,8 @@ namespace CatManager.DataLogForm.TransferProcess
 
                             i += CatCommon.CatLoggingData.Cat4LoggingData.Length;
                         }
-                        else if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat4DLGPS ||
-                                 ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat5DLGPS)
+                        else if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT ||
+                                 ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT)
                         {
                             CatCommon.CatLoggingData.Cat4LoggingGpsData cat4loggingdata = new CatCommon.CatLoggingData.Cat4LoggingGpsData();
 

@@ -499,11 +499,11 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
                 ReadCatFirmwareVersion();
 
                 //clear shutdown reason
-                if (ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown == ConfigurationData.RtcShutdown.Y)
+                if (ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown == ConfigurationData.RtcShutdown.ENABLED)
                 {
                     // The cleared flag is sent through WriteUnitInformation. The unit information
                     // is then re-read so the header reflects what the unit holds.
-                    ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = ConfigurationData.RtcShutdown.N;
+                    ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = ConfigurationData.RtcShutdown.DISABLED;
 
                     result = WriteUnitInformation(ConnectionManager.Instance.UnitHeader.CurrentConfiguration, ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration, ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.UserInformation);
 

@@ -302,7 +302,7 @@ namespace CatManager.ValidationForm.CalibrationData {
                 writer.WriteLine("<hr>");
                 writer.WriteLine("<foot>");
                 writer.WriteLine("<center>");
-                writer.WriteLine("<p>{0}</p>", System.Web.HttpUtility.HtmlEncode(CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText()));
+                writer.WriteLine("<p>{0}</p>", System.Web.HttpUtility.HtmlEncode(CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText(CatCommon.AssemblyManager.CopyrightTextGenerator.CopyrightFormat.SingleLine)));
                 writer.WriteLine("</center>");
                 writer.WriteLine("</foot>");
                 writer.WriteLine("</div>");

@@ -820,7 +820,7 @@ namespace CatManager.ValidationForm.ValidationData
 
                 string szCopyright = System.Web.HttpUtility.HtmlEncode(
                     CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText(
-                    CatCommon.AssemblyManager.CopyrightTextGenerator.CopyrightFormat.HTML, null));
+                    CatCommon.AssemblyManager.CopyrightTextGenerator.CopyrightFormat.SingleLine, null));
                 szWriter.WriteLine("<center>");
                 szWriter.WriteLine("<p>{0}</p>", szCopyright);
                 szWriter.WriteLine("</center>");

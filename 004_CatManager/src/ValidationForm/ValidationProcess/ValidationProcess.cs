@@ -369,7 +369,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 ValidationFormData.ValidationFormData.Instance.LastFileTimeStamp = ValidationFormData.ValidationFormData.Instance.ValidationData.FlashCalibrationData.CalibrationDate;
 
                 // Only CATgps units run the GPS test. Other products record GPS as passed.
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CATgps)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT)
                 {
                     GpsTest();
                 }
@@ -417,7 +417,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 ConnectionManager.ConnectionManager connectionManager = ConnectionManager.ConnectionManager.Instance;
 
                 // Repeats the product check so the method can be called directly for any unit.
-                if (connectionManager.UnitHeader.CurrentConfiguration.ProductType != CatCommon.ConfigurationData.ConfigurationData.ProductType.CATgps)
+                if (connectionManager.UnitHeader.CurrentConfiguration.ProductType != CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT)
                 {
                     return 0;
                 }
@@ -615,7 +615,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 // Depending on Hardware Type ..
                 switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware)
                 {
-                    case CatCommon.ConfigurationData.ConfigurationData.Hardware._6747:
+                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.C6747:
 
                         // Get Firmware Details
                         FirmwareMessage.C6747FirmwareVersion firmwareVersion0 = new FirmwareMessage.C6747FirmwareVersion();
@@ -651,7 +651,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                         }
                         break;
 
-                    case CatCommon.ConfigurationData.ConfigurationData.Hardware._6748:
+                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.C6748:
                         FirmwareMessage.C6748FirmwareVersion firmwareVersion1 = new FirmwareMessage.C6748FirmwareVersion();
                         if (!ReadPCFirmwareVersion(szProduct, ref firmwareVersion1))
                         {
@@ -694,9 +694,9 @@ namespace CatManager.ValidationForm.ValidationProcess
                 // Updated firmware runs with RTC shutdown enabled. The flag is set in the cached
                 // configuration, written to the unit, and then the configuration is read back.
                 // This keeps the cached copy matching what the unit actually stored.
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown == CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.OFF)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown == CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.DISABLED)
                 {
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.ON;
+                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.RtcShutdown = CatCommon.ConfigurationData.ConfigurationData.RtcShutdown.ENABLED;
                     iResult = WriteUnitInformation(ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration, ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration, ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.UserInformation);
                                        
                     szMessage = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.ValidationProcess.ReadingUnitInformation", "Reading Unit Information");
@@ -917,7 +917,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 switch (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.Hardware)
                 {
 
-                    case CatCommon.ConfigurationData.ConfigurationData.Hardware._6747:
+                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.C6747:
 
                         FirmwareMessage.C6747FirmwareMessage firmwareMessage0 = new FirmwareMessage.C6747FirmwareMessage();
                         FirmwareMessage.C6747FirmwareVersion firmwareVersion0 = new FirmwareMessage.C6747FirmwareVersion();
@@ -933,7 +933,7 @@ namespace CatManager.ValidationForm.ValidationProcess
 
                         break;
 
-                    case CatCommon.ConfigurationData.ConfigurationData.Hardware._6748:
+                    case CatCommon.ConfigurationData.ConfigurationData.Hardware.C6748:
                         FirmwareMessage.C6748FirmwareMessage firmwareMessage1 = new FirmwareMessage.C6748FirmwareMessage();
                         FirmwareMessage.C6748FirmwareVersion firmwareVersion1 = new FirmwareMessage.C6748FirmwareVersion();
 
