@@ -852,7 +852,7 @@ namespace CatCommon.CatRegistry
 
             // Stores the format string that the Date helper produces for dd/mm/yyyy.
             // GetDateFormat() parses it back with Date.GetFormat.
-            if (!CreateKey(mCat4Key, ref mDateFormatKey, "Date Format", Date.GetFormatString(DateFormat.ddmmyyyy)))
+            if (!CreateKey(mCat4Key, ref mDateFormatKey, "Date Format", Date.GetFormatString(DateFormat.DDMMYYYY)))
             {
                 return;
             }
@@ -1743,7 +1743,7 @@ namespace CatCommon.CatRegistry
                 ExceptionLog.ExceptionLog.Instance.Write("CatRegistry.GetDateFormat2", e);
             }
 
-            return DateFormat.ddmmyyyy;
+            return DateFormat.DDMMYYYY;
         }
 
         /// <summary>

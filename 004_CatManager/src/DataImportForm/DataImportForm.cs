@@ -195,7 +195,7 @@ namespace CatManager.DataImportForm
                                 // '_' are ignored.
                                 string strDate = curFile.Substring(nIndexDateTime + 1, 10);
                                 strDate = strDate.Replace('-', '/');
-                                string strDisplayDate = CommonData.Date.ConvertStringDateFormat(strDate, CommonData.DateFormat.YMD, localDateFormat);
+                                string strDisplayDate = CommonData.Date.ConvertStringDateFormat(strDate, CommonData.DateFormat.YYYY_MM_DD, localDateFormat);
 
                                 // now make sure the date has not already been added from a different file (same path, diff. suffix, can have multiple entries per day)
                                 bool addedAlready = false;
@@ -418,7 +418,7 @@ namespace CatManager.DataImportForm
                     {
                         if (childNode.Checked)
                         {
-                            string strDate = CommonData.Date.ConvertStringDateFormat(childNode.Text, localDateFormat, CommonData.DateFormat.YMD);
+                            string strDate = CommonData.Date.ConvertStringDateFormat(childNode.Text, localDateFormat, CommonData.DateFormat.YYYY_MM_DD);
                             importData.Dates.Add(strDate);
                         }
                     }

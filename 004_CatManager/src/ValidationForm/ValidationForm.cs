@@ -466,7 +466,7 @@ namespace CatManager.ValidationForm
                 // no other way around this because two formats can match on two different days.
                 // eg. 01/09/2005 and 01/09/2005
                 CatCommon.CommonData.DateFormat df = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
-                string szTimestampUsFormat = CatCommon.CommonData.Date.ConvertStringDateFormat(mCalibrationListView.SelectedItems[0].Text, df, CatCommon.CommonData.DateFormat.UK);
+                string szTimestampUsFormat = CatCommon.CommonData.Date.ConvertStringDateFormat(mCalibrationListView.SelectedItems[0].Text, df, CatCommon.CommonData.DateFormat.DDMMYYYY);
                 string szType = mCalibrationListView.SelectedItems[0].SubItems[1].Text;
 
                 // type
@@ -569,7 +569,7 @@ namespace CatManager.ValidationForm
                 // no other way around this because two formats can match on two different days.
                 // eg. 01/09/2005 and 01/09/2005
                 CatCommon.CommonData.DateFormat df = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
-                string szTimestampUsFormat = CatCommon.CommonData.Date.ConvertStringDateFormat(mCalibrationListView.SelectedItems[0].Text, df, CatCommon.CommonData.DateFormat.UK);
+                string szTimestampUsFormat = CatCommon.CommonData.Date.ConvertStringDateFormat(mCalibrationListView.SelectedItems[0].Text, df, CatCommon.CommonData.DateFormat.DDMMYYYY);
                 string szType = mCalibrationListView.SelectedItems[0].SubItems[1].Text;
 
                 // type
@@ -1236,7 +1236,7 @@ namespace CatManager.ValidationForm
 
 
                     // reformat date
-                    string usTimestampFormat = CatCommon.CommonData.Date.ConvertStringDateFormat(timestamp, CatCommon.CommonData.DateFormat.UK, df);
+                    string usTimestampFormat = CatCommon.CommonData.Date.ConvertStringDateFormat(timestamp, CatCommon.CommonData.DateFormat.DDMMYYYY, df);
 
                     // fill information in column fields
                     if (fileName.Contains("CAL"))
