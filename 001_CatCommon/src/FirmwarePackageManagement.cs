@@ -21,7 +21,7 @@ namespace CatCommon
         /// file or the product details element is missing, the folder name and its last write time
         /// stand in.
         /// </summary>
-        private static FirmwarePackageInformation Parse([NotNull] string firmwareDirectory,
+        internal static FirmwarePackageInformation Parse([NotNull] string firmwareDirectory,
             VersionXmlParserInformation firmwareVersionXmlParserInformation,
             Func<SystemException, DialogResult> systemExceptionHandler = null)
         {

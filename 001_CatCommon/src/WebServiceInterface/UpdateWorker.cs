@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using CatCommon.AssemblyManager;
 using CatCommon.CommonData;
-using CatCommon.ConfigurationManagement;
 using CatCommon.ExceptionLog;
 using CatCommon.WebServiceInterface;
 using CatCommon.Utilities;

@@ -132,7 +132,7 @@ namespace CatManager.AboutForm
                 // order they are listed. If the loop fails partway through, the rows already added
                 // stay in the list.
                 foreach (CommonData.SoftwareVersion sVersion in
-                    new[] { CommonData.ProductVersionInformation.GetProductVersion(System.Reflection.Assembly.GetEntryAssembly()) }.Concat(
+                    new[] { new CommonData.SoftwareVersion(System.Reflection.Assembly.GetEntryAssembly()) }.Concat(
                         files.Select(file => new CommonData.SoftwareVersion(file))
                         ))
                 {
