@@ -150,22 +150,22 @@ namespace CatCommon.LanguageData
 				string szLanguagesFolder = System.IO.Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData), "Languages");
 
 				ControlXml controlXml = new ControlXml();
-				string szControlFileName = szLanguagesFolder + @"\Control.xml"; //$NON-NLS-1$
+				string szControlFileName = Path.Combine(szLanguagesFolder, "Control.xml"); //$NON-NLS-1$
 				controlXml.Read(szControlFileName);
 				mszCurrentLanguage = controlXml.Current;
-				string szCurrentLanguageFolder = szLanguagesFolder + @"\" + mszCurrentLanguage;
+				string szCurrentLanguageFolder = Path.Combine(szLanguagesFolder, mszCurrentLanguage);
 
 				if (!System.IO.Directory.Exists(szCurrentLanguageFolder))
 				{
 					System.IO.Directory.CreateDirectory(szCurrentLanguageFolder);
 				}
 
-				// An empty Language.Xml for the current language is created so the search below
+				// An empty Language.xml for the current language is created so the search below
 				// always finds at least one file for it.
-				if (!File.Exists(szCurrentLanguageFolder + @"\Language.Xml"))
+				if (!File.Exists(Path.Combine(szCurrentLanguageFolder, "Language.xml")))
 				{
 					string szContents = string.Format(@"<?xml version=""1.0"" encoding=""utf-8""?>" + Environment.NewLine + @"<Fields>" + Environment.NewLine + @"<Language>{0}</Language>" + Environment.NewLine + @"</Fields>", mszCurrentLanguage);
-					File.WriteAllText(szCurrentLanguageFolder + @"\Language.Xml", szContents); //$NON-NLS-1$
+					File.WriteAllText(Path.Combine(szCurrentLanguageFolder, "Language.xml"), szContents); //$NON-NLS-1$
 				}
 
 				string[] lstFiles;
@@ -293,7 +293,7 @@ namespace CatCommon.LanguageData
 				// Control.xml is rewritten first so the stored current language matches what is in
 				// memory.
 				controlXml.Current = mszCurrentLanguage;
-				string szControlFileName = szLanguagesFolder + @"\Control.xml"; //$NON-NLS-1$
+				string szControlFileName = Path.Combine(szLanguagesFolder, "Control.xml"); //$NON-NLS-1$
 				controlXml.Write(szControlFileName);
 
 				// Column 0 is Name; each later column is written to a folder named after its
@@ -303,7 +303,7 @@ namespace CatCommon.LanguageData
 					LanguageXml languageXml = new LanguageXml();
 					string szLanguageName = mDataTable.Columns[nColumn].ColumnName;
 					languageXml.Language = szLanguageName;
-					string szLanguageNameFileName = szLanguagesFolder + @"\" + szLanguageName + @"\Language.xml"; //$NON-NLS-1$
+					string szLanguageNameFileName = Path.Combine(szLanguagesFolder, szLanguageName, "Language.xml"); //$NON-NLS-1$
 
 					foreach (DataRow drRow in mDataTable.Rows)
 					{
