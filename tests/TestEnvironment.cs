@@ -1,0 +1,52 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using CatCommon;
+using CatCommon.CatRegistry;
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Lets the compiler emit a module initializer on net48, which lacks this attribute.</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace CatSuite.Tests
+{
+    /// <summary>
+    /// Prepares the test run before any test: an empty home folder (HOME of tests/CatSuite.runsettings),
+    /// the shipped data installed by scripts/install-data.sh into CatCommon's source data folder, then
+    /// the programs' first start step, CatRegistry.Instance, which copies that data into the user's data
+    /// folder and creates the registry keys.
+    /// </summary>
+    internal static class TestEnvironment
+    {
+        internal const string TestHome = "/tmp/catsuite-tests/home";
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Start()
+        {
+            if (Environment.GetEnvironmentVariable("HOME") == TestHome && Directory.Exists(TestHome))
+            {
+                Directory.Delete(TestHome, true);
+            }
+
+            string szRoot = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(szRoot, "scripts", "install-data.sh")))
+            {
+                szRoot = Path.GetDirectoryName(szRoot.TrimEnd(Path.DirectorySeparatorChar));
+            }
+
+            using (Process install = Process.Start(new ProcessStartInfo("bash",
+                       "\"" + Path.Combine(szRoot, "scripts", "install-data.sh") + "\" \"" + FileManagement.SourceDataDirectory + "\"")
+                   { UseShellExecute = false }))
+            {
+                install.WaitForExit();
+            }
+
+            CatRegistry registry = CatRegistry.Instance;
+        }
+    }
+}
