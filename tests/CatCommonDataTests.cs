@@ -26,9 +26,11 @@ namespace CatSuite.Tests
         [Fact]
         public void StartUpCopiesTheShippedDataKeepsWhatTheProgramsWriteAndCreatesRegistryDefaults()
         {
-            // TestEnvironment started on an empty home folder, as a first start of a program does.
-            CatRegistry registry = CatRegistry.Instance;
+            // TestEnvironment installed the data and started on an empty home folder, as a first
+            // start of a program does.
             string source = FileManagement.SourceDataDirectory;
+            Assert.True(Directory.Exists(source), "scripts/install-data.sh did not install " + source);
+            CatRegistry registry = CatRegistry.Instance;
             foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {
                 Assert.True(File.Exists(Path.Combine(UserDataFolder, file.Substring(source.Length + 1))), file);

@@ -44,9 +44,14 @@ namespace CatSuite.Tests
                    { UseShellExecute = false }))
             {
                 install.WaitForExit();
-            }
 
-            CatRegistry registry = CatRegistry.Instance;
+                // Without the source data folder the copy would stop at a Retry/Cancel message box
+                // that nobody answers; the tests that need the data fail instead.
+                if (install.ExitCode == 0)
+                {
+                    CatRegistry registry = CatRegistry.Instance;
+                }
+            }
         }
     }
 }
