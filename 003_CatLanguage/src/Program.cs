@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace CatLanguage
+{
+    static class Program
+    {
+        /// <summary>
+        /// Starts the Language Editor. args[0], when given, is a form Tag "Level1.Level2" (as
+        /// Ctrl+F3 shows it) that the table is filtered on at its first load.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new LanguageForm.LanguageForm("Language Editor", args));
+        }
+    }
+}
