@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using CatCommon;
+using CatCommon.LanguageData;
+using CatLanguage.LanguageEvent;
+using Xunit;
+
+namespace CatSuite.Tests
+{
+    /// <summary>
+    /// Puts two small languages in the user's Languages folder for the duration of the tests and
+    /// puts the folder that was there back afterwards.
+    /// </summary>
+    public sealed class LanguagesFolder : IDisposable
+    {
+        public static readonly string[] Names =
+        {
+            "CatDataCollector.CatDataForm.Text", "CatDataCollector.CatDataForm.mExportButton.Text",
+            "CatDataCollector.OptionsForm.Text", "CatManager.CatForm.mSaveAsButton.Text", "CatManager.CatForm.mSaveButton.Text"
+        };
+        public static readonly string[] English = { "C.A.T Data Collector", "Export", "Options", "Save As", "Save" };
+        public static readonly string[] Deutsch = { "C.A.T Datensammler", "Exportieren", "Optionen", "Speichern unter", "Speichern" };
+
+        public readonly string Folder = Path.Combine(FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData), "Languages");
+        private readonly string mszSaved;
+
+        public LanguagesFolder()
+        {
+            mszSaved = Folder + "." + Guid.NewGuid().ToString("N");
+            if (Directory.Exists(Folder)) Directory.Move(Folder, mszSaved);
+            Reset();
+        }
+
+        public void Reset()
+        {
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Write("English", English);
+            Write("Deutsch", Deutsch);
+            new XDocument(new XElement("Control", new XElement("Current", "English"))).Save(Path.Combine(Folder, "Control.xml"));
+        }
+
+        private void Write(string szLanguage, string[] texts)
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, szLanguage));
+            new XDocument(new XElement("Fields", new XElement("Language", szLanguage),
+                Names.Select((name, i) => new XElement("Field", new XAttribute("name", name), texts[i]))))
+                .Save(Path.Combine(Folder, szLanguage, "Language.xml"));
+        }
+
+        public Dictionary<string, string> Read(string szLanguage) =>
+            XDocument.Load(Path.Combine(Folder, szLanguage, "Language.xml")).Root.Elements("Field")
+                .ToDictionary(field => (string)field.Attribute("name"), field => field.Value);
+
+        public void Dispose()
+        {
+            Directory.Delete(Folder, true);
+            if (Directory.Exists(mszSaved)) Directory.Move(mszSaved, Folder);
+        }
+    }
+
+    [CollectionDefinition("Languages")]
+    public class LanguagesCollection : ICollectionFixture<LanguagesFolder> { }
+
+    [Collection("Languages")]
+    public class LanguageEditorTests
+    {
+        private readonly LanguagesFolder mFolder;
+
+        public LanguageEditorTests(LanguagesFolder folder)
+        {
+            mFolder = folder;
+            mFolder.Reset();
+        }
+
+        private static T Get<T>(object owner, string szName) =>
+            (T)owner.GetType().GetField(szName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        /// <summary>Starts the editor as Program.Main does and lets its first table load finish.</summary>
+        private static LanguageForm.LanguageForm Start(params string[] args)
+        {
+            var form = new LanguageForm.LanguageForm("Language Editor", args);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>Answers the next modal window (an editor dialog or a message box) as a person would.</summary>
+        private static void Answer(Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !(f is CatCommon.PleaseWaitForm.PleaseWaitForm));
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        private static DataGridView Grid(LanguageForm.LanguageForm form) => Get<DataGridView>(form, "mLanguageDataGridView");
+
+        [Fact]
+        public void TableLoadsWithAllLanguagesSideBySide()
+        {
+            using (var form = Start())
+            {
+                DataGridView grid = Grid(form);
+                Assert.Equal(new[] { "Name", "Deutsch", "English" }.OrderBy(s => s), grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).OrderBy(s => s));
+                Assert.Equal(LanguagesFolder.Names.Length, grid.Rows.Count);
+                Assert.Equal("Language Editor: English", form.Text);
+                Assert.Equal("Speichern", grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Name"].Value.ToString() == LanguagesFolder.Names[4]).Cells["Deutsch"].Value);
+            }
+        }
+
+        [Fact]
+        public void FiltersAndStartArgument()
+        {
+            using (var form = Start("CatDataCollector.CatDataForm"))
+            {
+                var level1 = Get<ToolStripComboBox>(form, "mLevel1FilterToolStripComboBox");
+                var level2 = Get<ToolStripComboBox>(form, "mLevel2FilterToolStripComboBox");
+                Assert.Equal(2, Grid(form).Rows.Count);
+                Assert.Equal("CatDataCollector", level1.SelectedItem);
+                Assert.Equal(new[] { "ALL", "CatDataForm", "OptionsForm" }, level2.Items.Cast<string>());
+                Assert.Equal("CatDataForm", level2.SelectedItem);
+
+                // Level 1 builds the level 2 list; Apply (answering No to saving) reloads filtered.
+                level1.SelectedItem = "CatManager";
+                Assert.Equal(new[] { "ALL", "CatForm" }, level2.Items.Cast<string>());
+                level2.SelectedItem = "CatForm";
+                Answer(dialog => dialog.DialogResult = DialogResult.No);
+                Get<ToolStripButton>(form, "mApplyFilterToolStripButton").PerformClick();
+                Assert.Equal(new[] { LanguagesFolder.Names[3], LanguagesFolder.Names[4] }, Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
+                Assert.Equal("CatManager", level1.SelectedItem);
+            }
+        }
+    }
+}
