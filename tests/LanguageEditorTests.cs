@@ -143,5 +143,139 @@ namespace CatSuite.Tests
                 Assert.Equal("CatManager", level1.SelectedItem);
             }
         }
+
+        private static DataGridViewCell Cell(LanguageForm.LanguageForm form, int nName, string szColumn) =>
+            Grid(form).Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Name"].Value.ToString() == LanguagesFolder.Names[nName]).Cells[szColumn];
+
+        [Fact]
+        public void NewLanguageRefusesAnEmptyNameAndAddsOneHoldingEveryName()
+        {
+            using (var form = Start())
+            {
+                bool bRefused = false;
+                Answer(dialog =>
+                {
+                    Get<TextBox>(dialog, "mLanguageTextBox").Text = "  ";
+                    Get<Button>(dialog, "mOkButton").PerformClick();
+                    bRefused = dialog.Visible && Directory.GetDirectories(mFolder.Folder).Length == 2;
+                    Get<TextBox>(dialog, "mLanguageTextBox").Text = "Francais";
+                    Get<Button>(dialog, "mOkButton").PerformClick();
+                });
+                Get<ToolStripMenuItem>(form, "mFileNewToolStripMenuItem").PerformClick();
+
+                Assert.True(bRefused);
+                Assert.Equal(LanguagesFolder.Names.OrderBy(s => s), mFolder.Read("Francais").Keys.OrderBy(s => s));
+                Assert.Contains("Francais", Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+                Assert.Equal(LanguagesFolder.Names.Length, Grid(form).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void EditedCellsAreSavedWithoutLosingRowsOutsideTheFilter()
+        {
+            using (var form = Start("CatDataCollector.CatDataForm"))
+            {
+                // Edit button on the current cell, then a double click on another cell.
+                Grid(form).CurrentCell = Cell(form, 1, "English");
+                Answer(dialog => { ((CatLanguage.CellEditorForm.CellEditorForm)dialog).CellText = "Export File"; dialog.DialogResult = DialogResult.OK; });
+                Get<ToolStripButton>(form, "mEditToolStripButton").PerformClick();
+                DataGridViewCell cell = Cell(form, 0, "Deutsch");
+                Answer(dialog => { ((CatLanguage.CellEditorForm.CellEditorForm)dialog).CellText = "Datensammler"; dialog.DialogResult = DialogResult.OK; });
+                form.GetType().GetMethod("mLanguageDataGridView_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { Grid(form), new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex) });
+
+                Get<ToolStripMenuItem>(form, "mFileSaveToolStripMenuItem").PerformClick();
+            }
+
+            Dictionary<string, string> english = mFolder.Read("English"), deutsch = mFolder.Read("Deutsch");
+            Assert.Equal("Export File", english[LanguagesFolder.Names[1]]);
+            Assert.Equal("Datensammler", deutsch[LanguagesFolder.Names[0]]);
+            Assert.Equal(LanguagesFolder.Names.Length, english.Count);
+            Assert.Equal(LanguagesFolder.Deutsch[4], deutsch[LanguagesFolder.Names[4]]);
+        }
+
+        [Fact]
+        public void SwitchingTheLanguageWritesControlXml()
+        {
+            using (var form = Start())
+            {
+                var item = (ToolStripMenuItem)Get<ToolStripDropDownButton>(form, "mLanguageToolStripDropDownButton").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Deutsch");
+                item.PerformClick();
+                Assert.True(item.Checked);
+            }
+            Assert.Equal("Deutsch", (string)XDocument.Load(Path.Combine(mFolder.Folder, "Control.xml")).Root.Element("Current"));
+        }
+
+        [Fact]
+        public void FindNextAndPreviousWithMatchCaseAndWholeWord()
+        {
+            using (var form = Start())
+            {
+                DataGridView grid = Grid(form);
+                grid.CurrentCell = grid[0, 0];
+                Get<ToolStripButton>(form, "mFindToolStripButton").PerformClick();
+                using (var find = Application.OpenForms.OfType<CatLanguage.FindForm.FindForm>().Single())
+                {
+                    void Find(string szText, bool bMatchCase, bool bWholeWord, string szButton)
+                    {
+                        Get<TextBox>(find, "mFindStringTextBox").Text = szText;
+                        Get<CheckBox>(find, "mMatchCaseCheckBox").Checked = bMatchCase;
+                        Get<CheckBox>(find, "mMatchWholeWordCheckBox").Checked = bWholeWord;
+                        Get<Button>(find, szButton).PerformClick();
+                    }
+
+                    // Any case, part of a cell: the name "...mSaveAsButton..." is the first match.
+                    Find("save", false, false, "mFindNextButton");
+                    Assert.Equal(Cell(form, 3, "Name"), grid.CurrentCell);
+                    // With match case nothing matches, so the current cell stays.
+                    Find("save", true, false, "mFindNextButton");
+                    Assert.Equal(Cell(form, 3, "Name"), grid.CurrentCell);
+                    // A whole cell "Save" (not "Save As"), then back to "Save As".
+                    Find("Save", true, true, "mFindNextButton");
+                    Assert.Equal(Cell(form, 4, "English"), grid.CurrentCell);
+                    Find("SAVE AS", false, true, "mFindPreviousButton");
+                    Assert.Equal(Cell(form, 3, "English"), grid.CurrentCell);
+                }
+            }
+        }
+
+        [Fact]
+        public void ExportedXlsImportsBackIntoTheLanguageFiles()
+        {
+            string szFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                using (var form = Start())
+                {
+                    Cell(form, 2, "Deutsch").Value = "";
+                    LanguageData.Instance.WriteXLS(szFile);
+                }
+
+                mFolder.Reset();
+                LanguageData.Instance.ReadXLS(szFile);
+                LanguageData.Instance.WriteXML();
+
+                Dictionary<string, string> deutsch = mFolder.Read("Deutsch");
+                Assert.Equal("", deutsch[LanguagesFolder.Names[2]]);
+                Assert.Equal(LanguagesFolder.Deutsch[4], deutsch[LanguagesFolder.Names[4]]);
+                Assert.Equal(LanguagesFolder.Names.Length, mFolder.Read("English").Count);
+            }
+            finally
+            {
+                File.Delete(szFile);
+            }
+        }
+
+        [Fact]
+        public void ExitAsksAndSaves()
+        {
+            var form = Start();
+            Cell(form, 0, "English").Value = "Collector";
+            Answer(dialog => dialog.DialogResult = DialogResult.Yes);
+            Get<ToolStripMenuItem>(form, "mFileExitToolStripMenuItem").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            Assert.Equal("Collector", mFolder.Read("English")[LanguagesFolder.Names[0]]);
+        }
     }
 }
