@@ -14,8 +14,8 @@ using Xunit;
 namespace CatSuite.Tests
 {
     /// <summary>
-    /// Puts two small languages in the user's Languages folder for the duration of the tests and
-    /// puts the folder that was there back afterwards.
+    /// Puts two small languages in the user's Languages folder for the duration of the tests, then
+    /// puts the folder that was there back and reloads LanguageData from it.
     /// </summary>
     public sealed class LanguagesFolder : IDisposable
     {
@@ -61,14 +61,13 @@ namespace CatSuite.Tests
         {
             Directory.Delete(Folder, true);
             if (Directory.Exists(mszSaved)) Directory.Move(mszSaved, Folder);
+            LanguageData.Instance.CreateDataTable("ALL", "ALL");
         }
     }
 
-    [CollectionDefinition("Languages")]
-    public class LanguagesCollection : ICollectionFixture<LanguagesFolder> { }
-
-    [Collection("Languages")]
-    public class LanguageEditorTests
+    /// <summary>The editor's jobs, through its forms as a person would use them.</summary>
+    [Collection("CatCommon data")]
+    public class LanguageEditorTests : IClassFixture<LanguagesFolder>
     {
         private readonly LanguagesFolder mFolder;
 

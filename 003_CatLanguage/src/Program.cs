@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+using CatCommon.CatRegistry;
+
 namespace CatLanguage
 {
     static class Program
@@ -13,6 +15,11 @@ namespace CatLanguage
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
+
+            // The programs' first start step: the registry keys and the data folder, which brings
+            // the shipped Languages folder into the user's data folder.
+            CatRegistry registry = CatRegistry.Instance;
+
             Application.Run(new LanguageForm.LanguageForm("Language Editor", args));
         }
     }

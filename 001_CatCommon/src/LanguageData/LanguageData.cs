@@ -305,9 +305,26 @@ namespace CatCommon.LanguageData
 					languageXml.Language = szLanguageName;
 					string szLanguageNameFileName = Path.Combine(szLanguagesFolder, szLanguageName, "Language.xml"); //$NON-NLS-1$
 
+					HashSet<string> lstTableNames = new HashSet<string>(StringComparer.CurrentCultureIgnoreCase);
 					foreach (DataRow drRow in mDataTable.Rows)
 					{
 						languageXml.Add(new LanguageTranslation(drRow[0].ToString(), drRow[nColumn].ToString()));
+						lstTableNames.Add(drRow[0].ToString());
+					}
+
+					// With a filter active the table holds only the matching rows, so the file's other
+					// entries are read back and kept.
+					if (File.Exists(szLanguageNameFileName))
+					{
+						LanguageXml fileLanguageXml = new LanguageXml();
+						fileLanguageXml.Read(szLanguageNameFileName);
+						for (int nTranslation = 0; nTranslation < fileLanguageXml.TranslationCount; nTranslation++)
+						{
+							if (!lstTableNames.Contains(fileLanguageXml.TranslationAtIndex(nTranslation).Name))
+							{
+								languageXml.Add(fileLanguageXml.TranslationAtIndex(nTranslation));
+							}
+						}
 					}
 
 					languageXml.Write(szLanguageNameFileName);
@@ -420,8 +437,8 @@ namespace CatCommon.LanguageData
 				// Create Columns
 				for (int nColumn = 1; nColumn <= excelRange.Columns.Count; nColumn++)
 				{
-					// An empty header or data cell has a null Value, so ToString throws and the
-					// whole import stops, leaving the table partly filled.
+					// An empty header cell has a null Value, so ToString throws and the whole import
+					// stops, leaving the table partly filled.
 					string szField = excelRange.Cells[1, nColumn].Value.ToString();
 					var dataColumn = new DataColumn(szField);
 					mDataTable.Columns.Add(dataColumn);
@@ -446,7 +463,8 @@ namespace CatCommon.LanguageData
 
 					for (int nColumn = 1; nColumn <= excelRange.Columns.Count; nColumn++)
 					{
-						string szField = excelRange.Cells[nRow, nColumn].Value.ToString();
+						// An empty data cell (an empty translation) has a null Value and reads as "".
+						string szField = Convert.ToString(excelRange.Cells[nRow, nColumn].Value);
 
 						if (nFieldCount == 0)
 						{
@@ -460,7 +478,7 @@ namespace CatCommon.LanguageData
 						drRow[nFieldCount] = szField;
 						nFieldCount++;
 
-						Console.WriteLine("Data [{0},{1}] = {2}", nRow, nColumn, excelRange.Cells[nRow, nColumn].Value.ToString());
+						Console.WriteLine("Data [{0},{1}] = {2}", nRow, nColumn, szField);
 					}
 
 					mDataTable.Rows.Add(drRow);
