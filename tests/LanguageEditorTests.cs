@@ -107,6 +107,9 @@ namespace CatSuite.Tests
 
         private static DataGridView Grid(LanguageForm.LanguageForm form) => Get<DataGridView>(form, "mLanguageDataGridView");
 
+        private static DataGridViewCell Cell(LanguageForm.LanguageForm form, int nName, string szColumn) =>
+            Grid(form).Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Name"].Value.ToString() == LanguagesFolder.Names[nName]).Cells[szColumn];
+
         [Fact]
         public void TableLoadsWithAllLanguagesSideBySide()
         {
@@ -116,7 +119,7 @@ namespace CatSuite.Tests
                 Assert.Equal(new[] { "Name", "Deutsch", "English" }.OrderBy(s => s), grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).OrderBy(s => s));
                 Assert.Equal(LanguagesFolder.Names.Length, grid.Rows.Count);
                 Assert.Equal("Language Editor: English", form.Text);
-                Assert.Equal("Speichern", grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Name"].Value.ToString() == LanguagesFolder.Names[4]).Cells["Deutsch"].Value);
+                Assert.Equal("Speichern", Cell(form, 4, "Deutsch").Value);
             }
         }
 
@@ -142,9 +145,6 @@ namespace CatSuite.Tests
                 Assert.Equal("CatManager", level1.SelectedItem);
             }
         }
-
-        private static DataGridViewCell Cell(LanguageForm.LanguageForm form, int nName, string szColumn) =>
-            Grid(form).Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Name"].Value.ToString() == LanguagesFolder.Names[nName]).Cells[szColumn];
 
         [Fact]
         public void NewLanguageRefusesAnEmptyNameAndAddsOneHoldingEveryName()
