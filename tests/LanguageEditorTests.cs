@@ -166,6 +166,9 @@ namespace CatSuite.Tests
                 Assert.Equal(LanguagesFolder.Names.OrderBy(s => s), mFolder.Read("Francais").Keys.OrderBy(s => s));
                 Assert.Contains("Francais", Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
                 Assert.Equal(LanguagesFolder.Names.Length, Grid(form).Rows.Count);
+                // Named as application generated, so the start-up synchronisation keeps it.
+                Assert.True(CatCommon.Properties.Settings.Default.ApplicationGeneratedFolderNames.Contains("Francais"));
+                CatCommon.Properties.Settings.Default.ApplicationGeneratedFolderNames.Remove("Francais");
             }
         }
 

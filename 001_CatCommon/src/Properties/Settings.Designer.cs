@@ -189,12 +189,15 @@ namespace CatCommon.Properties {
             }
         }
         
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">\r\n  <string>Log</string>\r\n  <string>Logs</string>\r\n  <string>Certificates</string>\r\n  <string>Export</string>\r\n</ArrayOfString>")]
         public global::System.Collections.Specialized.StringCollection ApplicationGeneratedFolderNames {
             get {
                 return ((global::System.Collections.Specialized.StringCollection)(this["ApplicationGeneratedFolderNames"]));
+            }
+            set {
+                this["ApplicationGeneratedFolderNames"] = value;
             }
         }
         

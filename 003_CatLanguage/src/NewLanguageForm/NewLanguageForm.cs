@@ -90,6 +90,11 @@ namespace CatLanguage.NewLanguageForm
                 languageXml.Write(szLanguageFileName);
                 languageXml.Sort(szLanguageFileName);
 
+                // The start-up synchronisation deletes data folders that are not shipped unless
+                // they are named as application generated, so the new language is named there.
+                CatCommon.Properties.Settings.Default.ApplicationGeneratedFolderNames.Add(szLanguage);
+                CatCommon.Properties.Settings.Default.Save();
+
                 DialogResult = DialogResult.OK;
                 Close();
 
