@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using CatCommon.AssemblyManager;
 using CatCommon.CommonData;
-using CatCommon.ConfigurationManagement;
 using CatCommon.ExceptionLog;
 using CatCommon.WebServiceInterface;
 using CatCommon.Utilities;
@@ -43,7 +42,7 @@ namespace CatCommon.WebServiceInterface
                 {
                     // The update manager is expected in the application's startup folder and is
                     // started as a separate process without waiting for it.
-                    string processFile = Application.StartupPath + "\\" + "CatSoftwareManager.exe";
+                    string processFile = System.IO.Path.Combine(Application.StartupPath, "CatSoftwareManager.exe");
                     Process process = new Process();
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.FileName = processFile;
@@ -66,7 +65,7 @@ namespace CatCommon.WebServiceInterface
                 // The manager executable is always checked first, then every version XML file
                 // found under the program data folder.
                 var software = new[] {
-					new SoftwareVersion(Assembly.LoadFile(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), CatCommon.Properties.Settings.Default.CatManagerExecutableFileName)))
+					new SoftwareVersion(Assembly.LoadFile(System.IO.Path.Combine(Application.StartupPath, CatCommon.Properties.Settings.Default.CatManagerExecutableFileName)))
 				}.Concat
 				(
 					from file in fileEnumeration
@@ -87,10 +86,15 @@ namespace CatCommon.WebServiceInterface
                     System.Int32 subminor = 0;
                     string versionText = string.Empty;
                     string buildId = string.Empty;
-                    string minimumSupportedVersion = string.Empty;
+                    int day = 0;
+                    int month = 0;
+                    int year = 0;
+                    string installer = string.Empty;
+                    string description = string.Empty;
+                    string szError = string.Empty;
                     // The product name has its spaces removed and is upper-cased before the
                     // lookup, so the service key depends on that exact form.
-                    int latestVersionResult = WebServiceInterface.Instance.GetVersionRecord(new string(softwareVersion.Product.Where(character => !character.Equals(' ')).ToArray()).ToUpper(), osBits, ref releaseStage, ref releaseStageVersion, ref buildDate, ref buildRevision, ref major, ref minor, ref subminor, ref versionText, ref buildId, ref minimumSupportedVersion);
+                    int latestVersionResult = WebServiceInterface.Instance.GetVersionRecord(new string(softwareVersion.Product.Where(character => !character.Equals(' ')).ToArray()).ToUpper(), osBits, ref major, ref minor, ref buildDate, ref buildRevision, ref day, ref month, ref year, ref installer, ref description, ref szError);
 
                     // A result of -1 ends the whole check with no update reported, even if later
                     // components were never compared.
