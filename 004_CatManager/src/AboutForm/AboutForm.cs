@@ -69,7 +69,7 @@ namespace CatManager.AboutForm
                     "CatManager.AboutForm.DateHdr.Text", "Date");
                 mDescriptionHdr.Text = LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.DescriptionHdr.Text", "Description");
-                mCopyrightLabel.Text = CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText();
+                mCopyrightLabel.Text = CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText(CatCommon.AssemblyManager.CopyrightTextGenerator.CopyrightFormat.Block);
 
                 // One local is reused for all three tooltips.
                 string mszToolTipText = LanguageData.LanguageData.Instance.GetTagFromName(
@@ -132,7 +132,7 @@ namespace CatManager.AboutForm
                 // order they are listed. If the loop fails partway through, the rows already added
                 // stay in the list.
                 foreach (CommonData.SoftwareVersion sVersion in
-                    new[] { CommonData.ProductVersionInformation.GetProductVersion(System.Reflection.Assembly.GetEntryAssembly()) }.Concat(
+                    new[] { new CommonData.SoftwareVersion(System.Reflection.Assembly.GetEntryAssembly()) }.Concat(
                         files.Select(file => new CommonData.SoftwareVersion(file))
                         ))
                 {
