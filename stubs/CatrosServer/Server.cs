@@ -55,7 +55,7 @@ namespace CatrosServer
         #region Constructors
 
         /// <summary>Seeded from CatrosServer.xml beside this program.</summary>
-        public Server() : this(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "CatrosServer.xml"))
+        public Server() : this(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatrosServer.xml"))
         {
         }
 
