@@ -129,5 +129,20 @@ namespace CatSuite.Tests
             Assert.Equal("Cat4", version.Description);
             Directory.Delete(Path.GetDirectoryName(folder), true);
         }
+
+        [Fact]
+        public void EveryFolderTypeResolvesToItsOwnFolder()
+        {
+            var folders = new System.Collections.Generic.Dictionary<CatCommon.FileManagement.FolderType, string>();
+            foreach (CatCommon.FileManagement.FolderType folderType in Enum.GetValues(typeof(CatCommon.FileManagement.FolderType)))
+            {
+                folders[folderType] = Path.GetFullPath(CatCommon.FileManagement.GetFolderPath(folderType));
+            }
+            string root = folders[CatCommon.FileManagement.FolderType.OtherProgramData];
+            Assert.Equal(root, folders[CatCommon.FileManagement.FolderType.ErrorLogs]);
+            Assert.Equal(Path.Combine(root, "Logs"), folders[CatCommon.FileManagement.FolderType.SerializedLogRecords]);
+            Assert.EndsWith("Export", folders[CatCommon.FileManagement.FolderType.Export]);
+            Assert.EndsWith("Certificates", folders[CatCommon.FileManagement.FolderType.Certificates]);
+        }
     }
 }
