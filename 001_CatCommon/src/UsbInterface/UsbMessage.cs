@@ -225,6 +225,27 @@ namespace CatCommon.UsbInterface
 
         #endregion
 
+        #region ENUMERATIONS
+
+        /// <summary>
+        /// The validation messages: the locate commands under the names the validation uses, and
+        /// READ_VALUE, which reads one flash value.
+        /// </summary>
+        public enum MESSAGE_IDS
+        {
+            READ_VALUE = FLASH_READ,
+            VALIDATION_SET_FREQUENCY = LO_FREQUENCY,
+            VALIDATION_MIXER_OFF = MIXER_OFF,
+            VALIDATION_MIXER_SETTINGS = MIXER_PARAMETERS,
+            VALIDATION_ADC_CHANNEL = ADC_CHANNEL,
+            VALIDATION_SEND_RESULT = LOCATE_DATA,
+            VALIDATION_SWITCH_TX = AERIAL_CHANNEL,
+            VALIDATION_SWITCH_LO = SET_GAIN,
+            VALIDATION_SELFTEST = SELF_TEST
+        }
+
+        #endregion
+
         #region PUBLIC METHODS
 
         /// <summary>

@@ -234,7 +234,7 @@ namespace CatManager.CommonMessage
             {
                 EcertMessage.EcertMessage ecertMessage = new EcertMessage.EcertMessage();
                 // Read CFI
-                UsbInterface.CommandResponseCode commandResponseCode = new UsbInterface.CommandResponseCode();
+                UsbError commandResponseCode = new UsbError(0, null);
 
                 commandResponseCode = ecertMessage.ReadCFI();
                 nRetCode = commandResponseCode.Code;

@@ -109,7 +109,7 @@ namespace CatManager.ValidationMessage
                 // Message byte 1 is the expected response length in words, and it matches the
                 // figure printed after the reply.
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_SWITCH_TX);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SWITCH_TX);
                 UsbInterface.SetCommandMessage(3, Mode);
 
                 nResult = UsbInterface.SendCommand();
@@ -154,7 +154,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_SWITCH_LO);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SWITCH_LO);
                 UsbInterface.SetCommandMessage(3, Mode);
 
                 nResult = UsbInterface.SendCommand();
@@ -202,7 +202,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LO_TX);
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_MIXER_SETTINGS);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_MIXER_SETTINGS);
                 UsbInterface.SetCommandMessage(3, (UInt32)nPreScaler);
                 UsbInterface.SetCommandMessage(4, (UInt32)nHighSide_LowSide);
                 UsbInterface.SetCommandMessage(5, (UInt32)n3W_Square);
@@ -252,7 +252,7 @@ namespace CatManager.ValidationMessage
                 // This length of 4 matches the printed expected length, and the value comes back
                 // at response word 3.
                 UsbInterface.SetCommandMessage(1, (byte)4);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.READ_VALUE);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.READ_VALUE);
                 UsbInterface.SetCommandMessage(3, u32Address);
 
                 nResult = UsbInterface.SendCommand();
@@ -300,7 +300,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.HF_RX);
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_SELFTEST);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SELFTEST);
                 UsbInterface.SetCommandMessage(3, u32Divisor);
                 UsbInterface.SetCommandMessage(4, u32OnOff);
 
@@ -342,7 +342,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.TX);
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_MIXER_OFF);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_MIXER_OFF);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -394,7 +394,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_SET_FREQUENCY);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SET_FREQUENCY);
                 UsbInterface.SetCommandMessage(3, u32Frequency);
 
                 nResult = UsbInterface.SendCommand();
@@ -440,7 +440,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
                 UsbInterface.SetCommandMessage(1, (byte)3);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_ADC_CHANNEL);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_ADC_CHANNEL);
                 UsbInterface.SetCommandMessage(3, u32AdcChannel);
 
                 nResult = UsbInterface.SendCommand();
@@ -500,7 +500,7 @@ namespace CatManager.ValidationMessage
 
                 UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.TX);
                 UsbInterface.SetCommandMessage(1, (byte)17);
-                UsbInterface.SetCommandMessage(2, (byte)UsbMessage.MESSAGE_IDS.VALIDATION_SEND_RESULT);
+                UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SEND_RESULT);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
