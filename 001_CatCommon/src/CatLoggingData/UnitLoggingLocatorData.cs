@@ -3,6 +3,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 
+using Schema = CatCommon.ConfigurationData.ConfigurationData.Schema;
+
 namespace CatCommon.CatLoggingData
 {
     /// <summary>

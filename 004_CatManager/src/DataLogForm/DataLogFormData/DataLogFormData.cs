@@ -107,7 +107,7 @@ namespace CatManager.DataLogForm.DataLogFormData
         public TransferMode TransferMode;
         public List<string> DragAndDropList;
 
-        public List<CatCommon.CatLoggingData.DataLogRecord> DataLogRecordList;
+        public List<CatCommon.CatLoggingData.UnitLoggingData> DataLogRecordList;
 
         public DataLog()
         {
@@ -115,7 +115,7 @@ namespace CatManager.DataLogForm.DataLogFormData
 
             DragAndDropList   = new List<string>();
 
-            DataLogRecordList = new List<CatCommon.CatLoggingData.DataLogRecord>();
+            DataLogRecordList = new List<CatCommon.CatLoggingData.UnitLoggingData>();
 
             Clear();
         }
@@ -135,7 +135,7 @@ namespace CatManager.DataLogForm.DataLogFormData
             }
         }
 
-        public void AddDataLogRecord(CatCommon.CatLoggingData.DataLogRecord dlr)
+        public void AddDataLogRecord(CatCommon.CatLoggingData.UnitLoggingData dlr)
         {
             try
             {

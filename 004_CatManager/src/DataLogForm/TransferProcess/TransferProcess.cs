@@ -114,7 +114,7 @@ namespace CatManager.DataLogForm.TransferProcess
                     CatCommon.CatLoggingData.CatData.Instance.ReadLoggingFile(strLogFile);
                     CatCommon.CatLoggingData.CatData.Instance.ReadLoggingIndexFile(striLogFile);
 
-                    foreach (CatCommon.CatLoggingData.DataLogRecord dlr in DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList)
+                    foreach (CatCommon.CatLoggingData.UnitLoggingData dlr in DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList)
                     {
                         CatCommon.CatLoggingData.UnitLoggingData uld = new CatCommon.CatLoggingData.UnitLoggingData();
 
@@ -383,7 +383,7 @@ namespace CatManager.DataLogForm.TransferProcess
 
                             if (cat4loggingdata.IsValid() && iResult == 0)
                             {
-                                CatCommon.CatLoggingData.DataLogRecord dlr = new CatCommon.CatLoggingData.DataLogRecord();
+                                CatCommon.CatLoggingData.UnitLoggingData dlr = new CatCommon.CatLoggingData.UnitLoggingData();
                                 DateTime tmRTC = new DateTime((int)cat4loggingdata.DateRTC.Year, (int)cat4loggingdata.DateRTC.Month, (int)cat4loggingdata.DateRTC.Day, (int)cat4loggingdata.TimeRTC.Hour, (int)cat4loggingdata.TimeRTC.Minute, (int)cat4loggingdata.TimeRTC.Second);
 
                                 // Records logged within one second of the previous valid record
@@ -460,7 +460,7 @@ namespace CatManager.DataLogForm.TransferProcess
 
                             if (cat4loggingdata.IsValid() && iResult == 0)
                             {
-                                CatCommon.CatLoggingData.DataLogRecord dlr = new CatCommon.CatLoggingData.DataLogRecord();
+                                CatCommon.CatLoggingData.UnitLoggingData dlr = new CatCommon.CatLoggingData.UnitLoggingData();
                                 DateTime tmRTC = new DateTime((int)cat4loggingdata.DateRTC.Year, (int)cat4loggingdata.DateRTC.Month, (int)cat4loggingdata.DateRTC.Day, (int)cat4loggingdata.TimeRTC.Hour, (int)cat4loggingdata.TimeRTC.Minute, (int)cat4loggingdata.TimeRTC.Second);
 
                                 if ((tmRTC - tmPrev).TotalSeconds > 1)
