@@ -86,7 +86,7 @@ namespace CatManager.DataLogForm.TransferProcess
 
                 // A unit with logging switched off has nothing to download, so the transfer stops
                 // here with a warning and Status set to false.
-                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.Off)
+                if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.DataLogging == CatCommon.ConfigurationData.ConfigurationData.DataLogging.DISABLED)
                 {
                     strMessage = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.DataLogForm.TransferProcess.NonLoggingCatDetected", "Non Logging C.A.T-4 Detected");
                     SystemMessageData.SytemMessageData.Instance.Text(strMessage, SystemMessageData.SytemMessageData.Message.Warning);
@@ -114,7 +114,7 @@ namespace CatManager.DataLogForm.TransferProcess
                     CatCommon.CatLoggingData.CatData.Instance.ReadLoggingFile(strLogFile);
                     CatCommon.CatLoggingData.CatData.Instance.ReadLoggingIndexFile(striLogFile);
 
-                    foreach (CatCommon.CatLoggingData.DataLogRecord dlr in DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList)
+                    foreach (CatCommon.CatLoggingData.UnitLoggingData dlr in DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList)
                     {
                         CatCommon.CatLoggingData.UnitLoggingData uld = new CatCommon.CatLoggingData.UnitLoggingData();
 
@@ -374,8 +374,8 @@ namespace CatManager.DataLogForm.TransferProcess
                     // sector.
                     for (int i = 0; i < (4 * numwords); )
                     {
-                        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat4DL ||
-                            ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat5DL)
+                        if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4LOGGING ||
+                            ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4BT)
                         {
                             CatCommon.CatLoggingData.Cat4LoggingData cat4loggingdata = new CatCommon.CatLoggingData.Cat4LoggingData();
 
@@ -383,7 +383,7 @@ namespace CatManager.DataLogForm.TransferProcess
 
                             if (cat4loggingdata.IsValid() && iResult == 0)
                             {
-                                CatCommon.CatLoggingData.DataLogRecord dlr = new CatCommon.CatLoggingData.DataLogRecord();
+                                CatCommon.CatLoggingData.UnitLoggingData dlr = new CatCommon.CatLoggingData.UnitLoggingData();
                                 DateTime tmRTC = new DateTime((int)cat4loggingdata.DateRTC.Year, (int)cat4loggingdata.DateRTC.Month, (int)cat4loggingdata.DateRTC.Day, (int)cat4loggingdata.TimeRTC.Hour, (int)cat4loggingdata.TimeRTC.Minute, (int)cat4loggingdata.TimeRTC.Second);
 
                                 // Records logged within one second of the previous valid record
@@ -451,8 +451,8 @@ namespace CatManager.DataLogForm.TransferProcess
 
                             i += CatCommon.CatLoggingData.Cat4LoggingData.Length;
                         }
-                        else if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat4DLGPS ||
-                                 ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.Cat5DLGPS)
+                        else if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT ||
+                                 ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration.ProductType == CatCommon.ConfigurationData.ConfigurationData.ProductType.CAT4GPSBT)
                         {
                             CatCommon.CatLoggingData.Cat4LoggingGpsData cat4loggingdata = new CatCommon.CatLoggingData.Cat4LoggingGpsData();
 
@@ -460,7 +460,7 @@ namespace CatManager.DataLogForm.TransferProcess
 
                             if (cat4loggingdata.IsValid() && iResult == 0)
                             {
-                                CatCommon.CatLoggingData.DataLogRecord dlr = new CatCommon.CatLoggingData.DataLogRecord();
+                                CatCommon.CatLoggingData.UnitLoggingData dlr = new CatCommon.CatLoggingData.UnitLoggingData();
                                 DateTime tmRTC = new DateTime((int)cat4loggingdata.DateRTC.Year, (int)cat4loggingdata.DateRTC.Month, (int)cat4loggingdata.DateRTC.Day, (int)cat4loggingdata.TimeRTC.Hour, (int)cat4loggingdata.TimeRTC.Minute, (int)cat4loggingdata.TimeRTC.Second);
 
                                 if ((tmRTC - tmPrev).TotalSeconds > 1)
