@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using CatCommon.CommonData;
 using CatCommon.ConfigurationData;
 using CatCommon.UsbInterface;
 using CatManager.ConfigurationMessage;
@@ -23,11 +24,38 @@ namespace CatSuite.Tests
         }
 
         [Fact]
+        public void ClockTicks()
+        {
+            var first = new TimeDate();
+            var second = new TimeDate();
+            Assert.Equal(0, CatManager.CommonMessage.CommonMessage.ReadRTC(ref first));
+            Thread.Sleep(1000);
+            Assert.Equal(0, CatManager.CommonMessage.CommonMessage.ReadRTC(ref second));
+            Assert.True(first != second);
+        }
+
+        [Fact]
         public void BatteryTestPasses()
         {
             int nRetCode = -1;
             Assert.True(new CatManager.PsuMessage.PsuMessage().Test(CatManager.PsuMessage.PsuMessage.PowerSupplyTest.BatteryLevelTest, ref nRetCode));
             Assert.Equal(0, nRetCode);
+        }
+
+        [Fact]
+        public void UnitInformationIsTheSeededOne()
+        {
+            var configuration = new ConfigurationData.UnitConfiguration();
+            var settings = new ConfigurationData.UnitConfigurationSettings();
+            Assert.Equal(0, CatManager.CommonMessage.CommonMessage.ReadUnitInformation(ref configuration, ref settings));
+
+            Assert.True(configuration.IsValid());
+            Assert.Equal("10/C4AB01-12345", System.Text.Encoding.ASCII.GetString(configuration.UnitSerialNumber).TrimEnd('\0'));
+            Assert.Equal(ConfigurationData.Hardware.C6748, configuration.Hardware);
+            Assert.Equal(ConfigurationData.ProductType.CAT4LOGGING, configuration.ProductType);
+            Assert.Equal(ConfigurationData.StrikeAlert.ENABLED, configuration.StrikeAlert);
+            Assert.Equal(ConfigurationData.StrikeAlert.DISABLED, settings.Configuration.StrikeAlert);
+            Assert.Equal(0xC0DEu, settings.UserInformation.Schema);
         }
 
         [Fact]
@@ -49,6 +77,14 @@ namespace CatSuite.Tests
             Assert.Equal(ConfigurationData.DepthUnits.IMPERIAL, readConfiguration.DepthUnits);
             Assert.Equal(configuration.UnitSerialNumber, readConfiguration.UnitSerialNumber);
             Assert.Equal(7u, readUser.Schema);
+        }
+
+        [Fact]
+        public void EmmcEraseCompletes()
+        {
+            var emmc = new CatManager.EmmcMessage.EmmcMessage();
+            Assert.Equal(0, emmc.Initialise());
+            Assert.Equal(0, emmc.EraseSectors(3801088, 22));
         }
 
         [Fact]
