@@ -123,8 +123,7 @@ namespace CatManager.DataLogForm.TransferProcess
                         uld.UserData    = dlr.UserData;
 
                         CatCommon.CatLoggingData.CatData.Instance.LoggingData.Add(uld);
-                        // The index gets one DateRTC entry per record, so a log day with many
-                        // records adds that date many times.
+                        // Add is called once per record; the index keeps each day once.
                         CatCommon.CatLoggingData.CatData.Instance.LoggingIndexData.Add(uld.LocatorData.DateRTC);
                     }
 
