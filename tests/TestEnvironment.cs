@@ -16,19 +16,20 @@ namespace System.Runtime.CompilerServices
 namespace CatSuite.Tests
 {
     /// <summary>
-    /// Prepares the test run before any test: an empty home folder (HOME of tests/CatSuite.runsettings),
+    /// Prepares the test run before any test: an empty home folder (HOME set by the run settings that
+    /// tests/CatSuite.Tests.csproj writes: tests/bin/home),
     /// the shipped data installed by scripts/install-data.sh into CatCommon's source data folder, then
     /// the programs' first start step, CatRegistry.Instance, which copies that data into the user's data
     /// folder and creates the registry keys.
     /// </summary>
     internal static class TestEnvironment
     {
-        internal const string TestHome = "/tmp/catsuite-tests/home";
+        internal static readonly string TestHome = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "home");
 
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Start()
         {
-            if (Environment.GetEnvironmentVariable("HOME") == TestHome && Directory.Exists(TestHome))
+            if (Path.GetFullPath(Environment.GetEnvironmentVariable("HOME") ?? "") == Path.GetFullPath(TestHome) && Directory.Exists(TestHome))
             {
                 Directory.Delete(TestHome, true);
             }
