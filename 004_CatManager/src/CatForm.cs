@@ -485,7 +485,7 @@ namespace CatManager
 
     private void mCheckForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      string szApplicationFullPath = Application.StartupPath + @"\CatSoftwareManager.exe";
+      string szApplicationFullPath = Path.Combine(Application.StartupPath, "CatSoftwareManager.exe");
 
       try
       {
@@ -637,7 +637,7 @@ namespace CatManager
     {
       try
       {
-        if (ConnectionManager.ConnectionManager.Instance.MyInternetConnectionStatus == ConnectionManager.ConnectionManager.InternetConnectionStatus.Online)
+        if (ConnectionManager.ConnectionManager.Instance.MyInternetConnectionStatus == ConnectionManager.ConnectionManager.InternetConnectionStatus.Connected)
         {
           mWebToolStripLabel.Enabled = true;
 
@@ -901,7 +901,7 @@ namespace CatManager
       {
         try
         {
-          string szApplicationFullPath = Application.StartupPath + @"\CatHelpWizard.exe";
+          string szApplicationFullPath = Path.Combine(Application.StartupPath, "CatHelpWizard.exe");
 
           // Configure the process using the StartInfo properties.
           Process process = new Process();

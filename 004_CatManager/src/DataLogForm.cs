@@ -11,7 +11,6 @@ using System.Threading;
 
 using CatCommon;
 using CatCommon.CommonData;
-using CatCommon.CommonDialog;
 using CatCommon.SelectionData;
 using CatCommon.CatRegistry;
 using CatCommon.ExceptionLog;
@@ -388,7 +387,7 @@ namespace CatManager
 					// Reset first, so every failure path below leaves clearing disallowed.
 					mClearLogsEnabled = false;
 
-					if (WebServiceConnectionStatus.Connected == ConnectionManager.ConnectionManager.Instance.MyWebServiceConnectionStatus)
+					if (ConnectionManager.ConnectionManager.WebServiceConnectionStatus.Online == ConnectionManager.ConnectionManager.Instance.MyWebServiceConnectionStatus)
 					{
 						User user = new User();
 
@@ -1028,7 +1027,7 @@ namespace CatManager
 
 						// Started from the application folder without arguments. A missing
 						// executable throws here and leads to the warning below.
-						string szApplicationString = Application.StartupPath + "\\CatDataCollector.exe";
+						string szApplicationString = Path.Combine(Application.StartupPath, "CatDataCollector.exe");
 						Process catdatalog_proc = new Process();
 						catdatalog_proc.StartInfo.UseShellExecute = false;
 						catdatalog_proc.StartInfo.FileName = szApplicationString;

@@ -46,7 +46,7 @@ namespace CatManager.AboutForm
             catch (Exception ex)
             {
                 
-                ExceptionLog.ExceptionLog.Instance.Write("AboutForm.AboutForm_Load", ex);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("AboutForm.AboutForm_Load", ex);
             }
         }
 
@@ -55,44 +55,44 @@ namespace CatManager.AboutForm
             try
             {
                 // Each default string here matches the text the designer sets.
-                this.Text = LanguageData.LanguageData.Instance.GetTagFromName("CatManager.AboutForm.Text",
+                this.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.AboutForm.Text",
                     "About C.A.T Manager™");
-                mExitButton.Text = LanguageData.LanguageData.Instance.GetTagFromName(
+                mExitButton.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.ExitButton.Text", "Exit");
-                mSoftwareLicenceLinkLabel.Text = LanguageData.LanguageData.Instance.GetTagFromName(
+                mSoftwareLicenceLinkLabel.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.SoftwareLicenceLinkLabel.Text", "Software Licence Agreement (PDF)");
-                mComponentHdr.Text = LanguageData.LanguageData.Instance.GetTagFromName(
+                mComponentHdr.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.ComponentHdr.Text", "Product");
-                mVersionHdr.Text = LanguageData.LanguageData.Instance.GetTagFromName(
+                mVersionHdr.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.VersionHdr.Text", "Version");
-                mDateHdr.Text = LanguageData.LanguageData.Instance.GetTagFromName(
+                mDateHdr.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.DateHdr.Text", "Date");
-                mDescriptionHdr.Text = LanguageData.LanguageData.Instance.GetTagFromName(
+                mDescriptionHdr.Text = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.DescriptionHdr.Text", "Description");
                 mCopyrightLabel.Text = CatCommon.AssemblyManager.CopyrightTextGenerator.GenerateCopyrightText(CatCommon.AssemblyManager.CopyrightTextGenerator.CopyrightFormat.Block);
 
                 // One local is reused for all three tooltips.
-                string mszToolTipText = LanguageData.LanguageData.Instance.GetTagFromName(
+                string mszToolTipText = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.ComponentListView.ToolTipText", "List of Installed Components");
                 mToolTip.SetToolTip(mComponentListView, mszToolTipText);
 
-                mszToolTipText = LanguageData.LanguageData.Instance.GetTagFromName(
+                mszToolTipText = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.SoftwareLicenceLinkLabel.ToolTipText", "Open Software License Agreement");
                 mToolTip.SetToolTip(mSoftwareLicenceLinkLabel, mszToolTipText);
 
-                mszToolTipText = LanguageData.LanguageData.Instance.GetTagFromName(
+                mszToolTipText = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.ExitButton.ToolTipText", "Close Window");
                 mToolTip.SetToolTip(mExitButton, mszToolTipText);
 
-                mszErrorReadingVersionXML = LanguageData.LanguageData.Instance.GetTagFromName(
+                mszErrorReadingVersionXML = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.ErrorReadingVersionFile", "Error Reading Version File");
-                mszErrorReadingEULA = LanguageData.LanguageData.Instance.GetTagFromName(
+                mszErrorReadingEULA = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName(
                     "CatManager.AboutForm.ErrorReadingEULA", "Error Reading End User License Agreement");
             }
             catch (Exception ex)
             {
                 
-                ExceptionLog.ExceptionLog.Instance.Write("AboutForm.SetLanguages", ex);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("AboutForm.SetLanguages", ex);
             }
         }
 
@@ -113,11 +113,11 @@ namespace CatManager.AboutForm
                 // the outer catch.
                 try
                 {
-                    files = AssemblyManager.VersionXmlFinder.EnumerateVersionXmlFiles(exePath);
+                    files = CatCommon.AssemblyManager.VersionXmlFinder.EnumerateVersionXmlFiles(exePath);
                 }
                 catch (Exception exception)
                 {
-                    ExceptionLog.ExceptionLog.Instance.Write("AboutForm.CreateVersionList", exception);
+                    CatCommon.ExceptionLog.ExceptionLog.Instance.Write("AboutForm.CreateVersionList", exception);
                     SystemMessageData.SytemMessageData.Instance.Text(mszErrorReadingVersionXML,
                         SystemMessageData.SytemMessageData.Message.Error);
                     SystemMessageData.SytemMessageData.Instance.Divider(
@@ -126,14 +126,14 @@ namespace CatManager.AboutForm
                 }
 
                 // The date format is read once and used for every row.
-                CommonData.DateFormat df = CatRegistry.CatRegistry.Instance.GetDateFormat();
+                CatCommon.CommonData.DateFormat df = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
 
                 // The entry assembly always comes first, then one row per version XML file in the
                 // order they are listed. If the loop fails partway through, the rows already added
                 // stay in the list.
-                foreach (CommonData.SoftwareVersion sVersion in
-                    new[] { new CommonData.SoftwareVersion(System.Reflection.Assembly.GetEntryAssembly()) }.Concat(
-                        files.Select(file => new CommonData.SoftwareVersion(file))
+                foreach (CatCommon.CommonData.SoftwareVersion sVersion in
+                    new[] { new CatCommon.CommonData.SoftwareVersion(System.Reflection.Assembly.GetEntryAssembly()) }.Concat(
+                        files.Select(file => new CatCommon.CommonData.SoftwareVersion(file))
                         ))
                 {
                     ListViewItem lvItem = new ListViewItem(sVersion.Description);
@@ -160,7 +160,7 @@ namespace CatManager.AboutForm
             }
             catch (Exception exception)
             {
-                ExceptionLog.ExceptionLog.Instance.Write("AboutForm.CreateVersionList", exception);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("AboutForm.CreateVersionList", exception);
             }
 
         }
@@ -174,7 +174,7 @@ namespace CatManager.AboutForm
                 string szEulaFilePath = Path.Combine(
                     FileManagement.GetFolderPath(FileManagement.FolderType.OtherProgramData),
                     "Languages",
-                    LanguageData.LanguageData.Instance.CurrentLanguage,
+                    CatCommon.LanguageData.LanguageData.Instance.CurrentLanguage,
                     "CatManagerEULA.pdf");
 
                 // The file is opened through the shell with its associated PDF viewer. A missing
@@ -187,7 +187,7 @@ namespace CatManager.AboutForm
             }
             catch (Exception exception)
             {
-                ExceptionLog.ExceptionLog.Instance.Write("AboutForm.mSoftwareLicenceLinkLabel_LinkClicked", exception);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("AboutForm.mSoftwareLicenceLinkLabel_LinkClicked", exception);
                 SystemMessageData.SytemMessageData.Instance.Text(mszErrorReadingEULA,
                     SystemMessageData.SytemMessageData.Message.Error);
                 SystemMessageData.SytemMessageData.Instance.Divider(
@@ -229,7 +229,7 @@ namespace CatManager.AboutForm
             }
             catch (Exception exception)
             {
-                ExceptionLog.ExceptionLog.Instance.Write("AboutForm.AboutForm_KeyDown", exception);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("AboutForm.AboutForm_KeyDown", exception);
             }
         }
     }

@@ -1,14 +1,10 @@
 using System;
 using CatCommon.ConfigurationData;
-using CatCommon.Settings;
-using CatManager.Logging;
 using System.Text;
-using CatManager.ProjectData;
 using System.IO.IsolatedStorage;
 using CatCommon;
 using CatCommon.CatLoggingData;
 using System.Collections.Generic;
-using CatManager.SecurityHardwareKey;
 using CatCommon.CommonData;
 using CatManager.CommonMessage;
 using CatManager.EcertData;

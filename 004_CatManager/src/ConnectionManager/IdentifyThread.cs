@@ -368,7 +368,7 @@ namespace CatManager.ConnectionManager
                         connectionManager.CalSafeData.CalibrationExpiryDate = UTCBaseDate.Date.AddSeconds( eCertData.ExtendedCalExpiryDate );
 
                         // Check to see if the RTC is Ok
-                        if ( connectionManager.MyWebServiceConnectionStatus == CatCommon.WebService.LocalWebService.WebServiceConnectionStatus.Connected )
+                        if ( connectionManager.MyWebServiceConnectionStatus == CatManager.ConnectionManager.ConnectionManager.WebServiceConnectionStatus.Online )
                         {
                             // The device clock is compared with server time only while the web
                             // service is connected, because ServerDateTime is only meaningful

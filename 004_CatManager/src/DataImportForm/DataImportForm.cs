@@ -1,10 +1,7 @@
 using CatCommon;
 using CatCommon.CatRegistry;
-using CatCommon.FileWatcher;
 using CatCommon.ImportData;
 using CatManager.CatEvent;
-using CatManager.ProjectData;
-using Rentadex.Bellelor.C4.Assemblies;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -161,7 +158,7 @@ namespace CatManager.DataImportForm
 
                     // The per-serial file is skipped below even when its name matches the log
                     // pattern.
-                    string strcachePath = subdirectory + "\\" + serialNumber + ".csv";
+                    string strcachePath = Path.Combine(subdirectory, serialNumber + ".csv");
                     string[] fileEntries;
                     try
                     {
@@ -466,7 +463,7 @@ namespace CatManager.DataImportForm
                 {
                     string serialNumber = Path.GetFileName(subdirectory);
 
-                    string strCachePath = subdirectory + "\\" + serialNumber + ".csv";
+                    string strCachePath = Path.Combine(subdirectory, serialNumber + ".csv");
                     string[] fileEntries = Directory.GetFiles(subdirectory, "10C4*.csv");
                     foreach (string fileName in fileEntries)
                     {

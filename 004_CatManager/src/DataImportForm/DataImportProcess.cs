@@ -102,7 +102,7 @@ namespace CatManager.DataImportForm
                     if ((importItem != null))
                     {
                         /* Read logging file */
-                        string szSavedLoggingPath = dir + "\\" + szName + ".csv";
+                        string szSavedLoggingPath = Path.Combine(dir, szName + ".csv");
                         // The unit's existing logging and index files are loaded first so imported
                         // rows are appended to them rather than replacing them.
                         CatData.Instance.LogFileCheck(szSerialNumber);

@@ -5,7 +5,6 @@ using CatCommon.ExceptionLog;
 using CatCommon.Utilities;
 using CatCommon.CommonData;
 using CatCommon.CatRegistry;
-using CatCommon.LicensingInterface;
 using CatCommon.LanguageData;
 using System.Net.Mail;
 using CatCommon.WebServiceInterface;

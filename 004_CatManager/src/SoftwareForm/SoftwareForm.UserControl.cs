@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CatCommon.CatRegistry;
 using CatCommon.CommonData;
 using CatCommon.ConfigurationData;
-using CatCommon.ConfigurationData.ConfigurationData;
 using CatCommon.ExceptionLog;
 using CatCommon.LanguageData;
 using CatCommon.Utilities;
@@ -124,7 +123,7 @@ namespace CatManager.SoftwareForm
         {
             try
             {
-                if (ConnectionManager.ConnectionManager.Instance.MyUSBConnectionStatus == ThreadStatus.CONNECTION_OK)
+                if (ConnectionManager.ConnectionManager.Instance.MyUSBConnectionStatus == ConnectionManager.ConnectionManager.USBConnectionStatus.Connected)
                 {
                     this.PopulateScreen();
                 }
@@ -258,7 +257,7 @@ namespace CatManager.SoftwareForm
 
                 // The server clock is shown only while the web service connection is up. Otherwise
                 // the row keeps "...", which DateTimeEvent skips.
-                if (ConnectionManager.ConnectionManager.Instance.MyWebServiceConnectionStatus == ThreadStatus.CONNECTION_OK)
+                if (ConnectionManager.ConnectionManager.Instance.MyWebServiceConnectionStatus == ConnectionManager.ConnectionManager.WebServiceConnectionStatus.Online)
                 {
                     Date serverDate = new Date(ConnectionManager.ConnectionManager.Instance.ServerDateTime);
                     // Hour, minute and second are at most 23, 59 and 59, so the byte casts never

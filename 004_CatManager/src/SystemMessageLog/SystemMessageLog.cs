@@ -35,7 +35,7 @@ namespace CatManager.SystemMessageLog
                 }
             }
             // The file name is appended even when the folder could not be created.
-            this.mszFile = this.mszFile + @"\SystemMessage.Log";
+            this.mszFile = Path.Combine(this.mszFile, "SystemMessage.Log");
             if (!File.Exists(this.mszFile))
             {
                 try

@@ -7,10 +7,8 @@ using System.Diagnostics;
 
 using CatManager.ConnectionManager;
 using CatManager.CatEvent;
-using CatManager.LogData;
 using CatManager.UserDetailsForm;
 using CatManager.SystemMessageData;
-using CatManager.DataFileMonitoring;
 
 using CatCommon;
 using CatCommon.Utilities;

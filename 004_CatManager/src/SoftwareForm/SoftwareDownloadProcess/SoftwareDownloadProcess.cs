@@ -165,7 +165,7 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
 
                 try
                 {
-                    String tmpSZ = (szProduct + "\\Firmware.xml");
+                    String tmpSZ = Path.Combine(szProduct, "Firmware.xml");
 
                     files = Directory.GetFiles(szFolderPath, tmpSZ, SearchOption.AllDirectories);
                 }
