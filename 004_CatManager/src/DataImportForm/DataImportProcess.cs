@@ -188,7 +188,7 @@ namespace CatManager.DataImportForm
                                             // Version "a.b" is packed as 100*a+b, e.g. "2.15"
                                             // becomes 215.
                                             ushort SVer = (ushort)(100 * Convert.ToUInt16(data[0]) + Convert.ToUInt16(data[1]));
-                                            unitlog.LocatorData.Version = new Schema(SVer);
+                                            unitlog.LocatorData.Version = new CatCommon.ConfigurationData.ConfigurationData.Schema(SVer);
                                             data = pos[1].Split('-');
                                             unitlog.LocatorData.DateRTC = new CatCommon.CommonData.Date(Convert.ToByte(data[0]), Convert.ToByte(data[1]), Convert.ToInt16(data[2]));
                                             data = pos[2].Split(':');

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using CatCommon.CatRegistry;
 using CatCommon.CommonData;
 using CatCommon.ConfigurationData;
+using static CatCommon.ConfigurationData.ConfigurationData;
 using CatCommon.ExceptionLog;
 using CatCommon.LanguageData;
 using CatCommon.Utilities;
