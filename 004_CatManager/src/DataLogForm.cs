@@ -2002,7 +2002,6 @@ namespace CatManager
 				// 
 				// mToolTip
 				// 
-				this.mToolTip.BackColor = System.Drawing.Color.Transparent;
 				this.mToolTip.ForeColor = System.Drawing.SystemColors.ControlText;
 				this.mToolTip.UseAnimation = false;
 				// 

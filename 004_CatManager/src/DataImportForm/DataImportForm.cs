@@ -450,15 +450,17 @@ namespace CatManager.DataImportForm
 
         /// <summary>
         /// Counts every log file, including several on the same day, unlike the tree, which shows
-        /// one node per day. Returns 0 when there are none and -1 on any error, such as a missing
-        /// data folder.
+        /// one node per day. Returns 0 when there are none and -1 on any error. The import folder
+        /// is created when missing, as on a first start.
         /// </summary>
         public static int CountImportFiles()
         {
             try
             {
                 int nCount = 0;
-                string[] subDirectoryEntries = Directory.GetDirectories(FileManagement.GetFolderPath(FileManagement.FolderType.Export));
+                string szExportFolder = FileManagement.GetFolderPath(FileManagement.FolderType.Export);
+                Directory.CreateDirectory(szExportFolder);
+                string[] subDirectoryEntries = Directory.GetDirectories(szExportFolder);
                 foreach (string subdirectory in subDirectoryEntries)
                 {
                     string serialNumber = Path.GetFileName(subdirectory);
