@@ -1,10 +1,7 @@
 using CatCommon;
 using CatCommon.CatRegistry;
-using CatCommon.FileWatcher;
 using CatCommon.ImportData;
 using CatManager.CatEvent;
-using CatManager.ProjectData;
-using Rentadex.Bellelor.C4.Assemblies;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -161,7 +158,7 @@ namespace CatManager.DataImportForm
 
                     // The per-serial file is skipped below even when its name matches the log
                     // pattern.
-                    string strcachePath = subdirectory + "\\" + serialNumber + ".csv";
+                    string strcachePath = Path.Combine(subdirectory, serialNumber + ".csv");
                     string[] fileEntries;
                     try
                     {
@@ -453,20 +450,22 @@ namespace CatManager.DataImportForm
 
         /// <summary>
         /// Counts every log file, including several on the same day, unlike the tree, which shows
-        /// one node per day. Returns 0 when there are none and -1 on any error, such as a missing
-        /// data folder.
+        /// one node per day. Returns 0 when there are none and -1 on any error. The import folder
+        /// is created when missing, as on a first start.
         /// </summary>
         public static int CountImportFiles()
         {
             try
             {
                 int nCount = 0;
-                string[] subDirectoryEntries = Directory.GetDirectories(FileManagement.GetFolderPath(FileManagement.FolderType.Export));
+                string szExportFolder = FileManagement.GetFolderPath(FileManagement.FolderType.Export);
+                Directory.CreateDirectory(szExportFolder);
+                string[] subDirectoryEntries = Directory.GetDirectories(szExportFolder);
                 foreach (string subdirectory in subDirectoryEntries)
                 {
                     string serialNumber = Path.GetFileName(subdirectory);
 
-                    string strCachePath = subdirectory + "\\" + serialNumber + ".csv";
+                    string strCachePath = Path.Combine(subdirectory, serialNumber + ".csv");
                     string[] fileEntries = Directory.GetFiles(subdirectory, "10C4*.csv");
                     foreach (string fileName in fileEntries)
                     {
