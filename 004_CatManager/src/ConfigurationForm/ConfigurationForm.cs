@@ -124,6 +124,8 @@ namespace CatManager.ConfigurationForm
         private Label mConfigurationLabel;
         private Label mGpsLabel;
         private Panel mCalSafeTrackBarPanel;
+        private Button mCalSafeMinusButton;
+        private Button mCalSafePlusButton;
         private Panel mDepthUnitsPanel;
         private Label mGpsLockSeekWarningLabel;
         private Label mSpacerLabel;
@@ -1802,6 +1804,8 @@ namespace CatManager.ConfigurationForm
             this.mCalSafeRemainingLabel = new Label();
             this.mCalSafeTrackBarPanel = new Panel();
             this.mCalSafeTrackBar = new TrackBar();
+            this.mCalSafeMinusButton = new Button();
+            this.mCalSafePlusButton = new Button();
             this.mToolTip = new ToolTip(this.components);
             this.mConfigurationTableLayoutPanel = new TableLayoutPanel();
             this.mBluetoothEnabledPanel = new Panel();
@@ -2153,7 +2157,9 @@ namespace CatManager.ConfigurationForm
             // 
             this.mCalSafeTrackBarPanel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.mCalSafeTrackBarPanel.BackColor = Color.White;
+            this.mCalSafeTrackBarPanel.Controls.Add(this.mCalSafeMinusButton);
             this.mCalSafeTrackBarPanel.Controls.Add(this.mCalSafeTrackBar);
+            this.mCalSafeTrackBarPanel.Controls.Add(this.mCalSafePlusButton);
             this.mCalSafeTrackBarPanel.Location = new Point(182, 65);
             this.mCalSafeTrackBarPanel.Margin = new Padding(1);
             this.mCalSafeTrackBarPanel.Name = "mCalSafeTrackBarPanel";
@@ -2165,16 +2171,54 @@ namespace CatManager.ConfigurationForm
             this.mCalSafeTrackBar.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.mCalSafeTrackBar.AutoSize = false;
             this.mCalSafeTrackBar.BackColor = Color.White;
-            this.mCalSafeTrackBar.Location = new Point(-1, 3);
+            this.mCalSafeTrackBar.Location = new Point(27, 3);
             this.mCalSafeTrackBar.Margin = new Padding(1);
             this.mCalSafeTrackBar.Maximum = 100;
             this.mCalSafeTrackBar.MaximumSize = new Size(560, 27);
             this.mCalSafeTrackBar.Name = "mCalSafeTrackBar";
-            this.mCalSafeTrackBar.Size = new Size(432, 25);
+            this.mCalSafeTrackBar.Size = new Size(380, 25);
             this.mCalSafeTrackBar.TabIndex = 8;
             this.mCalSafeTrackBar.TickFrequency = 10;
             this.mCalSafeTrackBar.TickStyle = TickStyle.None;
             this.mCalSafeTrackBar.Scroll += new EventHandler(this.mCalSafeTrackBar_Scroll);
+            // 
+            // mCalSafeMinusButton
+            // 
+            this.mCalSafeMinusButton.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            this.mCalSafeMinusButton.BackColor = Color.White;
+            this.mCalSafeMinusButton.FlatAppearance.BorderSize = 0;
+            this.mCalSafeMinusButton.FlatAppearance.MouseDownBackColor = Color.LightBlue;
+            this.mCalSafeMinusButton.FlatAppearance.MouseOverBackColor = Color.Gainsboro;
+            this.mCalSafeMinusButton.FlatStyle = FlatStyle.Flat;
+            this.mCalSafeMinusButton.ImageIndex = 2;
+            this.mCalSafeMinusButton.ImageList = this.mImageList;
+            this.mCalSafeMinusButton.Location = new Point(1, 2);
+            this.mCalSafeMinusButton.Name = "mCalSafeMinusButton";
+            this.mCalSafeMinusButton.Size = new Size(24, 26);
+            this.mCalSafeMinusButton.TabIndex = 7;
+            this.mCalSafeMinusButton.Text = "-";
+            this.mCalSafeMinusButton.UseVisualStyleBackColor = false;
+            this.mCalSafeMinusButton.MouseDown += new MouseEventHandler(this.mCalSafeMinusButton_MouseDown);
+            this.mCalSafeMinusButton.MouseUp += new MouseEventHandler(this.mCalSafeMinusButton_MouseUp);
+            // 
+            // mCalSafePlusButton
+            // 
+            this.mCalSafePlusButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.mCalSafePlusButton.BackColor = Color.White;
+            this.mCalSafePlusButton.FlatAppearance.BorderSize = 0;
+            this.mCalSafePlusButton.FlatAppearance.MouseDownBackColor = Color.LightBlue;
+            this.mCalSafePlusButton.FlatAppearance.MouseOverBackColor = Color.Gainsboro;
+            this.mCalSafePlusButton.FlatStyle = FlatStyle.Flat;
+            this.mCalSafePlusButton.ImageIndex = 1;
+            this.mCalSafePlusButton.ImageList = this.mImageList;
+            this.mCalSafePlusButton.Location = new Point(409, 2);
+            this.mCalSafePlusButton.Name = "mCalSafePlusButton";
+            this.mCalSafePlusButton.Size = new Size(24, 26);
+            this.mCalSafePlusButton.TabIndex = 9;
+            this.mCalSafePlusButton.Text = "+";
+            this.mCalSafePlusButton.UseVisualStyleBackColor = false;
+            this.mCalSafePlusButton.MouseDown += new MouseEventHandler(this.mCalSafePlusButton_MouseDown);
+            this.mCalSafePlusButton.MouseUp += new MouseEventHandler(this.mCalSafePlusButton_MouseUp);
             // 
             // mConfigurationTableLayoutPanel
             // 

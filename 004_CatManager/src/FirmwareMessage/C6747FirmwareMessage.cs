@@ -64,7 +64,7 @@ namespace CatManager.FirmwareMessage
 
 
                 // Load app0 to Flash - used to also calculate CRC and No of 16-bit words
-                string szApp0file = String.Format("{0}\\{1}\\app0.bin", szFolderPath, szProductType);
+                string szApp0file = System.IO.Path.Combine(szFolderPath, szProductType, "app0.bin");
                 // app0 goes to word address 0x00010000; the CRC and byte count returned here are
                 // not used, because the version record recomputes them from the file later.
                 iRet = FlashWriteFile(szApp0file, mNorAddressLocImage, ref iNumberBytesSent, ref iCRC);
@@ -73,7 +73,7 @@ namespace CatManager.FirmwareMessage
                 // Load app1 to Flash - used to also calculate CRC and No of 16-bit words
                 if (iRet == 0)
                 {
-                    string szApp1file = String.Format("{0}\\{1}\\app1.bin", szFolderPath, szProductType);
+                    string szApp1file = System.IO.Path.Combine(szFolderPath, szProductType, "app1.bin");
                     // app1 is written only to the USB1 address. Nothing is written at
                     // mNorAddressUSB2, but the record later gives USB2 the same CRC and word count
                     // as USB1.
@@ -210,7 +210,7 @@ namespace CatManager.FirmwareMessage
 
 
                 // Calculate CRC and No of 16-bit words of app0
-                string szApp0file = String.Format("{0}\\{1}\\app0.bin", szFolderPath, szProductType);
+                string szApp0file = System.IO.Path.Combine(szFolderPath, szProductType, "app0.bin");
                 // The app0 and app1 CRCs and counts are recomputed from the local files and
                 // overwrite the values read from the device. If app0 fails, app1 is skipped, but
                 // the erase and write below still run with iRet ignored.
@@ -220,7 +220,7 @@ namespace CatManager.FirmwareMessage
                 // Calculate CRC and No of 16-bit words of app1
                 if (iRet == 0)
                 {
-                    string szApp1file = String.Format("{0}\\{1}\\app1.bin", szFolderPath, szProductType);
+                    string szApp1file = System.IO.Path.Combine(szFolderPath, szProductType, "app1.bin");
                     iRet = CalculateFileCRC(szApp1file, ref mu32LocalUSB1CRC, ref mu32LocalUSB1No16BitWords);
                 }
 

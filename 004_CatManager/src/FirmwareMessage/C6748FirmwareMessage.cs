@@ -104,13 +104,13 @@ namespace CatManager.FirmwareMessage
                 //-- Get the file names
                 string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
-                string szApp0 = string.Format("{0}\\{1}\\app0.bin", szFolder, szProductType);
+                string szApp0 = System.IO.Path.Combine(szFolder, szProductType, "app0.bin");
 
-                string szApp1 = string.Format("{0}\\{1}\\app1.bin", szFolder, szProductType);
+                string szApp1 = System.IO.Path.Combine(szFolder, szProductType, "app1.bin");
 
-                string szApp2 = string.Format("{0}\\{1}\\app2.bin", szFolder, szProductType);
+                string szApp2 = System.IO.Path.Combine(szFolder, szProductType, "app2.bin");
 
-                string szBluetooth = string.Format("{0}\\{1}\\bt.bin", szFolder, szProductType);
+                string szBluetooth = System.IO.Path.Combine(szFolder, szProductType, "bt.bin");
 
                 //-- 3. Write the Product Specific Firmware File.
                 n32Result = FlashWriteFile(szApp0, mNorAddressLocImage, ref u32NoWordsWritten, ref u32NoWordsRead);
@@ -361,13 +361,13 @@ namespace CatManager.FirmwareMessage
 
                 string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.OtherProgramData);
 
-                string szApp0 = string.Format("{0}\\{1}\\app0.bin", szFolder, szProductType);
+                string szApp0 = System.IO.Path.Combine(szFolder, szProductType, "app0.bin");
 
-                string szApp1 = string.Format("{0}\\{1}\\app1.bin", szFolder, szProductType);
+                string szApp1 = System.IO.Path.Combine(szFolder, szProductType, "app1.bin");
 
-                string szApp2 = string.Format("{0}\\{1}\\app2.bin", szFolder, szProductType);
+                string szApp2 = System.IO.Path.Combine(szFolder, szProductType, "app2.bin");
 
-                string szBT = string.Format("{0}\\{1}\\bt.bin", szFolder, szProductType);
+                string szBT = System.IO.Path.Combine(szFolder, szProductType, "bt.bin");
 
 
                 // Only the CRC and word count of the image type being recorded are recomputed from
