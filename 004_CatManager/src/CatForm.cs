@@ -1477,6 +1477,9 @@ namespace CatManager
       }
       finally
       {
+        // Mono drops Close while another modal form is active (the sign-in dialog of the start,
+        // shown over this one); the dialog result ends the modal loop when it runs again.
+        mCancelIdentityThreadForm.DialogResult = DialogResult.OK;
         mCancelIdentityThreadForm.Close();
       }
     }
