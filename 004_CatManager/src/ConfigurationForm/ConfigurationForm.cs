@@ -778,7 +778,8 @@ namespace CatManager.ConfigurationForm
                 // valid-to on 31 Dec of a non-leap year give a maximum of 364.
                 int trackBarMax = ts.Days;
 
-                mCalibrationTableLayoutPanel.Enabled = false;
+                // The CALSafe section above has enabled the schedule for a unit with CALSafe; it
+                // is not disabled again here, so the due date can be changed.
 
                 CatCommon.CommonData.DateFormat format = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
 
