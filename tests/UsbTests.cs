@@ -14,6 +14,7 @@ namespace CatSuite.Tests
     /// The USB jobs through the message classes, against the simulated unit of stubs/CatUnit
     /// seeded from its description file CatUnit.xml.
     /// </summary>
+    [Collection("CAT unit")]
     public class UsbTests
     {
         public UsbTests()
