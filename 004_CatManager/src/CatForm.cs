@@ -722,9 +722,18 @@ namespace CatManager
 
     private void mOperationManualToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      // Opens the manual URL through the shell, which uses the default browser. This handler has
-      // no exception handling of its own.
-      Process.Start(Settings.Default.SupportWebsiteUrl + "/" + Properties.Resources.UserManualUrlPath);
+      // Opens the manual URL through the shell, which uses the default browser. A failure (no
+      // browser) is shown in the message pane as well as logged.
+      try
+      {
+        Process.Start(Settings.Default.SupportWebsiteUrl + "/" + Properties.Resources.UserManualUrlPath);
+      }
+      catch (Exception ex)
+      {
+        ExceptionLog.Instance.Write("CatForm.mOperationManualToolStripMenuItem_Click", ex);
+        SytemMessageData.Instance.Text(this.mszErrorOpeningOperationManual, SytemMessageData.Message.Error);
+        SytemMessageData.Instance.Divider(SytemMessageData.Message.Error);
+      }
     }
 
     private void CatForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -135,10 +135,12 @@ namespace CatManager.DataImportForm
                                 int iPos = szFileName.IndexOf('_');
                                 if (iPos != -1)
                                 {
-                                    // Extracts date & time data from filename (UTC time).
-                                    int iDateDay = Convert.ToInt32(szFileName.Substring(iPos + 1, 2));
-                                    int iDateMonth = Convert.ToInt32(szFileName.Substring((iPos + 1) + 3, 2));
-                                    int iDateYear = Convert.ToInt32(szFileName.Substring((iPos + 1) + 6, 4));
+                                    // Extracts date & time data from filename (UTC time), named
+                                    // <serial>_yyyy-MM-dd-HH-mm-ss as the export names its files and
+                                    // as the import form reads the date.
+                                    int iDateDay = Convert.ToInt32(szFileName.Substring((iPos + 1) + 8, 2));
+                                    int iDateMonth = Convert.ToInt32(szFileName.Substring((iPos + 1) + 5, 2));
+                                    int iDateYear = Convert.ToInt32(szFileName.Substring(iPos + 1, 4));
                                     int iTimeHours = Convert.ToInt32(szFileName.Substring((iPos + 1) + 11, 2));
                                     int iTimeMinutes = Convert.ToInt32(szFileName.Substring((iPos + 1) + 14, 2));
                                     int iTimeSeconds = Convert.ToInt32(szFileName.Substring((iPos + 1) + 17, 2));
