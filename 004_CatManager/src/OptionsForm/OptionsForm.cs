@@ -80,16 +80,15 @@ namespace CatManager.OptionsForm
                 //  update the MessgePad ...
                 if (mbMessageCallback)
                 {
-                    // During Load the date list is filled before LoadTimeZones runs, so no time
-                    // zone is selected yet and no date event is raised for the initial selection.
-                    if (mTimeZoneComboBox.SelectedIndex != -1)
-                    {
-                        string timeZone = this.mTimeZoneComboBox.SelectedItem.ToString();
+                    // The stored zone is passed, as the zone list may select none (under Mono the
+                    // local zone's name is not in the list). During Load the initial selection
+                    // raises the event with the old and new formats the same.
+                    string timeZone = string.Empty;
+                    CatRegistry.Instance.GetTimeZone(ref timeZone);
 
-                        // The time zone does not change here, so the same zone is passed as both
-                        // old and new.
-                        mDateTimeEvent(this, new DateTimeEventArgs(currentFormat, newFormat, timeZone, timeZone));
-                    }
+                    // The time zone does not change here, so the same zone is passed as both
+                    // old and new.
+                    mDateTimeEvent(this, new DateTimeEventArgs(currentFormat, newFormat, timeZone, timeZone));
                 }
             }
             catch (Exception excep)
