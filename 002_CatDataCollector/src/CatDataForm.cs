@@ -1809,9 +1809,10 @@ namespace CatDataCollector
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szLogReferenceColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szPlantNumberColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szFreeTextColHdr, typeof(string));
-                // Date is the only typed column, so it sorts as a date. Its cells display a time
-                // part after a space, which the CSV and reference code cut off.
-                CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDateColHdr, typeof(DateTime));
+                // Date holds text in the registry date format, which the CSV and reference code
+                // read back with that format. (A DateTime column read it with the current culture
+                // and threw where the two differ, e.g. dd/MM/yyyy under Mono, ending the load.)
+                CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDateColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szTimeColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szRTCUpdatedColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDepthColHdr, typeof(string));
@@ -1959,9 +1960,6 @@ namespace CatDataCollector
                             // Insure no exception is thrown when date invalid
                             if (!string.IsNullOrEmpty(szDateTimeString))
                             {
-                                // The Date column is DateTime, so this string is converted on
-                                // assignment; text that cannot be read as a date throws and ends
-                                // the load.
                                 oRow[szDateColHdr] = szDateTimeString;
                             }
                             // Time always displayed even for invalid date and time
@@ -2110,9 +2108,8 @@ namespace CatDataCollector
                     if (string.IsNullOrEmpty(szSerialNumber))
                     { szSerialNumber = row.Cells[szSerialNumberColHdr].Value.ToString(); }
 
-                    // The Date column is typed DateTime, so its text carries a time part after the
-                    // first space. Only the part before that space is parsed, using the registry
-                    // date format.
+                    // Only the part before any first space is parsed, using the registry date
+                    // format the Date column is written in.
                     string szDateColumn = row.Cells[szDateColHdr].Value.ToString();
                     int ndx = szDateColumn.IndexOf(" ");
                     if (ndx > 0)

@@ -61,7 +61,7 @@ namespace CatDataCollector.DataCollectionData
                 }
                 catch (Exception ex)
                 {
-                    ExceptionLog.ExceptionLog.Instance.Write("DataCollectionData.Default", ex);
+                    CatCommon.ExceptionLog.ExceptionLog.Instance.Write("DataCollectionData.Default", ex);
                 }
                 return bDefault;
             }
@@ -222,7 +222,7 @@ namespace CatDataCollector.DataCollectionData
             }
             catch (Exception ex)
             {
-                ExceptionLog.ExceptionLog.Instance.Write("DataCollectionData.ReadXML", ex);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("DataCollectionData.ReadXML", ex);
                 Console.WriteLine(ex.Message);
             }
         }
@@ -297,7 +297,7 @@ namespace CatDataCollector.DataCollectionData
             }
             catch (Exception ex)
             {
-                ExceptionLog.ExceptionLog.Instance.Write("DataCollectionData.WriteXML", ex);
+                CatCommon.ExceptionLog.ExceptionLog.Instance.Write("DataCollectionData.WriteXML", ex);
                 Console.WriteLine(ex.Message);
             }
         }

@@ -160,7 +160,9 @@ namespace CatDataCollector.OptionsForm
 
                     if (mbMessageCallback == true)
                     {
-                        string szTimeZone = mTimeZoneComboBox.SelectedItem.ToString();
+                        // No zone is selected when the stored one is not in the list (Mono's
+                        // local zone), so ?. keeps this from throwing before the grid reloads.
+                        string szTimeZone = mTimeZoneComboBox.SelectedItem?.ToString();
                         mDisplayEvent(this, new EventArgs());
                     }
                 }
@@ -190,7 +192,9 @@ namespace CatDataCollector.OptionsForm
 
                     if (mbMessageCallback == true)
                     {
-                        string szTimeZone = mTimeZoneComboBox.SelectedItem.ToString();
+                        // No zone is selected when the stored one is not in the list (Mono's
+                        // local zone), so ?. keeps this from throwing before the grid reloads.
+                        string szTimeZone = mTimeZoneComboBox.SelectedItem?.ToString();
                         mDisplayEvent(this, new EventArgs());
                     }
                 }
