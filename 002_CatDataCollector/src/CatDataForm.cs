@@ -336,6 +336,9 @@ namespace CatDataCollector
                     oColumn.Frozen = false;
                 }
                 SetRowColumnLabels();
+                // A load with no rows selects nothing, so SelectionChanged would not refuse the
+                // exports; the menu is set here as well.
+                SetExportButtons();
                 // Closing the wait form lets ShowDialog in RunPopulateThread return.
                 mPleaseWaitForm.Close();
             }

@@ -80,6 +80,9 @@ namespace CatDataCollector.ExtCheckedListBox
 							// Inserting at 0 shifts the original down by one. For example, from
 							// index 3 the copy goes to 0 and the original moves to 4.
 							Items.RemoveAt( index + 1 );
+							// Mono keeps check states by item, so removing the original unchecked
+							// the copy as well; the state is set again after each removal below.
+							SetItemChecked( 0, bChecked );
 
 							SelectedIndex = 0;
 						}
@@ -95,6 +98,7 @@ namespace CatDataCollector.ExtCheckedListBox
 							SetItemChecked( index - 1, bChecked );
 							// Inserting at index-1 pushes the original from index to index+1.
 							Items.RemoveAt( index + 1 );
+							SetItemChecked( index - 1, bChecked );
 
 							SelectedIndex = index - 1;
 						}
@@ -109,6 +113,7 @@ namespace CatDataCollector.ExtCheckedListBox
 							Items.Insert( index + 2, SelectedItem );
 							SetItemChecked( index + 2, bChecked );
 							Items.RemoveAt( index );
+							SetItemChecked( index + 1, bChecked );
 
 							// After the removal, the copy that was inserted at index+2 sits at
 							// index+1.
@@ -124,6 +129,7 @@ namespace CatDataCollector.ExtCheckedListBox
 							// move the item to bottom
 							Items.Add( SelectedItem, bChecked );
 							Items.RemoveAt( index );
+							SetItemChecked( numberOfItems - 1, bChecked );
 
 							SelectedIndex = numberOfItems - 1;
 						}
