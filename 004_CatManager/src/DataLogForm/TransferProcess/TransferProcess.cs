@@ -114,6 +114,11 @@ namespace CatManager.DataLogForm.TransferProcess
                     CatCommon.CatLoggingData.CatData.Instance.ReadLoggingFile(strLogFile);
                     CatCommon.CatLoggingData.CatData.Instance.ReadLoggingIndexFile(striLogFile);
 
+                    // A day transferred again replaces the records stored for it, so each record
+                    // is kept once.
+                    CatCommon.CommonData.DateFormat clsDateFormat = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
+                    CatCommon.CatLoggingData.CatData.Instance.LoggingData.Delete(DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList.ConvertAll(dlr => dlr.LocatorData.DateRTC.ConvertDateToString(clsDateFormat)));
+
                     foreach (CatCommon.CatLoggingData.UnitLoggingData dlr in DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList)
                     {
                         CatCommon.CatLoggingData.UnitLoggingData uld = new CatCommon.CatLoggingData.UnitLoggingData();
