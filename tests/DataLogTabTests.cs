@@ -101,7 +101,7 @@ namespace CatSuite.Tests
 
         private static string[] Texts(ListView list) => list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
 
-        private void Select(ListView list, params string[] szTexts)
+        private static void Select(ListView list, params string[] szTexts)
         {
             foreach (ListViewItem item in list.Items)
                 item.Selected = szTexts.Contains(item.Text);
