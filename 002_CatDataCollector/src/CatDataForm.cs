@@ -329,6 +329,10 @@ namespace CatDataCollector
         {
             try
             {
+                // Under Mono this call can run while ShowDialog is still bringing the wait form
+                // up (before its window exists); closing it then disposes it and ShowDialog
+                // throws or never returns. The call is posted again until the form is up.
+                if (!mPleaseWaitForm.IsHandleCreated || !mPleaseWaitForm.Visible) { BeginInvoke(mPopulateThreadFinished); return; }
                 // Binding DataSource generates the columns, so unfreezing has to follow it.
                 mDataGridView.DataSource = CatDataTable.CatDataTable.Instance.mDataTable;
                 foreach (DataGridViewColumn oColumn in mDataGridView.Columns)
@@ -336,6 +340,9 @@ namespace CatDataCollector
                     oColumn.Frozen = false;
                 }
                 SetRowColumnLabels();
+                // A load with no rows selects nothing, so SelectionChanged would not refuse the
+                // exports; the menu is set here as well.
+                SetExportButtons();
                 // Closing the wait form lets ShowDialog in RunPopulateThread return.
                 mPleaseWaitForm.Close();
             }
@@ -386,6 +393,8 @@ namespace CatDataCollector
         {
             try
             {
+                // As in PopulateComplete, the wait form must be up before it is closed.
+                if (!mPleaseWaitForm.IsHandleCreated || !mPleaseWaitForm.Visible) { BeginInvoke(mReferenceThreadFinished); return; }
                 mDataGridView.DataSource = CatDataTable.CatDataTable.Instance.mDataTable;
                 foreach (DataGridViewColumn oColumn in mDataGridView.Columns)
                 {
@@ -553,6 +562,8 @@ namespace CatDataCollector
         {
             try
             {
+                // As in PopulateComplete, the wait form must be up before it is closed.
+                if (!mPleaseWaitForm.IsHandleCreated || !mPleaseWaitForm.Visible) { BeginInvoke(mExportThreadFinished); return; }
                 // The wait form is closed first so RunExportThread's ShowDialog returns before the
                 // file is opened.
                 mPleaseWaitForm.Close();
@@ -1809,9 +1820,10 @@ namespace CatDataCollector
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szLogReferenceColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szPlantNumberColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szFreeTextColHdr, typeof(string));
-                // Date is the only typed column, so it sorts as a date. Its cells display a time
-                // part after a space, which the CSV and reference code cut off.
-                CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDateColHdr, typeof(DateTime));
+                // Date holds text in the registry date format, which the CSV and reference code
+                // read back with that format. (A DateTime column read it with the current culture
+                // and threw where the two differ, e.g. dd/MM/yyyy under Mono, ending the load.)
+                CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDateColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szTimeColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szRTCUpdatedColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDepthColHdr, typeof(string));
@@ -1959,9 +1971,6 @@ namespace CatDataCollector
                             // Insure no exception is thrown when date invalid
                             if (!string.IsNullOrEmpty(szDateTimeString))
                             {
-                                // The Date column is DateTime, so this string is converted on
-                                // assignment; text that cannot be read as a date throws and ends
-                                // the load.
                                 oRow[szDateColHdr] = szDateTimeString;
                             }
                             // Time always displayed even for invalid date and time
@@ -2110,9 +2119,8 @@ namespace CatDataCollector
                     if (string.IsNullOrEmpty(szSerialNumber))
                     { szSerialNumber = row.Cells[szSerialNumberColHdr].Value.ToString(); }
 
-                    // The Date column is typed DateTime, so its text carries a time part after the
-                    // first space. Only the part before that space is parsed, using the registry
-                    // date format.
+                    // Only the part before any first space is parsed, using the registry date
+                    // format the Date column is written in.
                     string szDateColumn = row.Cells[szDateColHdr].Value.ToString();
                     int ndx = szDateColumn.IndexOf(" ");
                     if (ndx > 0)
