@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using CatCommon.Encryption;
+using CatCommon.UsbInterface;
 
 namespace CatUnit
 {
@@ -59,6 +60,14 @@ namespace CatUnit
             "GPSLockSeekPeriod", "GPSRemainOnPeriod", "BluetoothType", "Spare7", "OptionField" };
         private static readonly string[] ECERT_WORDS = { "DispatchDate", "CalSafeDate", "CalibrationValidToDate",
             "ExtendedCalExpiryDate", "EcertDate", "EcertValidityPeriod", "OriginalCalibrationValidityPeriod" };
+        // The part of the unit each validation command is for, which the host sends in the
+        // command's last word, after the parameters.
+        private static readonly Dictionary<uint, UsbInterface.CAT4_GROUP_ID> VALIDATION_GROUP = new Dictionary<uint, UsbInterface.CAT4_GROUP_ID>
+        {
+            { 403, UsbInterface.CAT4_GROUP_ID.LF_RX }, { 501, UsbInterface.CAT4_GROUP_ID.LF_RX }, { 502, UsbInterface.CAT4_GROUP_ID.TX },
+            { 504, UsbInterface.CAT4_GROUP_ID.LO_TX }, { 505, UsbInterface.CAT4_GROUP_ID.LF_RX }, { 506, UsbInterface.CAT4_GROUP_ID.TX },
+            { 507, UsbInterface.CAT4_GROUP_ID.TX }, { 508, UsbInterface.CAT4_GROUP_ID.LF_RX }, { 511, UsbInterface.CAT4_GROUP_ID.HF_RX }
+        };
         private static readonly string[] SUPPLY_WORDS = { "Id", "V3V3", "V2V0", "V3V0Rtc", "V5Usb", "Battery", "V4", "AdcPkdt", "Pwm" };
         #endregion
 
@@ -71,6 +80,7 @@ namespace CatUnit
         private uint mu32GpsModule, mu32Sbas, mu32Dgps, mu32GpsResult;
         private byte[] mu8GpsFirmware = new byte[128];
         private uint mu32AdcChannel;
+        private readonly uint[] mu32SelfTest = new uint[5];
         private bool mbSelfTest;
         private List<byte> mBleImage = new List<byte>();
         private uint mu32BleLength;
@@ -153,6 +163,13 @@ namespace CatUnit
             foreach (XElement flash in unit.Elements("Flash"))
                 NorWrite(Number((string)flash.Attribute("Address")), Numbers(flash.Value));
 
+            // The self-test signal's magnitude at ADC channels 1-4 (LF top, bottom, HF top,
+            // bottom): the references stored at calibration unless SelfTest gives the unit's own.
+            new[] { 0u, NorRead(NOR_VALIDATION_LF + 6), NorRead(NOR_VALIDATION_LF + 8), NorRead(NOR_VALIDATION_HF + 6), NorRead(NOR_VALIDATION_HF + 8) }.CopyTo(mu32SelfTest, 0);
+            XElement selfTest = unit.Element("SelfTest");
+            if (selfTest != null)
+                Numbers((string)selfTest.Attribute("Lf") + " " + (string)selfTest.Attribute("Hf")).CopyTo(mu32SelfTest, 1);
+
             // The calibration CSV: lines ending "\r\n", NUL padded.
             string[] szLines = ((string)unit.Element("CalibrationCsv") ?? string.Empty).Split('\n')
                 .Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
@@ -210,6 +227,9 @@ namespace CatUnit
         /// <summary>Carries out command c, fills the reply data from r[3] and returns the status.</summary>
         private uint Answer(uint[] c, uint[] r)
         {
+            if (VALIDATION_GROUP.TryGetValue(c[2], out UsbInterface.CAT4_GROUP_ID group) && c[c[0] - 1] != (uint)group)
+                return 104;                 // MESSAGE_ERROR_BAD_COMMAND: not for that part
+
             switch (c[2])
             {
                 case 51:                    // CANCEL_OPERATION: acknowledged
@@ -263,9 +283,8 @@ namespace CatUnit
                     mu32AdcChannel = c[3];
                     return 0;
                 case 506:                   // LOCATE_DATA: ten magnitudes of the self-test signal
-                    uint u32Reference = (mu32AdcChannel <= 2 ? NOR_VALIDATION_LF : NOR_VALIDATION_HF) + (mu32AdcChannel % 2 == 1 ? 6u : 8u);
                     for (int ii = 0; ii < 10; ii++)
-                        r[3 + ii] = mbSelfTest ? NorRead(u32Reference) : 0;
+                        r[3 + ii] = mbSelfTest && mu32AdcChannel >= 1 && mu32AdcChannel <= 4 ? mu32SelfTest[mu32AdcChannel] : 0;
                     return 0;
                 case 511:                   // SELF_TEST: divisor, on
                     mbSelfTest = c[4] == 1;

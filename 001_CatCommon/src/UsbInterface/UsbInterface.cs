@@ -14,15 +14,15 @@ namespace CatCommon.UsbInterface
     {
         #region Public Members
         /// <summary>
-        /// Word 0 of a validation message: each group's value is the length in words of the
-        /// messages sent to it.
+        /// The unit's part a validation message is for, sent in the word after the message's
+        /// parameters.
         /// </summary>
         public enum CAT4_GROUP_ID
         {
-            TX = 3,
-            LF_RX = 4,
-            LO_TX = 6,
-            HF_RX = 5
+            TX = 1,
+            LF_RX = 2,
+            LO_TX = 3,
+            HF_RX = 4
         }
         #endregion
 

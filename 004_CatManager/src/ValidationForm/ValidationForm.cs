@@ -499,7 +499,7 @@ namespace CatManager.ValidationForm
                 // remove '/' from serial number
                 string szCatSerialNumber = szSerialNumber.Remove(2, 1);
 
-                string szCatFolderPath = szFolderPath + "\\" + szCatSerialNumber;
+                string szCatFolderPath = Path.Combine(szFolderPath, szCatSerialNumber);
 
                 if (!System.IO.Directory.Exists(szCatFolderPath))
                 {
@@ -507,7 +507,7 @@ namespace CatManager.ValidationForm
                 }
 
                 // certificate file name
-                string szFileSavePath = szFolderPath + "\\" + szSerialNumber.Remove(2, 1) + "\\" + szSerialNumber.Remove(2, 1) + "_" + szCertificateType + "_" + szTimeStamp.Replace('/', '-') + ".xml";
+                string szFileSavePath = Path.Combine(szFolderPath, szSerialNumber.Remove(2, 1), szSerialNumber.Remove(2, 1) + "_" + szCertificateType + "_" + szTimeStamp.Replace('/', '-') + ".xml");
 
                 // show mesage box
                 string szMessageBoxText = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.MessageBox.Text", "C.A.T Manager™");
@@ -602,7 +602,7 @@ namespace CatManager.ValidationForm
                 // remove '/' from serial number
                 string szCatSerialNumber = szSerialNumber.Remove(2, 1);
 
-                string szCatFolderPath = szFolderPath + "\\" + szCatSerialNumber;
+                string szCatFolderPath = Path.Combine(szFolderPath, szCatSerialNumber);
 
                 if (!System.IO.Directory.Exists(szCatFolderPath))
                 {
@@ -612,7 +612,7 @@ namespace CatManager.ValidationForm
                 string szTimeStampWithSlashes = string.Copy(szTimeStamp).Replace('/', '-');
 
                 // get validation
-                string szValidationFilePath = szFolderPath + "\\" + szSerialNumber.Remove(2, 1) + "\\" + szSerialNumber.Remove(2, 1) + "_VAL_" + szTimeStampWithSlashes + ".xml";
+                string szValidationFilePath = Path.Combine(szFolderPath, szSerialNumber.Remove(2, 1), szSerialNumber.Remove(2, 1) + "_VAL_" + szTimeStampWithSlashes + ".xml");
                 CatManager.ValidationForm.ValidationData.ValidationData validationData = new ValidationData.ValidationData();
                 validationData.ReadXML(szValidationFilePath);
 
@@ -649,7 +649,7 @@ namespace CatManager.ValidationForm
                 // remove '/' from serial number
                 string szCatSerialNumber = szSerialNumber.Remove(2, 1);
 
-                string szCatFolderPath = szFolderPath + "\\" + szCatSerialNumber;
+                string szCatFolderPath = Path.Combine(szFolderPath, szCatSerialNumber);
 
                 if (!System.IO.Directory.Exists(szCatFolderPath))
                 {
@@ -659,7 +659,7 @@ namespace CatManager.ValidationForm
                 string szTimeStampWithSlashes = string.Copy(szTimeStamp).Replace('/', '-');
 
                 // get calibration
-                string szCalibrationFilePath = szFolderPath + "\\" + szSerialNumber.Remove(2, 1) + "\\" + szSerialNumber.Remove(2, 1) + "_CAL_" + szTimeStampWithSlashes + ".xml";
+                string szCalibrationFilePath = Path.Combine(szFolderPath, szSerialNumber.Remove(2, 1), szSerialNumber.Remove(2, 1) + "_CAL_" + szTimeStampWithSlashes + ".xml");
                 CatManager.ValidationForm.CalibrationData.CalibrationData calibrationData = new CalibrationData.CalibrationData();
                 calibrationData.ReadXML(szCalibrationFilePath);
 
@@ -1197,7 +1197,7 @@ namespace CatManager.ValidationForm
 
                 // VAL and CAL xml files sit in a folder named after the CAT
                 string szFolderPath = FileManagement.GetFolderPath(FileManagement.FolderType.Certificates);
-                string szCatFolderPath = szFolderPath + "\\" + szCatSerialNumber.Remove(2, 1);
+                string szCatFolderPath = Path.Combine(szFolderPath, szCatSerialNumber.Remove(2, 1));
 
                 string[] fileArray;
                 try

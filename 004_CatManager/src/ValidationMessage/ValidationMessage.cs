@@ -105,12 +105,13 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.TX);
+                UsbInterface.SetCommandMessage(0, (uint)5);
                 // Message byte 1 is the expected response length in words, and it matches the
                 // figure printed after the reply.
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SWITCH_TX);
                 UsbInterface.SetCommandMessage(3, Mode);
+                UsbInterface.SetCommandMessage(4, (uint)UsbInterface.CAT4_GROUP_ID.TX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -152,10 +153,11 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
+                UsbInterface.SetCommandMessage(0, (uint)5);
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SWITCH_LO);
                 UsbInterface.SetCommandMessage(3, Mode);
+                UsbInterface.SetCommandMessage(4, (uint)UsbInterface.CAT4_GROUP_ID.LF_RX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -200,12 +202,13 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LO_TX);
+                UsbInterface.SetCommandMessage(0, (uint)7);
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_MIXER_SETTINGS);
                 UsbInterface.SetCommandMessage(3, (UInt32)nPreScaler);
                 UsbInterface.SetCommandMessage(4, (UInt32)nHighSide_LowSide);
                 UsbInterface.SetCommandMessage(5, (UInt32)n3W_Square);
+                UsbInterface.SetCommandMessage(6, (uint)UsbInterface.CAT4_GROUP_ID.LO_TX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -248,12 +251,13 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
+                UsbInterface.SetCommandMessage(0, (uint)5);
                 // This length of 4 matches the printed expected length, and the value comes back
                 // at response word 3.
                 UsbInterface.SetCommandMessage(1, (byte)4);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.READ_VALUE);
                 UsbInterface.SetCommandMessage(3, u32Address);
+                UsbInterface.SetCommandMessage(4, (uint)UsbInterface.CAT4_GROUP_ID.LF_RX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -298,11 +302,12 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.HF_RX);
+                UsbInterface.SetCommandMessage(0, (uint)6);
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SELFTEST);
                 UsbInterface.SetCommandMessage(3, u32Divisor);
                 UsbInterface.SetCommandMessage(4, u32OnOff);
+                UsbInterface.SetCommandMessage(5, (uint)UsbInterface.CAT4_GROUP_ID.HF_RX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -340,9 +345,10 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.TX);
+                UsbInterface.SetCommandMessage(0, (uint)4);
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_MIXER_OFF);
+                UsbInterface.SetCommandMessage(3, (uint)UsbInterface.CAT4_GROUP_ID.TX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -392,10 +398,11 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
+                UsbInterface.SetCommandMessage(0, (uint)5);
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SET_FREQUENCY);
                 UsbInterface.SetCommandMessage(3, u32Frequency);
+                UsbInterface.SetCommandMessage(4, (uint)UsbInterface.CAT4_GROUP_ID.LF_RX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -438,10 +445,11 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.LF_RX);
+                UsbInterface.SetCommandMessage(0, (uint)5);
                 UsbInterface.SetCommandMessage(1, (byte)3);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_ADC_CHANNEL);
                 UsbInterface.SetCommandMessage(3, u32AdcChannel);
+                UsbInterface.SetCommandMessage(4, (uint)UsbInterface.CAT4_GROUP_ID.LF_RX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)
@@ -498,9 +506,10 @@ namespace CatManager.ValidationMessage
 
                 // Set length of parameters in bytes
 
-                UsbInterface.SetCommandMessage(0, (byte)UsbInterface.CAT4_GROUP_ID.TX);
+                UsbInterface.SetCommandMessage(0, (uint)4);
                 UsbInterface.SetCommandMessage(1, (byte)17);
                 UsbInterface.SetCommandMessage(2, (uint)UsbMessage.MESSAGE_IDS.VALIDATION_SEND_RESULT);
+                UsbInterface.SetCommandMessage(3, (uint)UsbInterface.CAT4_GROUP_ID.TX);
 
                 nResult = UsbInterface.SendCommand();
                 if (nResult != 0)

@@ -55,10 +55,10 @@ namespace CatManager.ValidationForm.CalibrationData {
                 // strings and never parses them.
                 string szIssueDate = dateTimeIssue.ToString("dd/MM/yyyy");
                 string szExpiryDate = dateTimeExpiry.ToString("dd/MM/yyyy");
-                if (!System.IO.Directory.Exists(szFolder + "\\" + szSerialNumber.Remove(2, 1))) {
-                    System.IO.Directory.CreateDirectory(szFolder + "\\" + szSerialNumber.Remove(2, 1));
+                if (!System.IO.Directory.Exists(System.IO.Path.Combine(szFolder, szSerialNumber.Remove(2, 1)))) {
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(szFolder, szSerialNumber.Remove(2, 1)));
                 }
-                string szFilePath = szFolder + "\\" + szSerialNumber.Remove(2, 1) + "\\" + szCalibrationFile;
+                string szFilePath = System.IO.Path.Combine(szFolder, szSerialNumber.Remove(2, 1), szCalibrationFile);
                 // The XML is built by concatenation, so every value must go through WriteField for
                 // escaping. The output of FlashCalibrationData.WriteXML is inserted as is.
                 string szData = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Environment.NewLine +
@@ -137,7 +137,7 @@ namespace CatManager.ValidationForm.CalibrationData {
                 // The page declares iso-8859-1, but StreamWriter writes UTF-8 by default, so
                 // non-ASCII text may show incorrectly in the browser.
                 writer.WriteLine("\t<meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\">");
-                writer.WriteLine("\t<link rel=\"stylesheet\" href=\"..\\Certificate\\CalCert_stylesheet.css\" type=\"text/css\">");
+                writer.WriteLine("\t<link rel=\"stylesheet\" href=\"../Certificate/CalCert_stylesheet.css\" type=\"text/css\">");
                 writer.WriteLine("</head>");
                 writer.WriteLine("<body>");
 
@@ -152,7 +152,7 @@ namespace CatManager.ValidationForm.CalibrationData {
                         break;
                     }
                 }
-                string szRDLogoPath = "..\\Certificate\\rdlogo.jpg";
+                string szRDLogoPath = "../Certificate/rdlogo.jpg";
 
 
                 string szCalCert = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.CertificateOfCalibration", "Certificate of Calibration");
@@ -283,11 +283,11 @@ namespace CatManager.ValidationForm.CalibrationData {
                 writer.WriteLine(CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.QualityDisclaimer", "<ol type=\"1\"><li>This certifies that the above product was tested and calibrated to to the company's specifications and that the purpose-built\r\n equipment performing these functions has been calibrated by instruments whose calibration is traceable to national standards.</li>\r\n<li>The calibration was performed using procedures that are subject to periodic review.</li>\r\n<li>The Company's Quality Management System  is in accordance with BS EN ISO 9001:2015 Cert Number FM12608.</li></ol>"));
                 string szSigOneName = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.ProductionCalibrationSignatoryName", "Jordan Blake");
                 string szSigOneTitle = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.ProductionCalibrationSignatoryTitle", "Operations Director");
-                string szSigOnePath = "..\\Certificate\\ProductionSignature.bmp";
+                string szSigOnePath = "../Certificate/ProductionSignature.bmp";
                 string szAuthorisedSignatory = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.AuthorisedSignatory", "Authorised Signatories");
                 string szSigTwoName = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.QualityCalibrationSignatoryName", "Morgan Ellis");
                 string szSigTwoTitle = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.QualityCalibrationSignatoryTitle", "Quality Representative");
-                string szSigTwoPath = "..\\Certificate\\QualitySignature.bmp";
+                string szSigTwoPath = "../Certificate/QualitySignature.bmp";
                 writer.WriteLine("<br><table width = \"100%\">");
                 writer.WriteLine("<tr><td align=\"left\"><b>{0}:</b></td><td></td></tr>", szAuthorisedSignatory);
                 writer.WriteLine("<tr><td align=\"left\"><img src=\"{0}\" width=\"120\" /></td> <td align=\"left\"><img src=\"{1}\" width=\"120\" /></td>  </tr>", szSigOnePath, szSigTwoPath);

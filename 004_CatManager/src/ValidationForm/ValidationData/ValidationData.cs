@@ -155,13 +155,13 @@ namespace CatManager.ValidationForm.ValidationData
                 string szPath = string.Format("{0}_VAL_{1}.xml", szSerialNumber.Remove(2, 1), szDate);
                 // Each instrument gets its own sub-folder under the validation folder. It is
                 // created on first save.
-                if (!System.IO.Directory.Exists(szFolder + "\\" + szSerialNumber.Remove(2, 1)))
+                if (!System.IO.Directory.Exists(System.IO.Path.Combine(szFolder, szSerialNumber.Remove(2, 1))))
                 {
-                    System.IO.Directory.CreateDirectory(szFolder + "\\" + szSerialNumber.Remove(2, 1));
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(szFolder, szSerialNumber.Remove(2, 1)));
                 }
                 // The result is folder\AB1234\AB1234_VAL_dd-mm-yyyy.xml. An existing file for the
                 // same serial and issue date is overwritten.
-                string szFullPath = szFolder + "\\" + szSerialNumber.Remove(2, 1) + "\\" + szPath;
+                string szFullPath = System.IO.Path.Combine(szFolder, szSerialNumber.Remove(2, 1), szPath);
 
                 // The layout built here must match the absolute XPath paths in ReadXML. Element
                 // names and nesting matter there, not sibling order.
@@ -410,12 +410,12 @@ namespace CatManager.ValidationForm.ValidationData
                 szWriter.WriteLine("\t<meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\">");
                 // The stylesheet and logo are relative paths, so they resolve only when a
                 // Certificate folder sits beside the folder the HTML is saved in.
-                szWriter.WriteLine("\t<link rel=\"stylesheet\" href=\"..\\Certificate\\CalCert_stylesheet.css\" type=\"text/css\">");
+                szWriter.WriteLine("\t<link rel=\"stylesheet\" href=\"../Certificate/CalCert_stylesheet.css\" type=\"text/css\">");
                 szWriter.WriteLine("</head>");
                 szWriter.WriteLine("<body>");
 
                 szWriter.WriteLine("<div id=\"header\">");
-                string szLogo = @"..\Certificate\rdlogo.jpg";
+                string szLogo = "../Certificate/rdlogo.jpg";
                 string szTitle = string.Empty;
                 if (OverallStatus)
                 {

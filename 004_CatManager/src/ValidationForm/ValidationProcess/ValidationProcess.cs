@@ -799,7 +799,7 @@ namespace CatManager.ValidationForm.ValidationProcess
                 string[] szFiles;
                 try
                 {
-                    string szPattern = string.Format(@"{0}\Firmware.xml", szProduct);
+                    string szPattern = System.IO.Path.Combine(szProduct, "Firmware.xml");
                     // GetFiles throws when the folder is missing or not accessible. That is
                     // reported as a file error rather than as a failed version check.
                     szFiles = System.IO.Directory.GetFiles(szFolderPath, szPattern, System.IO.SearchOption.AllDirectories);
