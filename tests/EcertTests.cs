@@ -79,8 +79,11 @@ namespace CatSuite.Tests
             Assert.Contains("<Customer>super@company.example</Customer>", szXml);
 
             // The list and the HTML certificate beside the shipped resources.
+            using (var host = new System.Windows.Forms.Form())
             using (var form = new ValidationForm())
             {
+                host.Controls.Add(form);
+                host.Show();
                 form.Populate();
                 Assert.Contains(SERIAL, form.CalibrationSerialNumberToolStripComboBox.Items.Cast<string>());
                 form.CalibrationSerialNumberToolStripComboBox.SelectedItem = SERIAL;
@@ -92,6 +95,24 @@ namespace CatSuite.Tests
                 Assert.Contains("href=\"../Certificate/CalCert_stylesheet.css\"", szHtml);
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(NewestHtml()), "../Certificate/CalCert_stylesheet.css")));
                 Assert.Contains("10/C4AB01-12345", szHtml);
+
+                // Delete, its question answered Yes: the file and its list entry go.
+                list.Items.Cast<System.Windows.Forms.ListViewItem>().First(item => item.SubItems[1].Text == "Factory Calibration").Selected = true;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    var question = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
+                    if (question != null)
+                    {
+                        timer.Stop();
+                        question.Controls.OfType<System.Windows.Forms.Button>().First(button => button.Text.Contains("Yes")).PerformClick();
+                    }
+                };
+                timer.Start();
+                typeof(ValidationForm).GetMethod("mDeleteCertificateToolStripButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                timer.Stop();
+                Assert.False(File.Exists(szFile));
+                Assert.DoesNotContain(list.Items.Cast<System.Windows.Forms.ListViewItem>(), item => item.SubItems[1].Text == "Factory Calibration");
             }
         }
 

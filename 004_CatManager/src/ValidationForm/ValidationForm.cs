@@ -628,9 +628,14 @@ namespace CatManager.ValidationForm
                 validationData.SaveHtml(szFileSavePath, szSerialNumber);
 
 
-                // show file
+                // show file; Mono's shell does not open a document, so there xdg-open opens it
                 System.Diagnostics.Process process = new System.Diagnostics.Process();
                 process.StartInfo.FileName = szFileSavePath;
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    process.StartInfo.FileName = "xdg-open";
+                    process.StartInfo.Arguments = "\"" + szFileSavePath + "\"";
+                }
                 process.Start();
             }
             catch (System.Exception exception)
@@ -675,9 +680,14 @@ namespace CatManager.ValidationForm
                 calibrationData.SaveHtml(szFileSavePath, szSerialNumber);
 
 
-                // show file
+                // show file; Mono's shell does not open a document, so there xdg-open opens it
                 System.Diagnostics.Process process = new System.Diagnostics.Process();
                 process.StartInfo.FileName = szFileSavePath;
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    process.StartInfo.FileName = "xdg-open";
+                    process.StartInfo.Arguments = "\"" + szFileSavePath + "\"";
+                }
                 process.Start();
             }
             catch (System.Exception exception)
