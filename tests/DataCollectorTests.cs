@@ -181,7 +181,9 @@ namespace CatSuite.Tests
 
         private static string Export(CatDataForm form, string szExtension)
         {
-            string szFile = Path.Combine(Path.GetTempPath(), "DataCollectorTests" + szExtension);
+            string szFolder = CatCommon.FileManagement.GetFolderPath(CatCommon.FileManagement.FolderType.Export);
+            Directory.CreateDirectory(szFolder);
+            string szFile = Path.Combine(szFolder, "DataCollectorTests" + szExtension);
             File.Delete(szFile);
             form.GetType().GetField("mszFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, szFile);
             Call(form, "RunExportThread");
