@@ -485,7 +485,7 @@ namespace CatManager
 
     private void mCheckForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      string szApplicationFullPath = Application.StartupPath + @"\CatSoftwareManager.exe";
+      string szApplicationFullPath = Path.Combine(Application.StartupPath, "CatSoftwareManager.exe");
 
       try
       {
@@ -637,7 +637,7 @@ namespace CatManager
     {
       try
       {
-        if (ConnectionManager.ConnectionManager.Instance.MyInternetConnectionStatus == ConnectionManager.ConnectionManager.InternetConnectionStatus.Online)
+        if (ConnectionManager.ConnectionManager.Instance.MyInternetConnectionStatus == ConnectionManager.ConnectionManager.InternetConnectionStatus.Connected)
         {
           mWebToolStripLabel.Enabled = true;
 
@@ -722,9 +722,18 @@ namespace CatManager
 
     private void mOperationManualToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      // Opens the manual URL through the shell, which uses the default browser. This handler has
-      // no exception handling of its own.
-      Process.Start(Settings.Default.SupportWebsiteUrl + "/" + Properties.Resources.UserManualUrlPath);
+      // Opens the manual URL through the shell, which uses the default browser. A failure (no
+      // browser) is shown in the message pane as well as logged.
+      try
+      {
+        Process.Start(Settings.Default.SupportWebsiteUrl + "/" + Properties.Resources.UserManualUrlPath);
+      }
+      catch (Exception ex)
+      {
+        ExceptionLog.Instance.Write("CatForm.mOperationManualToolStripMenuItem_Click", ex);
+        SytemMessageData.Instance.Text(this.mszErrorOpeningOperationManual, SytemMessageData.Message.Error);
+        SytemMessageData.Instance.Divider(SytemMessageData.Message.Error);
+      }
     }
 
     private void CatForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -901,7 +910,7 @@ namespace CatManager
       {
         try
         {
-          string szApplicationFullPath = Application.StartupPath + @"\CatHelpWizard.exe";
+          string szApplicationFullPath = Path.Combine(Application.StartupPath, "CatHelpWizard.exe");
 
           // Configure the process using the StartInfo properties.
           Process process = new Process();
@@ -1477,6 +1486,9 @@ namespace CatManager
       }
       finally
       {
+        // Mono drops Close while another modal form is active (the sign-in dialog of the start,
+        // shown over this one); the dialog result ends the modal loop when it runs again.
+        mCancelIdentityThreadForm.DialogResult = DialogResult.OK;
         mCancelIdentityThreadForm.Close();
       }
     }

@@ -102,7 +102,7 @@ namespace CatManager.DataImportForm
                     if ((importItem != null))
                     {
                         /* Read logging file */
-                        string szSavedLoggingPath = dir + "\\" + szName + ".csv";
+                        string szSavedLoggingPath = Path.Combine(dir, szName + ".csv");
                         // The unit's existing logging and index files are loaded first so imported
                         // rows are appended to them rather than replacing them.
                         CatData.Instance.LogFileCheck(szSerialNumber);
@@ -135,10 +135,12 @@ namespace CatManager.DataImportForm
                                 int iPos = szFileName.IndexOf('_');
                                 if (iPos != -1)
                                 {
-                                    // Extracts date & time data from filename (UTC time).
-                                    int iDateDay = Convert.ToInt32(szFileName.Substring(iPos + 1, 2));
-                                    int iDateMonth = Convert.ToInt32(szFileName.Substring((iPos + 1) + 3, 2));
-                                    int iDateYear = Convert.ToInt32(szFileName.Substring((iPos + 1) + 6, 4));
+                                    // Extracts date & time data from filename (UTC time), named
+                                    // <serial>_yyyy-MM-dd-HH-mm-ss as the export names its files and
+                                    // as the import form reads the date.
+                                    int iDateDay = Convert.ToInt32(szFileName.Substring((iPos + 1) + 8, 2));
+                                    int iDateMonth = Convert.ToInt32(szFileName.Substring((iPos + 1) + 5, 2));
+                                    int iDateYear = Convert.ToInt32(szFileName.Substring(iPos + 1, 4));
                                     int iTimeHours = Convert.ToInt32(szFileName.Substring((iPos + 1) + 11, 2));
                                     int iTimeMinutes = Convert.ToInt32(szFileName.Substring((iPos + 1) + 14, 2));
                                     int iTimeSeconds = Convert.ToInt32(szFileName.Substring((iPos + 1) + 17, 2));
@@ -188,7 +190,7 @@ namespace CatManager.DataImportForm
                                             // Version "a.b" is packed as 100*a+b, e.g. "2.15"
                                             // becomes 215.
                                             ushort SVer = (ushort)(100 * Convert.ToUInt16(data[0]) + Convert.ToUInt16(data[1]));
-                                            unitlog.LocatorData.Version = new Schema(SVer);
+                                            unitlog.LocatorData.Version = new CatCommon.ConfigurationData.ConfigurationData.Schema(SVer);
                                             data = pos[1].Split('-');
                                             unitlog.LocatorData.DateRTC = new CatCommon.CommonData.Date(Convert.ToByte(data[0]), Convert.ToByte(data[1]), Convert.ToInt16(data[2]));
                                             data = pos[2].Split(':');
