@@ -329,10 +329,6 @@ namespace CatDataCollector
         {
             try
             {
-                // Under Mono this call can run while ShowDialog is still bringing the wait form
-                // up (before its window exists); closing it then disposes it and ShowDialog
-                // throws or never returns. The call is posted again until the form is up.
-                if (!mPleaseWaitForm.IsHandleCreated || !mPleaseWaitForm.Visible) { BeginInvoke(mPopulateThreadFinished); return; }
                 // Binding DataSource generates the columns, so unfreezing has to follow it.
                 mDataGridView.DataSource = CatDataTable.CatDataTable.Instance.mDataTable;
                 foreach (DataGridViewColumn oColumn in mDataGridView.Columns)
@@ -393,8 +389,6 @@ namespace CatDataCollector
         {
             try
             {
-                // As in PopulateComplete, the wait form must be up before it is closed.
-                if (!mPleaseWaitForm.IsHandleCreated || !mPleaseWaitForm.Visible) { BeginInvoke(mReferenceThreadFinished); return; }
                 mDataGridView.DataSource = CatDataTable.CatDataTable.Instance.mDataTable;
                 foreach (DataGridViewColumn oColumn in mDataGridView.Columns)
                 {
@@ -562,8 +556,6 @@ namespace CatDataCollector
         {
             try
             {
-                // As in PopulateComplete, the wait form must be up before it is closed.
-                if (!mPleaseWaitForm.IsHandleCreated || !mPleaseWaitForm.Visible) { BeginInvoke(mExportThreadFinished); return; }
                 // The wait form is closed first so RunExportThread's ShowDialog returns before the
                 // file is opened.
                 mPleaseWaitForm.Close();

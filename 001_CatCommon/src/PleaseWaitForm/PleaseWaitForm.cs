@@ -12,10 +12,38 @@ namespace CatCommon.PleaseWaitForm
     /// </summary>
     public partial class PleaseWaitForm : Form
     {
+        /// <summary>Set when Close is called before the window is up.</summary>
+        private bool mbCloseRequested;
+
         // Constructor
         public PleaseWaitForm()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The worker's completion callback can run inside ShowDialog before the window is up (under
+        /// Mono); closing then would dispose the form and ShowDialog would never return, so the close
+        /// is kept until the window is shown.
+        /// </summary>
+        public new void Close()
+        {
+            if (!this.IsHandleCreated || !this.Visible)
+            {
+                mbCloseRequested = true;
+                return;
+            }
+            base.Close();
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (mbCloseRequested)
+            {
+                mbCloseRequested = false;
+                base.Close();
+            }
         }
 
         /// <summary>
