@@ -160,9 +160,9 @@ namespace CatManager.ConnectionManager
             {
                 var errorString = string.Empty;
 
-                // Once Offline, the status stays Offline here; this method never pings from
-                // Offline.
-                if (ConnectionManager.Instance.MyWebServiceConnectionStatus == ConnectionManager.WebServiceConnectionStatus.Offline)
+                // The sign-in button toggles: from Online this signs out without calling the web
+                // service; from Offline it pings and signs in.
+                if (ConnectionManager.Instance.MyWebServiceConnectionStatus == ConnectionManager.WebServiceConnectionStatus.Online)
                 {
                     ConnectionManager.Instance.MyWebServiceConnectionStatus = ConnectionManager.WebServiceConnectionStatus.Offline;
                 }
