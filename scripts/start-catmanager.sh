@@ -12,8 +12,15 @@ mono bin/CatrosServer.exe 8731 &
 server=$!
 trap 'kill "$server"' EXIT
 
+# CatManager signs in at its start: the server must listen first (a refused first call would end that
+# sign-in Offline).
+for _ in $(seq 50); do
+    (exec 3<>/dev/tcp/127.0.0.1/8731) 2>/dev/null && break
+    sleep 0.2
+done
+
 if [ "${1:-}" = "--unit" ]; then
     export CAT_UNIT="$(realpath "${2:-bin/CatUnit.xml}")"
 fi
 
-mono bin/CatManager.exe
+mono ${CATMANAGER_MONO_OPTIONS:-} bin/CatManager.exe
