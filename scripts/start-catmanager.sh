@@ -23,4 +23,4 @@ if [ "${1:-}" = "--unit" ]; then
     export CAT_UNIT="$(realpath "${2:-bin/CatUnit.xml}")"
 fi
 
-mono ${CATMANAGER_MONO_OPTIONS:-} bin/CatManager.exe
+mono bin/CatManager.exe

@@ -177,9 +177,9 @@ namespace CatManager.ConnectionManager
                 {
                     // Online needs three things: registered credentials, either already present or
                     // present after a login dialog that returns OK, and an accepted end user
-                    // licence. The dialog is shown on the UI thread through Invoke and only when
-                    // the first credential check fails.
-                    ConnectionManager.Instance.MyWebServiceConnectionStatus = !AreUserCredentialsValid() && (((bool)mForm.Invoke((Func<bool>)(() => { return new LoginForm.LoginForm().ShowDialog() == DialogResult.OK; })) == false || AreUserCredentialsValid() == false)) || CatCommon.AgreementManager.IsAgreementAccepted(CatCommon.AgreementManager.AgreementType.EndUserLicenseAgreement) == false ? ConnectionManager.WebServiceConnectionStatus.Offline : ConnectionManager.WebServiceConnectionStatus.Online;
+                    // licence. The login dialog is shown only when the first credential check
+                    // fails; it and the licence prompt are shown on the UI thread through Invoke.
+                    ConnectionManager.Instance.MyWebServiceConnectionStatus = !AreUserCredentialsValid() && (((bool)mForm.Invoke((Func<bool>)(() => { return new LoginForm.LoginForm().ShowDialog() == DialogResult.OK; })) == false || AreUserCredentialsValid() == false)) || ((bool)mForm.Invoke((Func<bool>)(() => { return CatCommon.AgreementManager.IsAgreementAccepted(CatCommon.AgreementManager.AgreementType.EndUserLicenseAgreement); }))) == false ? ConnectionManager.WebServiceConnectionStatus.Offline : ConnectionManager.WebServiceConnectionStatus.Online;
                 }                
             }
             catch (Exception ex)
