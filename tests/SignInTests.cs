@@ -197,11 +197,12 @@ namespace CatSuite.Tests
         [Fact]
         public void InternetIconOffersUpdatesAndANewerServerVersionStartsTheSoftwareManager()
         {
-            // CatManager starts the manager from its own folder; under the test host that is the host's folder.
-            string szBuilt = Path.Combine(Path.GetDirectoryName(typeof(CatForm).Assembly.Location), "CatSoftwareManager.exe");
+            // The update check reads CatManager.exe's version and starts the manager from CatManager's own folder;
+            // under the test host that is the host's folder, so both are put there for the test.
+            string szBuilt = Path.GetDirectoryName(typeof(CatForm).Assembly.Location);
             string szStarted = Path.Combine(Application.StartupPath, "CatSoftwareManager.exe");
-            bool bCopied = !File.Exists(szStarted);
-            if (bCopied) File.Copy(szBuilt, szStarted);
+            string[] copied = new[] { "CatManager.exe", "CatSoftwareManager.exe" }.Where(szFile => !File.Exists(Path.Combine(Application.StartupPath, szFile))).ToArray();
+            foreach (string szFile in copied) File.Copy(Path.Combine(szBuilt, szFile), Path.Combine(Application.StartupPath, szFile));
             try
             {
                 using (CatForm form = NewCatForm())
@@ -237,7 +238,7 @@ namespace CatSuite.Tests
             }
             finally
             {
-                if (bCopied) File.Delete(szStarted);
+                foreach (string szFile in copied) File.Delete(Path.Combine(Application.StartupPath, szFile));
             }
         }
     }
