@@ -101,7 +101,12 @@ namespace CatSuite.Tests
                     // A SUPER user gets Configuration besides eCert and Account.
                     Assert.Equal(new[] { "mSoftwareTabPage", "mDataLogTabPage", "mConfigurationTabPage", "mValidationTabPage", "mUserAccountTabPage" },
                         tabs.TabPages.Cast<TabPage>().Select(page => page.Name));
-                    Assert.Equal("(super@company.example)", Field<ToolStripItem>(form, "mOnlineStatusToolStripLabel").Text);
+                    ToolStripItem account = Field<ToolStripItem>(form, "mOnlineStatusToolStripLabel");
+                    Assert.Equal("(super@company.example)", account.Text);
+                    // Clicking the account name refreshes the Account tab from the server.
+                    account.PerformClick();
+                    PumpUntil(() => button.Enabled);
+                    Assert.Equal("Example Utilities plc", Field<Label>(Field<object>(form, "mUserAccountForm"), "mCompanyValueLabel").Text);
 
                     button.PerformClick();
                     PumpUntil(() => button.Enabled);
