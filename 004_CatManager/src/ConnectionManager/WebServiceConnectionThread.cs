@@ -160,9 +160,9 @@ namespace CatManager.ConnectionManager
             {
                 var errorString = string.Empty;
 
-                // Once Offline, the status stays Offline here; this method never pings from
-                // Offline.
-                if (ConnectionManager.Instance.MyWebServiceConnectionStatus == ConnectionManager.WebServiceConnectionStatus.Offline)
+                // The sign-in button toggles: from Online this signs out without calling the web
+                // service; from Offline it pings and signs in.
+                if (ConnectionManager.Instance.MyWebServiceConnectionStatus == ConnectionManager.WebServiceConnectionStatus.Online)
                 {
                     ConnectionManager.Instance.MyWebServiceConnectionStatus = ConnectionManager.WebServiceConnectionStatus.Offline;
                 }
@@ -177,9 +177,9 @@ namespace CatManager.ConnectionManager
                 {
                     // Online needs three things: registered credentials, either already present or
                     // present after a login dialog that returns OK, and an accepted end user
-                    // licence. The dialog is shown on the UI thread through Invoke and only when
-                    // the first credential check fails.
-                    ConnectionManager.Instance.MyWebServiceConnectionStatus = !AreUserCredentialsValid() && (((bool)mForm.Invoke((Func<bool>)(() => { return new LoginForm.LoginForm().ShowDialog() == DialogResult.OK; })) == false || AreUserCredentialsValid() == false)) || CatCommon.AgreementManager.IsAgreementAccepted(CatCommon.AgreementManager.AgreementType.EndUserLicenseAgreement) == false ? ConnectionManager.WebServiceConnectionStatus.Offline : ConnectionManager.WebServiceConnectionStatus.Online;
+                    // licence. The login dialog is shown only when the first credential check
+                    // fails; it and the licence prompt are shown on the UI thread through Invoke.
+                    ConnectionManager.Instance.MyWebServiceConnectionStatus = !AreUserCredentialsValid() && (((bool)mForm.Invoke((Func<bool>)(() => { return new LoginForm.LoginForm().ShowDialog() == DialogResult.OK; })) == false || AreUserCredentialsValid() == false)) || ((bool)mForm.Invoke((Func<bool>)(() => { return CatCommon.AgreementManager.IsAgreementAccepted(CatCommon.AgreementManager.AgreementType.EndUserLicenseAgreement); }))) == false ? ConnectionManager.WebServiceConnectionStatus.Offline : ConnectionManager.WebServiceConnectionStatus.Online;
                 }                
             }
             catch (Exception ex)
