@@ -228,16 +228,7 @@ namespace CatSuite.Tests
                 }
 
                 UpdateWorker.Send();
-                Process manager = null;
-                for (int i = 0; i < 100 && manager == null; i++)
-                {
-                    Thread.Sleep(100);
-                    manager = Process.GetProcesses().FirstOrDefault(process =>
-                    {
-                        try { return File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(szStarted); }
-                        catch (Exception) { return false; }
-                    });
-                }
+                Process manager = TestEnvironment.WaitForProcess(szStarted);
                 Assert.NotNull(manager);
                 manager.Kill();
             }

@@ -24,6 +24,22 @@ namespace CatSuite.Tests
     /// </summary>
     internal static class TestEnvironment
     {
+        /// <summary>The process whose command line holds the text, waited for up to ten seconds; null if none starts.</summary>
+        internal static Process WaitForProcess(string szCommandLinePart)
+        {
+            Process process = null;
+            for (int i = 0; i < 100 && process == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                process = Array.Find(Process.GetProcesses(), candidate =>
+                {
+                    try { return File.ReadAllText("/proc/" + candidate.Id + "/cmdline").Contains(szCommandLinePart); }
+                    catch (Exception) { return false; }
+                });
+            }
+            return process;
+        }
+
         internal static readonly string TestHome = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "home");
 
         [System.Runtime.CompilerServices.ModuleInitializer]

@@ -175,16 +175,7 @@ namespace CatSuite.Tests
                     timer.Stop();
                     Assert.Null(szBox);
 
-                    Process wizard = null;
-                    for (int i = 0; i < 50 && wizard == null; i++)
-                    {
-                        Thread.Sleep(100);
-                        wizard = Process.GetProcesses().FirstOrDefault(process =>
-                        {
-                            try { return File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(szStarted); }
-                            catch (Exception) { return false; }
-                        });
-                    }
+                    Process wizard = TestEnvironment.WaitForProcess(szStarted);
                     Assert.NotNull(wizard);
                     wizard.Kill();
                 }
