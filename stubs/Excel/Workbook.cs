@@ -75,7 +75,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private void Write(string szFileName)
         {
-            XmlWriterSettings settings = new XmlWriterSettings { Indent = true };
+            XmlWriterSettings settings = new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize };
             using (XmlWriter writer = XmlWriter.Create(szFileName, settings))
             {
                 writer.WriteStartDocument();

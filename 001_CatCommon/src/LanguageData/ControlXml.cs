@@ -44,7 +44,8 @@ namespace CatCommon.LanguageData
 
 		public void Write(string szFileName)
 		{
-			using (XmlWriter xmlWriter = XmlWriter.Create(szFileName, new XmlWriterSettings { Indent = true }))
+			string szTempFileName = szFileName + "." + System.Guid.NewGuid().ToString("N") + ".tmp";
+			using (XmlWriter xmlWriter = XmlWriter.Create(szTempFileName, new XmlWriterSettings { Indent = true }))
 			{
 				xmlWriter.WriteStartDocument();
 				xmlWriter.WriteStartElement("Control");
@@ -52,6 +53,7 @@ namespace CatCommon.LanguageData
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
 			}
+			LanguageXml.ReplaceFile(szTempFileName, szFileName);
 		}
 
 		#endregion

@@ -70,39 +70,46 @@ namespace CatCommon.LanguageData
 
 		#region Methods
 
+		private static readonly object mGetTagLock = new object();
+
 		public string GetTagFromName(string szName, string szDefault)
 		{
-			// If the current language has no column, the default is returned and nothing is added
-			// or saved.
-			var languageColumn = mDataTable
-				.Columns
-				.Cast<DataColumn>()
-				.SingleOrDefault(column => string.Equals(column.ColumnName, mszCurrentLanguage, StringComparison.OrdinalIgnoreCase));
-			if (languageColumn == null)
+			// Forms call this from worker threads too; one caller at a time changes the table and
+			// rewrites the files.
+			lock (mGetTagLock)
 			{
-				return szDefault;
-			}
+				// If the current language has no column, the default is returned and nothing is added
+				// or saved.
+				var languageColumn = mDataTable
+					.Columns
+					.Cast<DataColumn>()
+					.SingleOrDefault(column => string.Equals(column.ColumnName, mszCurrentLanguage, StringComparison.OrdinalIgnoreCase));
+				if (languageColumn == null)
+				{
+					return szDefault;
+				}
 
-			// Matching is case-insensitive here while Rows.Find uses the table's case rule, and
-			// SingleOrDefault throws if two rows differ only in case.
-			var sourceRow = mDataTable
-				.Rows
-				.Cast<DataRow>()
-				.SingleOrDefault(row => string.Equals(row[0]?.ToString(), szName, StringComparison.OrdinalIgnoreCase));
-			// An unknown name is added with the default text in every language column and the
-			// whole table is saved at once, so each new name costs a full WriteXML of every
-			// language file.
-			if (sourceRow == null)
-			{
-				var columns = mDataTable.Columns;
-				var rowValues = new[] { szName }
-					.Concat(Enumerable.Range(1, columns.Count - 1).Select(columnIndex => szDefault))
-					.ToArray();
-				sourceRow = mDataTable.Rows.Add(rowValues);
-				WriteXML();
-			}
+				// Matching is case-insensitive here while Rows.Find uses the table's case rule, and
+				// SingleOrDefault throws if two rows differ only in case.
+				var sourceRow = mDataTable
+					.Rows
+					.Cast<DataRow>()
+					.SingleOrDefault(row => string.Equals(row[0]?.ToString(), szName, StringComparison.OrdinalIgnoreCase));
+				// An unknown name is added with the default text in every language column and the
+				// whole table is saved at once, so each new name costs a full WriteXML of every
+				// language file.
+				if (sourceRow == null)
+				{
+					var columns = mDataTable.Columns;
+					var rowValues = new[] { szName }
+						.Concat(Enumerable.Range(1, columns.Count - 1).Select(columnIndex => szDefault))
+						.ToArray();
+					sourceRow = mDataTable.Rows.Add(rowValues);
+					WriteXML();
+				}
 
-			return sourceRow[languageColumn].ToString();
+				return sourceRow[languageColumn].ToString();
+			}
 		}
 
 		private void AddMissingTranslation(string szName, string szValue)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
@@ -74,7 +75,8 @@ namespace CatCommon.LanguageData
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(szFileName));
 
-			using (XmlWriter xmlWriter = XmlWriter.Create(szFileName, new XmlWriterSettings { Indent = true }))
+			string szTempFileName = szFileName + "." + Guid.NewGuid().ToString("N") + ".tmp";
+			using (XmlWriter xmlWriter = XmlWriter.Create(szTempFileName, new XmlWriterSettings { Indent = true }))
 			{
 				xmlWriter.WriteStartDocument();
 				xmlWriter.WriteStartElement("Fields");
@@ -90,6 +92,24 @@ namespace CatCommon.LanguageData
 
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+			}
+			ReplaceFile(szTempFileName, szFileName);
+		}
+
+		/// <summary>
+		/// Puts a completely written file in place of another in one step, so that a program reading
+		/// the file (the three programs share it, and worker threads rewrite it) never finds it half
+		/// written.
+		/// </summary>
+		internal static void ReplaceFile(string szTempFileName, string szFileName)
+		{
+			if (File.Exists(szFileName))
+			{
+				File.Replace(szTempFileName, szFileName, null);
+			}
+			else
+			{
+				File.Move(szTempFileName, szFileName);
 			}
 		}
 
@@ -115,7 +135,9 @@ namespace CatCommon.LanguageData
 				xmlFields.AppendChild(xmlField);
 			}
 
-			xmlDocument.Save(szFileName);
+			string szTempFileName = szFileName + "." + Guid.NewGuid().ToString("N") + ".tmp";
+			xmlDocument.Save(szTempFileName);
+			ReplaceFile(szTempFileName, szFileName);
 		}
 
 		#endregion
