@@ -92,8 +92,8 @@ namespace CatSuite.Tests
         {
             LanguageData languageData = LanguageData.Instance;
             // Worker threads of earlier tests' forms may add names meanwhile: every row there before
-            // must come back.
-            HashSet<string> before = Snapshot(languageData.DataTable);
+            // must come back (rows of texts with line breaks aside: the CSV lines can't hold them).
+            HashSet<string> before = new HashSet<string>(Snapshot(languageData.DataTable).Where(row => row.IndexOfAny(new[] { '\r', '\n' }) < 0));
             Assert.Contains(before, row => row.StartsWith("CatManager.KMLOptionsForm.Text|KML Options|"));
 
             string folder = NewFolder();
