@@ -91,9 +91,12 @@ namespace CatSuite.Tests
         public void XlsAndCsvExportsReadBackAsTheSameTranslations()
         {
             LanguageData languageData = LanguageData.Instance;
-            // Worker threads of earlier tests' forms may add names meanwhile: every row there before
-            // must come back (rows of texts with line breaks aside: the CSV lines can't hold them).
-            HashSet<string> before = new HashSet<string>(Snapshot(languageData.DataTable).Where(row => row.IndexOfAny(new[] { '\r', '\n' }) < 0));
+            // Other tests' forms and their worker threads add names of their own meanwhile, so the
+            // rows compared are those of the shipped names: every one must come back.
+            var shipped = new CatCommon.LanguageData.LanguageXml();
+            shipped.Read(Path.Combine(FileManagement.SourceDataDirectory, "Languages", "English", "Language.xml"));
+            var names = new HashSet<string>(Enumerable.Range(0, shipped.TranslationCount).Select(index => shipped.TranslationAtIndex(index).Name + "|"));
+            HashSet<string> before = new HashSet<string>(Snapshot(languageData.DataTable).Where(row => names.Any(row.StartsWith)));
             Assert.Contains(before, row => row.StartsWith("CatManager.KMLOptionsForm.Text|KML Options|"));
 
             string folder = NewFolder();
