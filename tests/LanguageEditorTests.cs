@@ -182,9 +182,14 @@ namespace CatSuite.Tests
                 Answer(dialog => { ((CatLanguage.CellEditorForm.CellEditorForm)dialog).CellText = "Export File"; dialog.DialogResult = DialogResult.OK; });
                 Get<ToolStripButton>(form, "mEditToolStripButton").PerformClick();
                 DataGridViewCell cell = Cell(form, 0, "Deutsch");
+                // The double click also opens the grid's own editor on the cell.
+                Grid(form).CurrentCell = cell;
+                Grid(form).BeginEdit(false);
                 Answer(dialog => { ((CatLanguage.CellEditorForm.CellEditorForm)dialog).CellText = "Datensammler"; dialog.DialogResult = DialogResult.OK; });
                 form.GetType().GetMethod("mLanguageDataGridView_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(form, new object[] { Grid(form), new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex) });
+                // Leaving the cell ends any edit still open on it.
+                Grid(form).EndEdit();
 
                 Get<ToolStripMenuItem>(form, "mFileSaveToolStripMenuItem").PerformClick();
             }
@@ -201,7 +206,11 @@ namespace CatSuite.Tests
         {
             using (var form = Start())
             {
-                var item = (ToolStripMenuItem)Get<ToolStripDropDownButton>(form, "mLanguageToolStripDropDownButton").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Deutsch");
+                var button = Get<ToolStripDropDownButton>(form, "mLanguageToolStripDropDownButton");
+                // The drop-down opens below the button, tall enough for its items.
+                button.ShowDropDown();
+                Assert.True(button.DropDown.Visible && button.DropDown.Height > button.DropDownItems.Count * 10);
+                var item = (ToolStripMenuItem)button.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Deutsch");
                 item.PerformClick();
                 Assert.True(item.Checked);
             }

@@ -141,7 +141,10 @@ namespace CatSuite.Tests
                     string[] products = versions.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
                     Assert.Contains("C6747", products);
                     Assert.Contains("C6748", products);
-                    Assert.Contains("Rentadex", Field<Label>(about, "mCopyrightLabel").Text);
+                    // The assembly's copyright comes first, above the rights line.
+                    string[] copyright = Field<Label>(about, "mCopyrightLabel").Text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+                    Assert.Contains("Rentadex", copyright[0]);
+                    Assert.Equal("All rights reserved.", copyright[1]);
                 });
 
                 // The link opens <data>/Languages/<current language>/CatManagerEULA.pdf through the shell.

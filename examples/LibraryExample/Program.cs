@@ -25,6 +25,8 @@ namespace LibraryExample
             Console.WriteLine("Setting Colour as a colour: " + SettingsExtensions.DeserializeColorSettingsString(settings.Colour));
             Console.WriteLine("Migration performed: " + settings.MigratePreviousSettings());
             Console.WriteLine("Migration performed again: " + settings.MigratePreviousSettings());
+            // Back to the defaults, so that the next run starts as this one did.
+            settings.Reset();
 
             var exception = new AggregateException("Transfer failed",
                 new InvalidOperationException("Unit not answering", new TimeoutException("No reply in 5 s")),

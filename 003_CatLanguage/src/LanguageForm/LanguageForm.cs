@@ -124,6 +124,9 @@ namespace LanguageForm
 				mszSelectedLevel2FilterItem = "ALL";
 				mSelectedLevel2FilterIndex = 0;
 
+				// Mono never shows a drop-down first created inside the wait form's modal loop.
+				mLanguageToolStripDropDownButton.DropDownItems.Clear();
+
 				// This load uses the "ALL" values set above unless command-line names override
 				// them in the worker.
 				RunCreateDataTableThread(sender, e);
@@ -885,6 +888,9 @@ namespace LanguageForm
 				cellEditorForm.CellText = szCellText;
 				if (cellEditorForm.ShowDialog() == DialogResult.OK)
 				{
+					// The double click also opened the grid's own editor; it is ended first, so that
+					// its old text is not written back over the edited one.
+					mLanguageDataGridView.EndEdit();
 					mLanguageDataGridView.Rows[iRowIndex].Cells[iColumnIndex].Value = cellEditorForm.CellText;
 				}
 			}
