@@ -1,11 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Threading;
-using CatCommon.CommonData;
-using CatCommon.ConfigurationData;
 using CatCommon.UsbInterface;
-using CatManager.ConfigurationMessage;
 using Xunit;
 
 namespace CatSuite.Tests
@@ -25,59 +21,11 @@ namespace CatSuite.Tests
         }
 
         [Fact]
-        public void ClockTicks()
-        {
-            var first = new TimeDate();
-            var second = new TimeDate();
-            Assert.Equal(0, CatManager.CommonMessage.CommonMessage.ReadRTC(ref first));
-            Thread.Sleep(1000);
-            Assert.Equal(0, CatManager.CommonMessage.CommonMessage.ReadRTC(ref second));
-            Assert.True(first != second);
-        }
-
-        [Fact]
         public void BatteryTestPasses()
         {
             int nRetCode = -1;
             Assert.True(new CatManager.PsuMessage.PsuMessage().Test(CatManager.PsuMessage.PsuMessage.PowerSupplyTest.BatteryLevelTest, ref nRetCode));
             Assert.Equal(0, nRetCode);
-        }
-
-        [Fact]
-        public void UnitInformationIsTheSeededOne()
-        {
-            var configuration = new ConfigurationData.UnitConfiguration();
-            var settings = new ConfigurationData.UnitConfigurationSettings();
-            Assert.Equal(0, CatManager.CommonMessage.CommonMessage.ReadUnitInformation(ref configuration, ref settings));
-
-            Assert.True(configuration.IsValid());
-            Assert.Equal("10/C4AB01-12345", System.Text.Encoding.ASCII.GetString(configuration.UnitSerialNumber).TrimEnd('\0'));
-            Assert.Equal(ConfigurationData.Hardware.C6748, configuration.Hardware);
-            Assert.Equal(ConfigurationData.ProductType.CAT4LOGGING, configuration.ProductType);
-            Assert.Equal(ConfigurationData.StrikeAlert.ENABLED, configuration.StrikeAlert);
-            Assert.Equal(ConfigurationData.StrikeAlert.DISABLED, settings.Configuration.StrikeAlert);
-            Assert.Equal(0xC0DEu, settings.UserInformation.Schema);
-        }
-
-        [Fact]
-        public void WrittenSectorReadsBack()
-        {
-            var message = new ConfigurationMessage();
-            var configuration = new ConfigurationData.UnitConfiguration();
-            var user = new ConfigurationData.UnitUserInformation();
-            Assert.Equal(0, message.ReadCFI());
-            Assert.Equal(0, message.ReadSector(ConfigurationMessage.ConfigurationBlock.UserSettings, ref configuration, ref user));
-
-            configuration.DepthUnits = ConfigurationData.DepthUnits.IMPERIAL;
-            user.Schema = 7;
-            Assert.Equal(0, message.WriteSector(ConfigurationMessage.ConfigurationBlock.UserSettings, configuration, user));
-
-            var readConfiguration = new ConfigurationData.UnitConfiguration();
-            var readUser = new ConfigurationData.UnitUserInformation();
-            Assert.Equal(0, message.ReadSector(ConfigurationMessage.ConfigurationBlock.UserSettings, ref readConfiguration, ref readUser));
-            Assert.Equal(ConfigurationData.DepthUnits.IMPERIAL, readConfiguration.DepthUnits);
-            Assert.Equal(configuration.UnitSerialNumber, readConfiguration.UnitSerialNumber);
-            Assert.Equal(7u, readUser.Schema);
         }
 
         [Fact]

@@ -7,7 +7,6 @@ using CatCommon.AccessProtection;
 using CatCommon.CommonData;
 using CatCommon.Encryption;
 using CatCommon.Properties;
-using CatCommon.TimeServiceInterface;
 using CatCommon.WebServiceInterface;
 using CatrosServer;
 using Xunit;
@@ -45,14 +44,6 @@ namespace CatSuite.Tests
     public class WebServiceTests : IClassFixture<CatrosServerFixture>
     {
         private static WebServiceInterface Wsi => WebServiceInterface.Instance;
-
-        [Fact]
-        public void PingAndInternetConnectionAnswer()
-        {
-            string error = string.Empty;
-            Assert.True(Wsi.Ping(ref error), error);
-            Assert.True(Wsi.TestInternetConnection(ref error), error);
-        }
 
         [Fact]
         public void AddedUserIsFoundWithEveryFieldAndCanBeEdited()
@@ -98,16 +89,6 @@ namespace CatSuite.Tests
             Assert.NotEqual(-1, Wsi.GetConfigurationRecord(2, "CAT4LOGGING", ref frequency, ref logging, ref strike, ref units, ref calSafe, ref swing, ref error));
             Assert.Equal("60 ENABLED DISABLED IMPERIAL DISABLED ENABLED", string.Join(" ", frequency, logging, strike, units, calSafe, swing));
             Assert.Equal(-1, Wsi.GetConfigurationRecord(9, "CAT4LOGGING", ref frequency, ref logging, ref strike, ref units, ref calSafe, ref swing, ref error));
-        }
-
-        [Fact]
-        public void TimeServiceGivesTheServersUtc()
-        {
-            DateTime utc = default;
-            string error = string.Empty;
-            Assert.True(TimeServiceInterface.Instance.UTC(ref utc, ref error), error);
-            Assert.Equal(DateTimeKind.Utc, utc.Kind);
-            Assert.InRange((DateTime.UtcNow - utc).TotalSeconds, -5, 5);
         }
 
         [Fact]

@@ -1813,8 +1813,7 @@ namespace CatDataCollector
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szPlantNumberColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szFreeTextColHdr, typeof(string));
                 // Date holds text in the registry date format, which the CSV and reference code
-                // read back with that format. (A DateTime column read it with the current culture
-                // and threw where the two differ, e.g. dd/MM/yyyy under Mono, ending the load.)
+                // read back with that format.
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szDateColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szTimeColHdr, typeof(string));
                 CatDataTable.CatDataTable.Instance.mDataTable.Columns.Add(szRTCUpdatedColHdr, typeof(string));

@@ -5,7 +5,6 @@
 // clock, supply readings, GPS state and a Bluetooth LE image, seeded from a unit description file.
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -88,26 +87,14 @@ namespace CatUnit
 
         #region DescriptionFile
         /// <summary>
-        /// The unit description file named by the CAT_UNIT environment variable or else by the
-        /// CatUnitDescriptionFile setting; null (no unit plugged in) when neither names an
-        /// existing file.
+        /// The unit description file named by the CAT_UNIT environment variable; null (no unit
+        /// plugged in) when it names no existing file.
         /// </summary>
         public static string DescriptionFile
         {
             get
             {
                 string szFile = Environment.GetEnvironmentVariable("CAT_UNIT");
-                if (string.IsNullOrEmpty(szFile))
-                {
-                    try
-                    {
-                        szFile = CatCommon.Properties.Settings.Default.CatUnitDescriptionFile;
-                    }
-                    catch (ConfigurationException)
-                    {
-                        szFile = null;
-                    }
-                }
                 return !string.IsNullOrEmpty(szFile) && File.Exists(szFile) ? szFile : null;
             }
         }

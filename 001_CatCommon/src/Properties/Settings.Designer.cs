@@ -390,17 +390,5 @@ namespace CatCommon.Properties {
                 this["CatCommon_CatrosService_CatrosService"] = value;
             }
         }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string CatUnitDescriptionFile {
-            get {
-                return ((string)(this["CatUnitDescriptionFile"]));
-            }
-            set {
-                this["CatUnitDescriptionFile"] = value;
-            }
-        }
     }
 }

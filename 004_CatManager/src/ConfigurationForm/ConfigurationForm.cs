@@ -465,8 +465,8 @@ namespace CatManager.ConfigurationForm
 
                     mStrikeAlertLabel.Enabled = true;
 
-                    // StrikeAlert uses Available/Unavailable as its on/off setting instead of
-                    // Enabled/Disabled, matching the two StrikeAlert radio handlers.
+                    // The setting holds ENABLED/DISABLED, as the two StrikeAlert radio handlers
+                    // write it.
                     if (ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings.Configuration.StrikeAlert == CatCommon.ConfigurationData.ConfigurationData.StrikeAlert.ENABLED)
                     {
                         mStrikeAlertEnabledRadioButton.Checked = true;
@@ -777,9 +777,6 @@ namespace CatManager.ConfigurationForm
                 // valid-to date, with times of day dropped. Example: dispatch on 1 Jan and
                 // valid-to on 31 Dec of a non-leap year give a maximum of 364.
                 int trackBarMax = ts.Days;
-
-                // The CALSafe section above has enabled the schedule for a unit with CALSafe; it
-                // is not disabled again here, so the due date can be changed.
 
                 CatCommon.CommonData.DateFormat format = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
 
