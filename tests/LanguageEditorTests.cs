@@ -207,7 +207,7 @@ namespace CatSuite.Tests
             using (var form = Start())
             {
                 var button = Get<ToolStripDropDownButton>(form, "mLanguageToolStripDropDownButton");
-                // The drop-down opens below the button, tall enough for its items.
+                // The drop-down opens tall enough for its items.
                 button.ShowDropDown();
                 Assert.True(button.DropDown.Visible && button.DropDown.Height > button.DropDownItems.Count * 10);
                 var item = (ToolStripMenuItem)button.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Deutsch");
