@@ -655,6 +655,8 @@ namespace CatCommon.ConfigurationData
 
 				mPlantNumber = uui.mPlantNumber;
 				mFreeText = uui.mFreeText;
+				mSchema = uui.mSchema;
+				mUserChecksum = uui.mUserChecksum;
 			}
 
 			/// <summary>
