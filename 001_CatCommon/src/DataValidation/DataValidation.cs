@@ -18,7 +18,7 @@ namespace CatCommon.DataValidation
                 }
                 return true;
             }
-            catch (ArgumentException ex)
+            catch (Exception ex) when (ex is ArgumentException || ex is OverflowException)
             {
                 ExceptionLog.ExceptionLog.Instance.Write(
                     "DataValidation.IsEnumValid",
