@@ -162,10 +162,11 @@ namespace CatCommon
             string filePath = Path.Combine(GetFileDirectory(fileType), dataDirectoryRelativeFilePath);
 
             // The copy only happens when the file is missing, so an existing user copy is never
-            // overwritten; File.Copy throws if the source file is absent or the target folder does
-            // not exist.
+            // overwritten; the target folder is created first, and File.Copy throws if the source
+            // file is absent.
             if (copyFromSourceLocationIfNotPresent && !File.Exists(filePath))
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                 File.Copy(Path.Combine(SourceDataDirectory, dataDirectoryRelativeFilePath), filePath);
             }
 
