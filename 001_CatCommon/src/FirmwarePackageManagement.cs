@@ -126,9 +126,11 @@ namespace CatCommon
                 string productNameRead = null;
                 DateTime? releaseDate = null;
                 Version overallFirmwareVersion = null;
+                bool readerAdvanced;
 
                 do
                 {
+                    readerAdvanced = false;
                     // The loop stops at the end of the document or once name, date and version are
                     // all set; elements it does not recognise are skipped.
                     if (xmlReader.NodeType == XmlNodeType.Element)
@@ -140,6 +142,7 @@ namespace CatCommon
                                 {
                                     // This will move the cursor after the read.
                                     productNameRead = xmlReader.ReadElementContentAsString();
+                                    readerAdvanced = true;
                                     break;
                                 }
                             case string dateElementName
@@ -152,8 +155,10 @@ namespace CatCommon
                                     // Keeps reading nodes until year, month and day are all found
                                     // or the document ends, so the scan is not limited to the date
                                     // element's children.
+                                    bool dateReaderAdvanced;
                                     do
                                     {
+                                        dateReaderAdvanced = false;
                                         if (xmlReader.NodeType == XmlNodeType.Element)
                                         {
                                             switch (xmlReader.Name)
@@ -163,6 +168,7 @@ namespace CatCommon
                                                          firmwareVersionXmlParserInformation.DateYearElementName:
                                                     {
                                                         year = xmlReader.ReadElementContentAsInt();
+                                                        dateReaderAdvanced = true;
                                                         break;
                                                     }
                                                 case string dateMonthElementName
@@ -170,6 +176,7 @@ namespace CatCommon
                                                          firmwareVersionXmlParserInformation.DateMonthElementName:
                                                     {
                                                         month = xmlReader.ReadElementContentAsInt();
+                                                        dateReaderAdvanced = true;
                                                         break;
                                                     }
                                                 case string dateDayElementName
@@ -177,11 +184,12 @@ namespace CatCommon
                                                          firmwareVersionXmlParserInformation.DateDayElementName:
                                                     {
                                                         day = xmlReader.ReadElementContentAsInt();
+                                                        dateReaderAdvanced = true;
                                                         break;
                                                     }
                                             }
                                         }
-                                    } while (xmlReader.Read() && (!year.HasValue || !month.HasValue || !day.HasValue));
+                                    } while ((!year.HasValue || !month.HasValue || !day.HasValue) && (dateReaderAdvanced || xmlReader.Read()));
 
                                     // All three parts must be present to build a date; for example
                                     // year 2020, month 13 makes the DateTime constructor throw,
@@ -200,8 +208,10 @@ namespace CatCommon
 
                                     // This works like the date loop: it keeps reading until both
                                     // major and minor are found.
+                                    bool versionReaderAdvanced;
                                     do
                                     {
+                                        versionReaderAdvanced = false;
                                         if (xmlReader.NodeType == XmlNodeType.Element)
                                         {
                                             switch (xmlReader.Name)
@@ -212,6 +222,7 @@ namespace CatCommon
                                                              .VersionMajorComponentElementName:
                                                     {
                                                         major = xmlReader.ReadElementContentAsInt();
+                                                        versionReaderAdvanced = true;
                                                         break;
                                                     }
                                                 case string versionMinorComponentElementName
@@ -220,11 +231,12 @@ namespace CatCommon
                                                              .VersionMinorComponentElementName:
                                                     {
                                                         minor = xmlReader.ReadElementContentAsInt();
+                                                        versionReaderAdvanced = true;
                                                         break;
                                                     }
                                             }
                                         }
-                                    } while (xmlReader.Read() && (!major.HasValue || !minor.HasValue));
+                                    } while ((!major.HasValue || !minor.HasValue) && (versionReaderAdvanced || xmlReader.Read()));
 
                                     // A version needs both components; with only one present the
                                     // version stays null and compares as 0.0.
@@ -237,7 +249,7 @@ namespace CatCommon
                                 }
                         }
                     }
-                } while (xmlReader.Read() && (productNameRead == null || !releaseDate.HasValue ||
+                } while ((readerAdvanced || xmlReader.Read()) && (productNameRead == null || !releaseDate.HasValue ||
                                                                          overallFirmwareVersion == null));
 
                 xmlReader.Close();
@@ -457,13 +469,13 @@ namespace CatCommon
                     targetFirmwareDirectoryInformation =
                         AttemptDirectoryInfoConstruction(Path.Combine(targetDataDirectory, firmwareFolder));
 
-                if (sourceFirmwareDirectoryInformation.Exists)
+                if (sourceFirmwareDirectoryInformation?.Exists == true && targetFirmwareDirectoryInformation != null)
                 {
                     return UpdateFirmwarePackage(sourceFirmwareDirectoryInformation, 
                         targetFirmwareDirectoryInformation, systemExceptionHandler);
                 }
 
-                if (targetFirmwareDirectoryInformation.Exists)
+                if (sourceFirmwareDirectoryInformation != null && targetFirmwareDirectoryInformation?.Exists == true)
                 {
                     void AttemptToDeleteDirectoryDueToSourceLacking()
                     {
