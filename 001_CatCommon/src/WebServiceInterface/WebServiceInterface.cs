@@ -1581,10 +1581,8 @@ namespace CatCommon.WebServiceInterface
 
 		public Int32 GetUserRecord(String username, String password, User userRecord, ref String errorMessage)
 		{
-			if (userRecord != null)
-				userRecord = null;
-
-			userRecord = new User();
+			if (userRecord == null)
+				userRecord = new User();
 		
 			return GetUserRecord(username, password, ref userRecord.mszRealName, ref userRecord.mszAccess, ref userRecord.mszCompany, ref userRecord.mszAddressLine1, ref userRecord.mszAddressLine2, ref userRecord.mszPostCode, ref userRecord.mszCounty, ref userRecord.mszCountry, ref userRecord.mszTelephone, ref userRecord.mszMobile, ref userRecord.mszSmtpMailServer, ref userRecord.mszEcertCount, ref userRecord.mszAdvanced, ref userRecord.mszNotification, ref userRecord.mszMarketingNotification, ref errorMessage);
 
