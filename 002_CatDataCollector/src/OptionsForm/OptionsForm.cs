@@ -222,43 +222,43 @@ namespace CatDataCollector.OptionsForm
                 if (szCurrentTimeZone != szNewTimeZone)
                 {
                     CatRegistry.Instance.SetTimeZone(szNewTimeZone);
+                }
 
-                    TimeZoneInfo localZone = TimeZoneInfo.Local;
+                TimeZoneInfo localZone = TimeZoneInfo.Local;
 
-                    foreach (TimeZoneInfo timeZone in TimeZoneInfo.GetSystemTimeZones())
+                foreach (TimeZoneInfo timeZone in TimeZoneInfo.GetSystemTimeZones())
+                {
+                    if (string.Compare(szNewTimeZone, timeZone.DisplayName) == 0)
                     {
-                        if (string.Compare(szNewTimeZone, timeZone.DisplayName) == 0)
+                        // The offset below is BaseUtcOffset, which leaves out any
+                        // daylight-saving shift. This label only says whether such a shift
+                        // exists.
+                        labelDaylight.Visible = timeZone.SupportsDaylightSavingTime;
+                        // Duration() drops the sign, so hours and minutes are never negative,
+                        // and the sign comes from Ticks. For example, -03:30 gives iHours 3,
+                        // iMinutes 30 and bPlus false, so the text is "UTC-03:30"; +05:45
+                        // gives "UTC+05:45".
+                        int iHours = timeZone.BaseUtcOffset.Duration().Hours;
+                        bool bPlus = timeZone.BaseUtcOffset.Ticks > 0 ? true : false;
+                        int iMinutes = timeZone.BaseUtcOffset.Duration().Minutes;
+
+                        // A zero offset shows plain "UTC". Without this, bPlus is false at
+                        // zero and the text would read "UTC-00:00".
+                        if (iHours == 0 && iMinutes == 0)
                         {
-                            // The offset below is BaseUtcOffset, which leaves out any
-                            // daylight-saving shift. This label only says whether such a shift
-                            // exists.
-                            labelDaylight.Visible = timeZone.SupportsDaylightSavingTime;
-                            // Duration() drops the sign, so hours and minutes are never negative,
-                            // and the sign comes from Ticks. For example, -03:30 gives iHours 3,
-                            // iMinutes 30 and bPlus false, so the text is "UTC-03:30"; +05:45
-                            // gives "UTC+05:45".
-                            int iHours = timeZone.BaseUtcOffset.Duration().Hours;
-                            bool bPlus = timeZone.BaseUtcOffset.Ticks > 0 ? true : false;
-                            int iMinutes = timeZone.BaseUtcOffset.Duration().Minutes;
-
-                            // A zero offset shows plain "UTC". Without this, bPlus is false at
-                            // zero and the text would read "UTC-00:00".
-                            if (iHours == 0 && iMinutes == 0)
-                            {
-                                mUTCLabel.Text = "UTC";
-                            }
-                            else
-                            {
-                                mUTCLabel.Text = string.Format("UTC{0}{1}:{2}", bPlus == true ? "+" : "-", iHours.ToString("D2"), iMinutes.ToString("D2"));
-                            }
-                            break;
+                            mUTCLabel.Text = "UTC";
                         }
+                        else
+                        {
+                            mUTCLabel.Text = string.Format("UTC{0}{1}:{2}", bPlus == true ? "+" : "-", iHours.ToString("D2"), iMinutes.ToString("D2"));
+                        }
+                        break;
                     }
+                }
 
-                    if (mbMessageCallback == true)
-                    {
-                        mDisplayEvent(this, new EventArgs());
-                    }
+                if (mbMessageCallback == true && szCurrentTimeZone != szNewTimeZone)
+                {
+                    mDisplayEvent(this, new EventArgs());
                 }
             }
             catch (Exception ex)
