@@ -47,7 +47,16 @@ namespace CatDataCollector.PopulateProcess
                 // form's handle exists.
                 if (mForm != null && mForm.IsHandleCreated == true)
                 {
-                    mForm.Invoke(mForm.mPopulateThreadFinished);
+                    try
+                    {
+                        mForm.Invoke(mForm.mPopulateThreadFinished);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
         }
