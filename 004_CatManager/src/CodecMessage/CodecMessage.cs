@@ -41,6 +41,7 @@ namespace CatManager.CodecMessage
             catch (Exception exception)
             {
                 ExceptionLog.Instance.Write("CodecMessage.Control", exception);
+                nRetCode = -4;
             }
             return nRetCode;
         }
