@@ -89,6 +89,10 @@ namespace CatManager.CommonMessage
                 }
                 // Read Updated Configuration Information
                 nRetCode = configurationMessage.ReadSector(ConfigurationMessage.ConfigurationMessage.ConfigurationBlock.UpdatedConfiguration, ref unitConfiguration, ref unitUserInformation);
+                if (nRetCode != 0)
+                {
+                    return nRetCode;
+                }
 
                 // CheckSum the Updated Configuration Information
                 // If CheckSum Invalid i.e. '0', then write Sector from Factory Configuration
