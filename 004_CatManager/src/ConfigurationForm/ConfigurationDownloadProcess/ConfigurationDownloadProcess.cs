@@ -48,8 +48,7 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
 
         /// <summary>
         /// Writes the current configuration and then the user settings to the unit. It returns the
-        /// first non-zero device error code. An exception is logged and returns whatever code was
-        /// last set, which may be 0.
+        /// first non-zero device error code. An exception is logged and returns -1.
         /// </summary>
         private int WriteUnitInformation(ConfigurationData.UnitConfiguration unitConfiguration, ConfigurationData.UnitConfiguration settingsConfiguration, ConfigurationData.UnitUserInformation settingsUserInformation)
         {
@@ -104,6 +103,7 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
 	        catch (Exception ex)
 	        {
 		        ExceptionLog.Instance.Write("ConfigurationDownloadProcess.WriteUnitInformation", ex);
+		        nErrorCode = -1;
 	        }
 
 	        return nErrorCode;
@@ -146,8 +146,8 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
         /// <summary>
         /// The steps run in order: security check, read unit, write configuration, optional SBAS,
         /// then CALSafe dates. Any failing step except SBAS stops the sequence. Status is left true
-        /// only if every such step succeeded. An exception skips the remaining steps and leaves
-        /// Status at its current value.
+        /// only if every such step succeeded. An exception skips the remaining steps and sets
+        /// Status to false.
         /// </summary>
         public void Run()
         {
@@ -264,6 +264,7 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
 	        catch (Exception ex)
 	        {
 		        ExceptionLog.Instance.Write("ConfigurationDownloadProcess.Run", ex);
+		        ConfigurationFormData.ConfigurationFormData.Instance.Status = false;
 	        }
 	        finally
 	        {
@@ -282,7 +283,7 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
 
         /// <summary>
         /// Stores the four CALSafe dates on the unit as whole-day seconds since 1970-01-01. Only
-        /// the CFI read result is returned. The WriteSector result is ignored.
+        /// the CFI read result is returned, or -1 on an exception. The WriteSector result is ignored.
         /// </summary>
         private int WriteCalSafe()
         {
@@ -322,6 +323,7 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
 	        catch (Exception ex)
 	        {
 		        ExceptionLog.Instance.Write("ConfigurationDownloadProcess.WriteCalSafe", ex);
+		        nErrorCode = -1;
 	        }
 
 	        return nErrorCode;
