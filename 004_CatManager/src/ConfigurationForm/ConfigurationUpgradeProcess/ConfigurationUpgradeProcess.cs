@@ -263,6 +263,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
             catch (Exception e)
             {
                 ExceptionLog.ExceptionLog.Instance.Write("ConfigurationUpgradeProcess.run", e);
+                ConfigurationFormData.ConfigurationFormData.Instance.Status = false;
             }
 
             finally
@@ -284,7 +285,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
 
         /// <summary>
         /// Returns the firmware message result, where 0 means success. An exception is logged and
-        /// leaves the result at 0.
+        /// gives a nonzero result.
         /// </summary>
         private int UpdateSoftware(string szProduct, FirmwareMessage.C6747FirmwareVersion firmwareVersion)
         {
@@ -299,6 +300,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
             catch (Exception e)
             {
                 ExceptionLog.ExceptionLog.Instance.Write("ConfigurationUpgradeProcess.UpdateSoftware", e);
+                nResult = -1;
             }
 
             return nResult;
@@ -321,6 +323,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
             catch (Exception e)
             {
                 ExceptionLog.ExceptionLog.Instance.Write("ConfigurationUpgradeProcess.UpdateSoftware", e);
+                nResult = -1;
             }
 
             return nResult;
@@ -524,7 +527,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
 
         /// <summary>
         /// Returns 0 on success, or the first nonzero result from a device call. An exception is
-        /// logged, and the last result reached is returned.
+        /// logged, and a nonzero result is returned.
         /// </summary>
         private int WriteUnitInformation(ConfigurationData.UnitConfiguration unitConfiguration, ConfigurationData.UnitConfiguration settingsConfiguration, ConfigurationData.UnitUserInformation settingsUserInformation)
         {
@@ -572,6 +575,7 @@ namespace CatManager.ConfigurationForm.ConfigurationUpgradeProcess
             catch (Exception e)
             {
                 ExceptionLog.ExceptionLog.Instance.Write("ConfigurationUpgradeProcess.WriteUnitInformation", e);
+                nResult = -1;
             }
 
             return nResult;
