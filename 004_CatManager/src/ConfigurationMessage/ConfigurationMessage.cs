@@ -299,6 +299,7 @@ namespace CatManager.ConfigurationMessage
             catch (Exception ex)
             {
                 ExceptionLog.Instance.Write("ConfigurationMessage.WriteSector", ex);
+                nRetCode = -4;
             }
 
             return nRetCode;
