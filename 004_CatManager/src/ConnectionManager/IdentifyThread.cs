@@ -519,10 +519,10 @@ namespace CatManager.ConnectionManager
 
                     if ( u32Last != u32Checksum2 )
                     {
-                        // A checksum mismatch sets -5, but the parse loop below still runs and
-                        // overwrites this value with each Convert result. The method therefore
-                        // returns -5 only when the loop body never runs.
+                        // A checksum mismatch sets -5 and returns at once, so no entry from the
+                        // corrupted directory is parsed or added.
                         u32bUsbError = -5;
+                        return u32bUsbError;
                     }
 
                     CatCommon.CommonData.DateFormat nFormat = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat( );
