@@ -30,7 +30,7 @@ namespace CatManager.ConnectionManager
         {
             try
             {
-                while (true)
+                while (!IsThreadCancelled())
                 {
                     var errorString = string.Empty;
                     var websInterface = WebServiceInterface.Instance;
@@ -63,8 +63,8 @@ namespace CatManager.ConnectionManager
                         }
                     }
 
-                    // The loop has no exit of its own; it ends only when an exception is caught
-                    // and logged.
+                    // The loop ends when the stop event is signalled, or when an exception is
+                    // caught and logged.
                     Thread.Sleep(5000);
                 }
             }
