@@ -40,7 +40,7 @@ namespace CatManager.ConnectionManager
                 UsbInterface.New();
                 UsbInterface.Initialise();
 
-                while (true)
+                while (!IsThreadCancelled())
                 {
                     // The same GUID is used both to filter the device list and to match each
                     // device's setup class below.
