@@ -281,6 +281,10 @@ namespace CatManager.DataImportForm
                                             CatData.Instance.LoggingIndexData.Add(unitlog.LocatorData.DateRTC);
                                         }
 
+                                        // Writes data so far before the file is archived
+                                        CatData.Instance.LoggingData.Write(szLoggingFileName);
+                                        CatData.Instance.LoggingIndexData.Write(szLoggingIndexFileName);
+
                                         // Archives the imported file
                                         Utilities.ArchiveFile(file);
                                     }
