@@ -114,6 +114,7 @@ namespace CatManager.DataLogForm.ClearProcess
             catch (Exception e)
             {
                 ExceptionLog.Instance.Write("ClearProcess.Run", e);
+                DataLogFormData.DataLogFormData.Instance.Status = false;
             }
             finally
             {
