@@ -175,12 +175,12 @@ namespace CatManager.DataLogForm.TransferProcess
 
                 if (ConnectionManager.ConnectionManager.Instance.DataLogControlList.Count == 0)
                 {
+                    DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList.Clear();
                     return iResult;
                 }
 
-                // The record list is cleared only when at least one control entry exists. With an
-                // empty control list, Run merges whatever records are left over from an earlier
-                // transfer.
+                // The record list is cleared before each transfer, so records left over from an
+                // earlier transfer are never merged again.
                 DataLogFormData.DataLogFormData.Instance.DataLog.DataLogRecordList.Clear();
 
                 CatCommon.CommonData.DateFormat clsDateFormat = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
@@ -358,12 +358,11 @@ namespace CatManager.DataLogForm.TransferProcess
                         sum += value;
                     }
 
-                    // A mismatch only sets -5; the records are still decoded and added below. The
-                    // result can then be overwritten by ConvertToRecord, so a bad sum does not
-                    // always reach the caller.
+                    // A mismatch returns -5 at once; no records from this log are decoded or added.
                     if (checksum != sum)
                     {
                         iResult = -5;
+                        return iResult;
                     }
 
                     CatCommon.CommonData.DateFormat clsDateFormat = CatCommon.CatRegistry.CatRegistry.Instance.GetDateFormat();
