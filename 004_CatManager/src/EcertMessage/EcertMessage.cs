@@ -38,8 +38,8 @@ namespace CatManager.EcertMessage
 		}
 		
 		/// <summary>
-		/// Returns 0 on success, SetMessageParameters' code, -4 if sending fails, or
-		/// ConvertToRecord's code. bChecksumStatus stays false on every early return.
+		/// Returns 0 on success, SetMessageParameters' code, -4 if sending fails,
+		/// ConvertToRecord's code, or -5 on an exception. bChecksumStatus stays false on every early return.
 		/// </summary>
 		public int ReadSector(EcertBlock ecertBlock, ref EcertData.EcertData ecertData, ref bool bChecksumStatus )
 		{
@@ -108,6 +108,8 @@ namespace CatManager.EcertMessage
 			catch (Exception exc)
 			{
 				ExceptionLog.Instance.Write("EcertMessage.ReadSector", exc);
+				bChecksumStatus = false;
+				nRetCode = -5;
 			}
 			return nRetCode;
 		}
