@@ -115,7 +115,7 @@ namespace CatManager.EmmcMessage
 				{
 					Console.WriteLine("MCSD Erase Sectors Command Operation: CANCELLED");
 				}
-				else if (nRetCode == 1)
+				else if (nRetCode == 0)
 				{
 					Console.WriteLine("MCSD Erase Sectors Command Operation: COMPLETED");
 				}
