@@ -102,9 +102,12 @@ namespace CatManager.FirmwareMessage
             }
             catch (Exception ex)
             {
-                // An exception is logged and not rethrown, so the caller gets whatever iRet held
-                // when it was thrown; this can be 0.
+                // An exception is logged and not rethrown; the caller gets a nonzero result.
                 CatCommon.ExceptionLog.ExceptionLog.Instance.Write("C6747FirmwareMessage.UpdateSoftware", ex);
+                if (iRet == 0)
+                {
+                    iRet = -1;
+                }
             }
             return iRet;
         }
