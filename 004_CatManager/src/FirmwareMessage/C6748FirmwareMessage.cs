@@ -125,7 +125,10 @@ namespace CatManager.FirmwareMessage
                     //-- and substitute in the new data
                     pcReadVersionInformation.CatVersion = pcVersion.CatVersion;
 
-                    n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.PRODUCT);
+                    if (n32Result == 0)
+                    {
+                        n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.PRODUCT);
+                    }
                 }
 
                 //-- 3. Write the USB1 Firmware File.
@@ -143,13 +146,19 @@ namespace CatManager.FirmwareMessage
                         //-- and substitute in the new data
                         pcReadVersionInformation.USB1Version = pcVersion.USB1Version;
 
-                        n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.USB1);
+                        if (n32Result == 0)
+                        {
+                            n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.USB1);
+                        }
                     }
                 }
 
 
                 //-- 4. Write the Reserved Firmware File.
-                n32Result = FlashWriteFile(szApp2, mNorAddressReserved, ref app2_No16BitWords, ref app2_No16BitWords_Read);
+                if (n32Result == 0)
+                {
+                    n32Result = FlashWriteFile(szApp2, mNorAddressReserved, ref app2_No16BitWords, ref app2_No16BitWords_Read);
+                }
 
                 if (n32Result == 0)
                 {
@@ -172,9 +181,12 @@ namespace CatManager.FirmwareMessage
                         pcReadVersionInformation.OverallVersion = pcVersion.OverallVersion;
                     }
 
-                    n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.REVERSE);
+                    if (n32Result == 0)
+                    {
+                        n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.REVERSE);
+                    }
 
-                    if (pcConfig.BluetoothType == CatCommon.ConfigurationData.ConfigurationData.BluetoothType.BLE)
+                    if (n32Result == 0 && pcConfig.BluetoothType == CatCommon.ConfigurationData.ConfigurationData.BluetoothType.BLE)
                     {
                         //-- 5. Write the BLE Firmware File.
 
@@ -193,7 +205,10 @@ namespace CatManager.FirmwareMessage
                             // here.
                             pcReadVersionInformation.OverallVersion = pcVersion.OverallVersion;
 
-                            n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.BLE);
+                            if (n32Result == 0)
+                            {
+                                n32Result = WriteAppFirmwareVersionSector(pcReadVersionInformation, szProductType, TfirmwareFileType.BLE);
+                            }
                         }
 
                         // Both 103 and 207 are compared exactly as given here. The flag is raised
@@ -208,6 +223,7 @@ namespace CatManager.FirmwareMessage
             catch (Exception ex)
             {
                 CatCommon.ExceptionLog.ExceptionLog.Instance.Write("C6748FirmwareMessage.UpdateSoftware", ex);
+                n32Result = -1;
             }
 
             return n32Result;
@@ -525,6 +541,7 @@ namespace CatManager.FirmwareMessage
             catch (Exception ex)
             {
                 CatCommon.ExceptionLog.ExceptionLog.Instance.Write("C6748FirmwareMessage.WriteAppFirmwareVersionSector", ex);
+                n32Result = -1;
             }
 
             return n32Result;
