@@ -44,15 +44,20 @@ namespace CatManager.FirmwareMessage
         {
             try
             {
-                // The stream is never closed or disposed here, so the file stays open until
-                // finalisation.
-                FileStream stream = new FileStream(szVersionXML, FileMode.Open, FileAccess.Read);
-                XmlReaderSettings settings = new XmlReaderSettings();
-                // Ignoring the DTD and setting a null resolver means no external entities or
-                // documents are fetched during parsing.
-                settings.DtdProcessing = DtdProcessing.Ignore;
-                settings.XmlResolver = null;
-                XPathDocument xDoc = new XPathDocument(XmlReader.Create(stream, settings));
+                // The stream and reader are disposed once the document has been loaded.
+                XPathDocument xDoc;
+                using (FileStream stream = new FileStream(szVersionXML, FileMode.Open, FileAccess.Read))
+                {
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    // Ignoring the DTD and setting a null resolver means no external entities or
+                    // documents are fetched during parsing.
+                    settings.DtdProcessing = DtdProcessing.Ignore;
+                    settings.XmlResolver = null;
+                    using (XmlReader reader = XmlReader.Create(stream, settings))
+                    {
+                        xDoc = new XPathDocument(reader);
+                    }
+                }
                 XPathNavigator xNav = xDoc.CreateNavigator();
 
                 // Fields are assigned in order until the first failure. A missing element (a null
