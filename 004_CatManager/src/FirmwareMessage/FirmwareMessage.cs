@@ -366,8 +366,8 @@ namespace CatManager.FirmwareMessage
           {
             u32FlashCRC = UsbInterface.UsbInterface.GetResponseMessage(3);
             Console.WriteLine("FlashCRC = 0x{0:x}, File CRC = 0x{1:x}", u32FlashCRC, u32CRC);
-            // Only on a CRC match are the outputs set; on a mismatch they stay zero while nRtn is
-            // still 0.
+            // Only on a CRC match are the outputs set; on a mismatch they stay zero and nRtn is
+            // set to -10.
             if (u32FlashCRC == u32CRC)
             {
               Console.WriteLine("SUCCESS, DSP Flash and Firmware File CRCs equal");
@@ -377,6 +377,7 @@ namespace CatManager.FirmwareMessage
             else
             {
               Console.WriteLine("FAILURE, DSP Flash and Firmware File CRCs NOT equal");
+              nRtn = -10;
             }
           }
         }
