@@ -37,8 +37,8 @@ namespace CatManager.FlashCalibrationData
         }
 
         /// <summary>
-        /// Formats the instrument as an indented XML fragment. Values are inserted without
-        /// escaping, so a value containing '&lt;' or '&amp;' produces invalid XML. On an exception
+        /// Formats the instrument as an indented XML fragment. Values are escaped for XML
+        /// before they are inserted. On an exception
         /// the method returns an empty string.
         /// </summary>
         public String WriteXML()
@@ -52,7 +52,8 @@ namespace CatManager.FlashCalibrationData
       @"            <Serial>{2}</Serial>" + Environment.NewLine +
       @"            <CalDate>{3}</CalDate>" + Environment.NewLine +
       @"            <CalDue>{4}</CalDue>" + Environment.NewLine +
-      @"        </Instrument>" + Environment.NewLine, Model, Description, Serial, CalDate, CalDue);
+      @"        </Instrument>" + Environment.NewLine, System.Security.SecurityElement.Escape(Model), System.Security.SecurityElement.Escape(Description),
+      System.Security.SecurityElement.Escape(Serial), System.Security.SecurityElement.Escape(CalDate), System.Security.SecurityElement.Escape(CalDue));
 
             }
             catch (Exception ex)
