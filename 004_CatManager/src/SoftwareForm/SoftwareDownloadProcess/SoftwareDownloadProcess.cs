@@ -39,7 +39,7 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
 
         /// <summary>
         /// Returns the result code from C6747FirmwareMessage.UpdateSoftware. If that call throws,
-        /// the exception is logged and 0 is returned.
+        /// the exception is logged and -1 is returned.
         /// </summary>
         private int UpdateSoftware(String szProduct, C6747FirmwareVersion firmwareVersion)
         {
@@ -54,6 +54,7 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
             catch (Exception e)
             {
                 ExceptionLog.Instance.Write("SoftwareDownloadProcess.UpdateSoftware", e);
+                result = -1;
             }
 
             return result;
@@ -76,6 +77,7 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
             catch (Exception e)
             {
                 ExceptionLog.Instance.Write("SoftwareDownloadProcess.UpdateSoftware", e);
+                result = -1;
             }
 
             return result;
@@ -400,6 +402,13 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
                     
                     result = configurationMessage.ReadSector(ConfigurationMessage.ConfigurationMessage.ConfigurationBlock.FactoryConfiguration, ref factoryConfiguration, ref factoryUserInformation);
 
+                    if (result != 0)
+                    {
+                        SoftwareFormData.Instance.Status = false;
+
+                        return;
+                    }
+
                     factoryConfiguration.Hardware = ConfigurationData.Hardware.C6748;
 
                     result = configurationMessage.WriteSector(ConfigurationMessage.ConfigurationMessage.ConfigurationBlock.UpdatedConfiguration, factoryConfiguration, factoryUserInformation);
@@ -534,6 +543,8 @@ namespace CatManager.SoftwareForm.SoftwareDownloadProcess
             catch (Exception e)
             {
                 ExceptionLog.Instance.Write("SoftwareDownloadProcess.Run", e);
+
+                SoftwareFormData.Instance.Status = false;
             }
             finally
             {
