@@ -444,6 +444,11 @@ namespace CatManager.SoftwareForm
         {
             try
             {
+                if (IsThreadRunning())
+                {
+                    return;
+                }
+
                 // ManualResetEvent stays signalled until Reset. Both events are cleared here so a
                 // signal left over from the previous run cannot affect the new thread as soon as
                 // it starts.
@@ -482,7 +487,7 @@ namespace CatManager.SoftwareForm
         }
 
         /// <summary>
-        /// Cancelling only closes the dialog, which lets RunDownloadThread return from ShowDialog.
+        /// Cancelling signals the worker to stop and closes the dialog, which lets RunDownloadThread return from ShowDialog.
         /// </summary>
         private void CancelDownloadThreadEvent(Object sender, EventArgs e)
         {
@@ -491,6 +496,7 @@ namespace CatManager.SoftwareForm
 
         private void StopDownloadThread()
         {
+            mEventStopDownloadThread.Set();
             mCancelDownloadThreadForm.Close();
         }
 
