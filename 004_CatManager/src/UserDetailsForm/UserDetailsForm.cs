@@ -175,6 +175,9 @@ namespace CatManager.UserDetailsForm
 				mszUsername = user.UserName;
 				mszPassword = user.Password;
 				mszAccess = user.Access;
+				mszRealName = user.mszRealName;
+				mszTelephone = user.mszTelephone;
+				mszMobile = user.mszMobile;
 
 				mUsernameRichTextBox.Text = user.UserName;
 				mPasswordTextBox.Text = user.Password;
@@ -417,6 +420,9 @@ namespace CatManager.UserDetailsForm
 							if (agreementAccepted)
 							{
 								errorMessage = string.Empty;
+								user.mszRealName = mszRealName;
+								user.mszTelephone = mszTelephone;
+								user.mszMobile = mszMobile;
                                 // The old credentials identify the record and the rest are the new
                                 // values, so the username and password can both change in one
                                 // call.
@@ -618,6 +624,9 @@ namespace CatManager.UserDetailsForm
 		private string mszAdvanced;
 		private string mszNotification;
 		private string mszMarketingNotification;
+		private string mszRealName;
+		private string mszTelephone;
+		private string mszMobile;
 
 		private bool mbCallback;
 		private bool mNewUser;
