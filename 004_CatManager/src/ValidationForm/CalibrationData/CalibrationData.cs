@@ -105,10 +105,14 @@ namespace CatManager.ValidationForm.CalibrationData {
                 // Clearing first means a partly read file leaves empty fields, not values carried
                 // over from the previous unit.
                 Clear();
-                System.IO.FileStream fileStream = new System.IO.FileStream(szFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                // DTDs are prohibited and no resolver is set, so the file cannot pull in external
-                // entities.
-                System.Xml.XPath.XPathDocument document = new System.Xml.XPath.XPathDocument(System.Xml.XmlReader.Create(fileStream, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }));
+                System.Xml.XPath.XPathDocument document;
+                using (System.IO.FileStream fileStream = new System.IO.FileStream(szFile, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
+                    // DTDs are prohibited and no resolver is set, so the file cannot pull in external
+                    // entities.
+                    using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fileStream, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null })) {
+                        document = new System.Xml.XPath.XPathDocument(reader);
+                    }
+                }
                 System.Xml.XPath.XPathNavigator navigator = document.CreateNavigator();
                 // SelectSingleNode returns null when an element is absent, so a missing tag throws
                 // here. It is logged, and any fields after it stay empty.
@@ -134,9 +138,8 @@ namespace CatManager.ValidationForm.CalibrationData {
                 writer.WriteLine("\"http://www.w3.org/TR/xhtml1/DTD/xhtml1-strict.dtd\">");
                 writer.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
                 writer.WriteLine("<head>");
-                // The page declares iso-8859-1, but StreamWriter writes UTF-8 by default, so
-                // non-ASCII text may show incorrectly in the browser.
-                writer.WriteLine("\t<meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\">");
+                // The page declares utf-8, which matches the default encoding of StreamWriter.
+                writer.WriteLine("\t<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
                 writer.WriteLine("\t<link rel=\"stylesheet\" href=\"../Certificate/CalCert_stylesheet.css\" type=\"text/css\">");
                 writer.WriteLine("</head>");
                 writer.WriteLine("<body>");
@@ -261,9 +264,9 @@ namespace CatManager.ValidationForm.CalibrationData {
                     writer.Write("<td align=\"center\">{0}</td>", System.Web.HttpUtility.HtmlEncode(this.FlashCalibrationData.FrequencyAt(i).Uncertainty));
                     writer.Write("<td align=\"center\">{0}</td>", System.Web.HttpUtility.HtmlEncode(this.FlashCalibrationData.FrequencyAt(i).HighLimit));
                     writer.Write("<td align=\"center\">{0}</td>", System.Web.HttpUtility.HtmlEncode(this.FlashCalibrationData.FrequencyAt(i).LowLimit));
-                    // Each row shows the localised PASS label regardless of that row's Status
+                    // Each row shows the localised PASS or FAIL label from that row's Status
                     // field.
-                    writer.WriteLine("<td align=\"center\">{0}</td></tr>", szPass);
+                    writer.WriteLine("<td align=\"center\">{0}</td></tr>", string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass") == 0 ? szPass : szFail);
                     bFailedResult = bFailedResult && Double.TryParse(this.FlashCalibrationData.FrequencyAt(i).Value, out value);
                 }
                 // A measured value that is not numeric reports a faulty unit to the message log.
