@@ -137,6 +137,7 @@ namespace CatManager.ValidationForm.CalibrationProcess {
 			} catch (Exception ex) {
 				// Error 
 				CatCommon.ExceptionLog.ExceptionLog.Instance.Write("CalibrationProcess.Run", ex);
+				ValidationFormData.ValidationFormData.Instance.Status = false;
 			} finally        {
 				// finished
 				SytemMessageData.Instance.Divider(SytemMessageData.Message.Information);
