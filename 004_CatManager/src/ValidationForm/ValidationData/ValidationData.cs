@@ -407,7 +407,7 @@ namespace CatManager.ValidationForm.ValidationData
                 szWriter.WriteLine(@"<html xmlns=""http://www.w3.org/1999/xhtml"">");
 
                 szWriter.WriteLine("<head>");
-                szWriter.WriteLine("\t<meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\">");
+                szWriter.WriteLine("\t<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
                 // The stylesheet and logo are relative paths, so they resolve only when a
                 // Certificate folder sits beside the folder the HTML is saved in.
                 szWriter.WriteLine("\t<link rel=\"stylesheet\" href=\"../Certificate/CalCert_stylesheet.css\" type=\"text/css\">");
