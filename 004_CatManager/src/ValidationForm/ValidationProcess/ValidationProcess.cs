@@ -705,10 +705,13 @@ namespace CatManager.ValidationForm.ValidationProcess
                     CatCommon.ConfigurationData.ConfigurationData.UnitConfiguration unitConfiguration = new CatCommon.ConfigurationData.ConfigurationData.UnitConfiguration();
                     CatCommon.ConfigurationData.ConfigurationData.UnitConfigurationSettings unitConfigurationSettings = new CatCommon.ConfigurationData.ConfigurationData.UnitConfigurationSettings();
                     iResult = CommonMessage.CommonMessage.ReadUnitInformation(ref unitConfiguration, ref unitConfigurationSettings);
-                    // The read-back values replace the cached configuration even when the read
-                    // failed, so the failure check below only reports the problem.
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration = unitConfiguration;
-                    ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings = unitConfigurationSettings;
+                    // The read-back values replace the cached configuration only when the read
+                    // succeeded. A failed read keeps the cached copy and is reported below.
+                    if (iResult == 0)
+                    {
+                        ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfiguration = unitConfiguration;
+                        ConnectionManager.ConnectionManager.Instance.UnitHeader.CurrentConfigurationSettings = unitConfigurationSettings;
+                    }
 
                     //Check CAT Configuration and report if unsuccessful
                     if (iResult != 0)
