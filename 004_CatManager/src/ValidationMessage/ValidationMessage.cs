@@ -867,8 +867,8 @@ namespace CatManager.ValidationMessage
                 freqData.NewTopResult=TopResult;
                 freqData.NewBottomResult=BottomResult;
 
-                // If any divisor here is zero, the float result is infinity or NaN. A NaN fails
-                // neither comparison, so that check reports a pass.
+                // If any divisor here is zero, the float result is infinity or NaN. A NaN lies
+                // within no range, so that check reports a fail.
                 float Top_Bottom_Ratio = TopResult / BottomResult;
                 float Top_Bottom_Ratio_Ecert1 = OldTopResult / OldBottomResult;
 
@@ -878,7 +878,7 @@ namespace CatManager.ValidationMessage
                 // The check passes when the ratio of the new top/bottom ratio to the stored one
                 // lies within 1 ± fEcertLimit. For example, with a limit of 0.005, a ratio of
                 // 1.004 passes and 1.006 fails.
-                if ((Top_Bottom_Ratio / Top_Bottom_Ratio_Ecert1 < 1.0f - fEcertLimit) || Top_Bottom_Ratio / Top_Bottom_Ratio_Ecert1 > 1.0f + fEcertLimit)
+                if (!((Top_Bottom_Ratio / Top_Bottom_Ratio_Ecert1 >= 1.0f - fEcertLimit) && Top_Bottom_Ratio / Top_Bottom_Ratio_Ecert1 <= 1.0f + fEcertLimit))
                 {
                     tag = LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.ValidationMessage.FailEcertRatio", "eCert™ Ratio Fail");
                     SytemMessageData.Instance.Text(tag, SytemMessageData.Message.Error);
@@ -894,7 +894,7 @@ namespace CatManager.ValidationMessage
                 bool ecertStatusTop = false;
 
                 // Verify against Top Ecert
-                if ((TopResult / OldTopResult < 1.0f - fAbsoluteLimit) || TopResult / OldTopResult > 1.0f + fAbsoluteLimit)
+                if (!((TopResult / OldTopResult >= 1.0f - fAbsoluteLimit) && TopResult / OldTopResult <= 1.0f + fAbsoluteLimit))
                 {
                     tag = LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.ValidationMessage.FailEcertTop", "eCert™ Top Fail");
                     SytemMessageData.Instance.Text(tag, SytemMessageData.Message.Error);
@@ -910,7 +910,7 @@ namespace CatManager.ValidationMessage
                 bool ecertStatusBottom = false;
 
                 // Verify against Bottom Ecert
-                if ((BottomResult / OldBottomResult < 1.0f - fAbsoluteLimit) || BottomResult / OldBottomResult > 1.0f + fAbsoluteLimit)
+                if (!((BottomResult / OldBottomResult >= 1.0f - fAbsoluteLimit) && BottomResult / OldBottomResult <= 1.0f + fAbsoluteLimit))
                 {
                     tag = LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.ValidationMessage.FailEcertBottom", "eCert™ Bottom Fail");
                     SytemMessageData.Instance.Text(tag, SytemMessageData.Message.Error);
