@@ -59,11 +59,13 @@ namespace Rentadex.Bellelor.Configuration
             Convert.ChangeType(serializedSettingValue, propertyType);
 
         /// <summary>
-        /// The cast means DefaultValue must be held as a string; a default stored as any other type
-        /// fails here.
+        /// A DefaultValue held as a string is deserialized; a default stored as any other type
+        /// is returned as it is.
         /// </summary>
         private static object GetDefaultSettingsValue(SettingsProperty settingsProperty) =>
-            DeserializeSettingValue((string)settingsProperty.DefaultValue, settingsProperty.PropertyType);
+            settingsProperty.DefaultValue is string serializedDefaultValue
+                ? DeserializeSettingValue(serializedDefaultValue, settingsProperty.PropertyType)
+                : settingsProperty.DefaultValue;
 
         /// <summary>
         /// Only values that differ from their defaults are rewritten, and nothing is saved, so the
