@@ -56,8 +56,14 @@ namespace CatSuite.Tests
             File.WriteAllText(Path.Combine(UserDataFolder, "Stray.txt"), "stray");
             Directory.CreateDirectory(Path.Combine(UserDataFolder, "Languages", "Stray"));
             File.Delete(Path.Combine(UserDataFolder, "Png.xml"));
+            // A newer firmware package whose version file has no whitespace between elements stays.
+            string firmware = Path.Combine(UserDataFolder, "C6747", "Version.xml");
+            File.WriteAllText(firmware, "<ProductDetails><ProductName>C6747</ProductName><Version><Major>2</Major><Minor>11</Minor></Version>" +
+                "<Date><Year>2024</Year><Month>3</Month><Day>1</Day></Date></ProductDetails>");
 
             registry.Create();
+
+            Assert.Contains("<Minor>11</Minor>", File.ReadAllText(firmware));
 
             Assert.EndsWith("<!-- edited -->", File.ReadAllText(english));
             Assert.True(File.Exists(Path.Combine(UserDataFolder, "DataImport.xml")));

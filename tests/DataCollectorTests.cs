@@ -95,6 +95,13 @@ namespace CatSuite.Tests
                 Get<ComboBox>(options, "mTimeZoneComboBox").SelectedItem = szZone;
                 Assert.Equal(TimeZoneInfo.ConvertTimeFromUtc(new DateTime(2024, 3, 13, 9, 0, 5), zone).ToString("HH:mm:ss"), Column(form, "Time")[0]);
                 options.Close();
+
+                // Opened again, the form shows the saved zone's offset.
+                using (var reopened = new CatDataCollector.OptionsForm.OptionsForm())
+                {
+                    reopened.Show();
+                    Assert.Equal("UTC+09:00", Get<Label>(reopened, "mUTCLabel").Text);
+                }
             }
         }
 

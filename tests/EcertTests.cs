@@ -157,6 +157,14 @@ namespace CatSuite.Tests
                     Assert.False(ValidationFormData.Instance.ValidationData.OverallStatus);
                     form.mValidationThreadFinished();
                     Assert.Equal(nCredits - 1, Credits());
+
+                    // Erased LF references (unprogrammed flash reads as NaN) fail as well.
+                    File.WriteAllText(szUnit, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatUnit.xml"))
+                        .Replace("9375 1 0 0.8125 0.40625", "9375 1 0 0xFFFFFFFF 0xFFFFFFFF")
+                        .Replace("</CatUnit>", "<SelfTest Lf=\"0.8125 0.40625\" Hf=\"0.5 0.25\" /></CatUnit>"));
+                    PlugIn(szUnit);
+                    new CatManager.ValidationForm.ValidationProcess.ValidationProcess(new ManualResetEvent(false), new ManualResetEvent(false), null).Run();
+                    Assert.False(ValidationFormData.Instance.ValidationData.LowFrequencyData.Status);
                 }
                 finally
                 {

@@ -186,6 +186,23 @@ namespace CatSuite.Tests
             string szUsername = null;
             CatRegistry.Instance.GetUsername(ref szUsername);
             Assert.Equal(string.Empty, szUsername);
+
+            // Saving an existing account keeps the telephone and mobile the form does not show.
+            CatRegistry.Instance.SetUsername("user@company.example");
+            CatRegistry.Instance.SetPassword("User1234");
+            using (var details = new CatManager.UserDetailsForm.UserDetailsForm())
+            {
+                Call(details, "UserDetailsForm_Load", details, EventArgs.Empty);
+                using (AcceptPrompts())
+                {
+                    Call(details, "mSaveButton_Click", details, EventArgs.Empty);
+                }
+                Assert.Equal(DialogResult.OK, details.DialogResult);
+            }
+            user = new User();
+            user.ReadFromRegistry();
+            Assert.True(user.GetUserRecord());
+            Assert.Equal(new[] { "Example Surveys Ltd", "01234 567890", "07700 900123" }, new[] { user.Company, user.Telephone, user.Mobile });
         }
 
         [Fact]
