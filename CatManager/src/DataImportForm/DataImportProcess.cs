@@ -201,23 +201,23 @@ namespace CatManager.DataImportForm
                                             // collide with ordinary readings below those values.
                                             if (String.Compare(pos[3], "NONE") == 0)
                                             {
-                                                unitlog.LocatorData.Depth = (ushort)UInt16.MaxValue;
+                                                unitlog.LocatorData.Depth = UInt16.MaxValue;
                                             }
                                             else if (String.Compare(pos[3], "DISABLED") == 0)
                                             {
-                                                unitlog.LocatorData.Depth = (ushort)UInt16.MaxValue - 1;
+                                                unitlog.LocatorData.Depth = UInt16.MaxValue - 1;
                                             }
                                             else if (String.Compare(pos[3], "IMPERIAL") == 0)
                                             {
-                                                unitlog.LocatorData.Depth = (ushort)UInt16.MaxValue - 2;
+                                                unitlog.LocatorData.Depth = UInt16.MaxValue - 2;
                                             }
                                             else if (String.Compare(pos[3], "METRIC") == 0)
                                             {
-                                                unitlog.LocatorData.Depth = (ushort)UInt16.MaxValue - 3;
+                                                unitlog.LocatorData.Depth = UInt16.MaxValue - 3;
                                             }
                                             else if (String.Compare(pos[3], "INVALID") == 0)
                                             {
-                                                unitlog.LocatorData.Depth = (ushort)19999;
+                                                unitlog.LocatorData.Depth = 19999;
                                             }
                                             else
                                             {
