@@ -51,11 +51,9 @@ namespace CatDataCollector.PopulateProcess
                     {
                         mForm.Invoke(mForm.mPopulateThreadFinished);
                     }
-                    catch (ObjectDisposedException)
-                    {
-                    }
                     catch (InvalidOperationException)
                     {
+                        // Also an ObjectDisposedException: the form closed after the handle check.
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using CatCommon.ExceptionLog;
 using System;
+using System.Security;
 
 namespace CatManager.FlashCalibrationData
 {
@@ -38,8 +39,7 @@ namespace CatManager.FlashCalibrationData
 
         /// <summary>
         /// Formats the instrument as an indented XML fragment. Values are escaped for XML
-        /// before they are inserted. On an exception
-        /// the method returns an empty string.
+        /// before they are inserted. On an exception the method returns an empty string.
         /// </summary>
         public String WriteXML()
         {
@@ -52,8 +52,8 @@ namespace CatManager.FlashCalibrationData
       @"            <Serial>{2}</Serial>" + Environment.NewLine +
       @"            <CalDate>{3}</CalDate>" + Environment.NewLine +
       @"            <CalDue>{4}</CalDue>" + Environment.NewLine +
-      @"        </Instrument>" + Environment.NewLine, System.Security.SecurityElement.Escape(Model), System.Security.SecurityElement.Escape(Description),
-      System.Security.SecurityElement.Escape(Serial), System.Security.SecurityElement.Escape(CalDate), System.Security.SecurityElement.Escape(CalDue));
+      @"        </Instrument>" + Environment.NewLine, SecurityElement.Escape(Model), SecurityElement.Escape(Description),
+      SecurityElement.Escape(Serial), SecurityElement.Escape(CalDate), SecurityElement.Escape(CalDue));
 
             }
             catch (Exception ex)
