@@ -97,6 +97,8 @@ namespace CatSuite.Tests
         public void XlsAndCsvExportsReadBackAsTheSameTranslations()
         {
             LanguageData languageData = LanguageData.Instance;
+            // A text holding commas and quotes stays one field of the CSV file.
+            languageData.GetTagFromName("CatSuite.Tests.CsvText", "Depth, \"cm\", m");
             // Other tests' forms and their worker threads add names of their own meanwhile, so the
             // rows compared are those of the shipped names: every one must come back.
             var shipped = new CatCommon.LanguageData.LanguageXml();
@@ -113,6 +115,7 @@ namespace CatSuite.Tests
             languageData.WriteCSV(Path.Combine(folder, "Languages.csv"));
             languageData.ReadCSV(Path.Combine(folder, "Languages.csv"));
             Assert.Subset(Snapshot(languageData.DataTable), before);
+            Assert.Equal("Depth, \"cm\", m", languageData.DataTable.Rows.Find("CatSuite.Tests.CsvText")[1]);
         }
 
         [Fact]

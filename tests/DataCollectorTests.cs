@@ -207,10 +207,13 @@ namespace CatSuite.Tests
                 {
                     row.Selected = true;
                 }
+                // A reference holding the separator and quotes stays in its own column.
+                Rows(form, "10/123456").First().Cells["Log Reference"].Value = "Job, \"7\"";
 
                 string[] csv = File.ReadAllLines(Export(form, ".csv"));
                 Assert.Equal("sep=,", csv[0]);
                 Assert.StartsWith("Serial Number,Version,Log Reference,", csv[1]);
+                Assert.Contains(",\"Job, \"\"7\"\"\",", csv[2]);
                 Assert.Equal(12, csv.Skip(2).Count(line => line.StartsWith("10/123456,")));
                 Assert.Contains("," + new DateTime(2024, 3, 25).ToShortDateString() + ",09:03:05,", csv.Last());
 
@@ -224,6 +227,7 @@ namespace CatSuite.Tests
                     Assert.Equal(13, used.Rows.Count);
                     Assert.Equal("Serial Number", (string)used.Cells[1, 1].Value2);
                     Assert.Equal("10/123456", (string)used.Cells[13, 1].Value2);
+                    Assert.Equal("Job, \"7\"", (string)used.Cells[2, 3].Value2);
                     excel.Quit();
                 }
 
@@ -264,7 +268,16 @@ namespace CatSuite.Tests
                 {
                     row.Selected = true;
                 }
-                Call(form, "ReferenceToolStripDropDownOKEvent", form, new CatDataCollector.CatDataEvent.CatDataEvent.ReferenceEventArgs("Job 7", "P-42", "Trench"));
+                // The pass runs on a worker thread: the grid must be changed on its own thread.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    Call(form, "ReferenceToolStripDropDownOKEvent", form, new CatDataCollector.CatDataEvent.CatDataEvent.ReferenceEventArgs("Job 7", "P-42", "Trench"));
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
 
                 foreach (string szSerial in DataLogSeed.Program.SerialNumbers)
                 {

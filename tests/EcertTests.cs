@@ -113,6 +113,22 @@ namespace CatSuite.Tests
                 timer.Stop();
                 Assert.False(File.Exists(szFile));
                 Assert.DoesNotContain(list.Items.Cast<System.Windows.Forms.ListViewItem>(), item => item.SubItems[1].Text == "Factory Calibration");
+
+                // Every row reads Pass but one measured value is not a number: the certificate reads FAIL.
+                string szUnit = Path.Combine(Path.GetTempPath(), "CatUnitFaultyValue.xml");
+                File.WriteAllText(szUnit, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatUnit.xml"))
+                    .Replace(",PASS", ",Pass").Replace("D,8192,0.998,", "D,8192,----,"));
+                try
+                {
+                    PlugIn(szUnit);
+                    new CatManager.ValidationForm.CalibrationProcess.CalibrationProcess(new ManualResetEvent(false), new ManualResetEvent(false), null).Run();
+                    typeof(ValidationForm).GetMethod("PrintCalibrationCertificate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { SERIAL, "15-01-2025" });
+                    Assert.Contains("<h2>FAIL</h2>", File.ReadAllText(NewestHtml()));
+                }
+                finally
+                {
+                    PlugIn(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatUnit.xml"));
+                }
             }
         }
 

@@ -66,8 +66,18 @@ namespace CatSuite.Tests
         {
             var settings = new TestSettings();
             var name = "Runtime" + Guid.NewGuid().ToString("N");
+            // A value changed in memory and not yet saved is kept.
+            settings.Colour = "green";
             settings.AddRuntimeSetting(name, SettingUserScope.Local, 42);
             Assert.Equal(42, settings[name]);
+            Assert.Equal("green", settings.Colour);
+
+            // A stored runtime setting is read back by another settings object.
+            settings[name] = 43;
+            settings.Save();
+            var reloaded = new TestSettings();
+            reloaded.LoadRuntimeSetting<int>(name);
+            Assert.Equal(43, reloaded[name]);
 
             Assert.Equal(System.Drawing.Color.FromArgb(255, 128, 0), SettingsExtensions.DeserializeColorSettingsString("255, 128, 0"));
             Assert.Equal(System.Drawing.Color.Red, SettingsExtensions.DeserializeColorSettingsString("Red"));

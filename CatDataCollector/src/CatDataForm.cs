@@ -680,7 +680,7 @@ namespace CatDataCollector
                     {
                         // Every header and value, including the last on a line, is followed by a
                         // separator, so each line ends with one.
-                        szLine = szLine.ToString() + mDataGridView.Columns[iColumn].HeaderText + CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                        szLine = szLine.ToString() + ToCsvField(mDataGridView.Columns[iColumn].HeaderText) + CultureInfo.CurrentCulture.TextInfo.ListSeparator;
                     }
                 }
                 oStreamWriter.WriteLine(szLine);
@@ -728,7 +728,7 @@ namespace CatDataCollector
                                 }
 								else
                                 {
-                                    szLogLine = szLogLine + szCellContents + CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                                    szLogLine = szLogLine + ToCsvField(szCellContents) + CultureInfo.CurrentCulture.TextInfo.ListSeparator;
                                 }
                             }
                         }
@@ -744,6 +744,15 @@ namespace CatDataCollector
             {
                 ExceptionLog.Instance.Write("CatDataForm.OutputToCSV", ex);
             }
+        }
+
+        /// <summary>
+        /// A value holding the list separator or a quote is quoted, with its quotes doubled, so that
+        /// it stays in its own column.
+        /// </summary>
+        private static string ToCsvField(string szField)
+        {
+            return szField.Contains(CultureInfo.CurrentCulture.TextInfo.ListSeparator) || szField.Contains("\"") ? "\"" + szField.Replace("\"", "\"\"") + "\"" : szField;
         }
 
         private void NewOutputToXLS(object source, CatDataEvent.CatDataEvent.OutputEventArgs e)
@@ -2144,10 +2153,13 @@ namespace CatDataCollector
                     {
                         // Accumulate date and UTC time components for target units
                         oDateTimePairs.Add(Tuple.Create(outDate, outTime.AsString()));
-                        // Preview, so take from the form
-                        row.Cells[szLogReferenceColHdr].Value = mszReference;
-                        row.Cells[szPlantNumberColHdr].Value = mszPlantNumber;
-                        row.Cells[szFreeTextColHdr].Value = mszFreeText;
+                        // Preview, so take from the form; the grid is changed on its own thread
+                        Invoke(new MethodInvoker(() =>
+                        {
+                            row.Cells[szLogReferenceColHdr].Value = mszReference;
+                            row.Cells[szPlantNumberColHdr].Value = mszPlantNumber;
+                            row.Cells[szFreeTextColHdr].Value = mszFreeText;
+                        }));
                     }
                     else
                     {
@@ -2164,9 +2176,12 @@ namespace CatDataCollector
                             oDateTimePairs.Clear();
                             szSerialNumber = row.Cells[szSerialNumberColHdr].Value.ToString();
                             oDateTimePairs.Add(Tuple.Create(outDate, outTime.AsString()));
-                            row.Cells[szLogReferenceColHdr].Value = mszReference;
-                            row.Cells[szPlantNumberColHdr].Value = mszPlantNumber;
-                            row.Cells[szFreeTextColHdr].Value = mszFreeText;
+                            Invoke(new MethodInvoker(() =>
+                            {
+                                row.Cells[szLogReferenceColHdr].Value = mszReference;
+                                row.Cells[szPlantNumberColHdr].Value = mszPlantNumber;
+                                row.Cells[szFreeTextColHdr].Value = mszFreeText;
+                            }));
                         }
                     }
                 }

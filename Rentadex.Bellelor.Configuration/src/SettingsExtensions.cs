@@ -116,17 +116,31 @@ namespace Rentadex.Bellelor.Configuration
             if (settingUserScope == SettingUserScope.Roaming)
                 settingsProperty.Attributes.Add(typeof(SettingsManageabilityAttribute), new SettingsManageabilityAttribute(SettingsManageability.Roaming));
 
+            // Reload drops the values changed in memory, so they are set again after it.
+            var unsavedValues = settings.PropertyValues.Cast<SettingsPropertyValue>().Where(propertyValue => propertyValue.IsDirty).Select(propertyValue => new { propertyValue.Name, propertyValue.PropertyValue }).ToList();
             settings.Properties.Add(settingsProperty);
             // Reload must come before Save so the new property picks up any value already stored
             // under its name.
             settings.Reload();
+            unsavedValues.ForEach(unsavedValue => settings[unsavedValue.Name] = unsavedValue.PropertyValue);
             settings.Save();
         }
 
-        public static void LoadRuntimeSetting(this ApplicationSettingsBase settings, string settingName)
+        /// <summary>
+        /// The setting is described as AddRuntimeSetting stored it (its type, the local file
+        /// provider and its scope), so Reload reads its stored value.
+        /// </summary>
+        public static void LoadRuntimeSetting<TValue>(this ApplicationSettingsBase settings, string settingName, SettingUserScope settingUserScope = SettingUserScope.Local)
         {
-            settings.Properties.Add(new SettingsProperty(settingName));
+            var settingsProperty = new SettingsProperty(settingName, typeof(TValue), settings.Providers["LocalFileSettingsProvider"], false, default(TValue), SettingsSerializeAs.Xml,
+                new SettingsAttributeDictionary { { typeof(UserScopedSettingAttribute), new UserScopedSettingAttribute() } }, true, true);
+            if (settingUserScope == SettingUserScope.Roaming)
+                settingsProperty.Attributes.Add(typeof(SettingsManageabilityAttribute), new SettingsManageabilityAttribute(SettingsManageability.Roaming));
+
+            var unsavedValues = settings.PropertyValues.Cast<SettingsPropertyValue>().Where(propertyValue => propertyValue.IsDirty).Select(propertyValue => new { propertyValue.Name, propertyValue.PropertyValue }).ToList();
+            settings.Properties.Add(settingsProperty);
             settings.Reload();
+            unsavedValues.ForEach(unsavedValue => settings[unsavedValue.Name] = unsavedValue.PropertyValue);
         }
 
         /// <summary>

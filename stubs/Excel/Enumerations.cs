@@ -23,9 +23,11 @@ namespace Microsoft.Office.Interop.Excel
         xlDelimited
     }
 
-    /// <summary>The quote character of OpenText: only none is used, so fields are taken as they stand.</summary>
+    /// <summary>The quote character of OpenText: none takes fields as they stand; double quote reads a
+    /// field in quotes whole, separators included, with "" standing for one quote.</summary>
     public enum XlTextQualifier
     {
-        xlTextQualifierNone
+        xlTextQualifierNone,
+        xlTextQualifierDoubleQuote
     }
 }

@@ -49,9 +49,9 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>
         /// Opens a delimited text file as a new workbook: each line is a row and each field a cell,
         /// split on the delimiters whose flags are true (Tab, Semicolon, Comma, Space, Other with
-        /// OtherChar). Fields are kept as text, without quote handling; empty fields leave their
-        /// cells empty. A first line "sep=..." is the delimiter hint of a CSV file, not data, and is
-        /// skipped.
+        /// OtherChar). Fields are kept as text; with the double-quote qualifier a field in quotes is
+        /// read whole. Empty fields leave their cells empty. A first line "sep=..." is the
+        /// delimiter hint of a CSV file, not data, and is skipped.
         /// </summary>
         public void OpenText(string Filename, object Origin, object StartRow, XlTextParsingType DataType,
             XlTextQualifier TextQualifier, object ConsecutiveDelimiter, object Tab, object Semicolon, object Comma,
@@ -74,7 +74,9 @@ namespace Microsoft.Office.Interop.Excel
             Worksheet worksheet = new Worksheet(Path.GetFileNameWithoutExtension(szFileName));
             for (int nLine = nFirstLine; nLine < lstLines.Length; nLine++)
             {
-                string[] szFields = lstLines[nLine].Split(delimiterList.ToArray(), splitOptions);
+                string[] szFields = TextQualifier == XlTextQualifier.xlTextQualifierDoubleQuote
+                    ? SplitQuoted(lstLines[nLine], delimiterList)
+                    : lstLines[nLine].Split(delimiterList.ToArray(), splitOptions);
                 for (int nField = 0; nField < szFields.Length; nField++)
                 {
                     worksheet.SetCell(nLine - nFirstLine + 1, nField + 1, szFields[nField]);
@@ -94,6 +96,16 @@ namespace Microsoft.Office.Interop.Excel
         internal void CloseAll()
         {
             mWorkbookList.Clear();
+        }
+
+        /// <summary>The fields of one line, where a field in double quotes keeps its delimiters.</summary>
+        private static string[] SplitQuoted(string szLine, List<char> delimiterList)
+        {
+            using (Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(new StringReader(szLine))
+                   { Delimiters = delimiterList.ConvertAll(cDelimiter => cDelimiter.ToString()).ToArray(), HasFieldsEnclosedInQuotes = true, TrimWhiteSpace = false })
+            {
+                return parser.ReadFields() ?? new string[0];
+            }
         }
 
         private static bool IsTrue(object value)

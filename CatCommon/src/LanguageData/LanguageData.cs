@@ -350,7 +350,14 @@ namespace CatCommon.LanguageData
 			{
 				// The import is read as code page 1252, while WriteCSV writes UTF-8, so non-Latin
 				// text does not round-trip.
-				string[] lstLines = File.ReadAllLines(szFileName, System.Text.Encoding.GetEncoding(1252));
+				List<string[]> lstLines = new List<string[]>();
+				using (Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(szFileName, System.Text.Encoding.GetEncoding(1252)) { Delimiters = new[] { "," }, HasFieldsEnclosedInQuotes = true, TrimWhiteSpace = false })
+				{
+					while (!parser.EndOfData)
+					{
+						lstLines.Add(parser.ReadFields());
+					}
+				}
 				bool blFirstLine = true;
 
 				mDataTable.PrimaryKey = null;
@@ -359,13 +366,10 @@ namespace CatCommon.LanguageData
 				mszLanguageList.Clear();
 				mszLevel1FilterList.Clear();
 
-				foreach (string szLine in lstLines)
+				// Fields are split on commas outside quotes, as WriteCSV quotes them; a line with
+				// more fields than headers throws and aborts the rest of the import.
+				foreach (string[] szFields in lstLines)
 				{
-					// Fields are split on every comma with no quoting, so a translation containing
-					// a comma shifts the following fields into later columns, and a line with more
-					// fields than headers throws and aborts the rest of the import.
-					string[] szFields = szLine.Split(',');
-
 					if (blFirstLine)
 					{
 						foreach (string szField in szFields)
@@ -512,7 +516,7 @@ namespace CatCommon.LanguageData
 				{
 					// The file is built by repeated string concatenation, so the time grows with
 					// the square of the table size.
-					szContents = szContents + dcColumn.ColumnName;
+					szContents = szContents + ToCsvField(dcColumn.ColumnName);
 
 					if (dcColumn.Ordinal < mDataTable.Columns.Count - 1)
 					{
@@ -528,7 +532,7 @@ namespace CatCommon.LanguageData
 				{
 					foreach (DataColumn dcColumn in mDataTable.Columns)
 					{
-						szContents = szContents + drRow[dcColumn.Ordinal].ToString();
+						szContents = szContents + ToCsvField(drRow[dcColumn.Ordinal].ToString());
 
 						if (dcColumn.Ordinal < mDataTable.Columns.Count - 1)
 						{
@@ -547,6 +551,15 @@ namespace CatCommon.LanguageData
 			{
 				ExceptionLog.ExceptionLog.Instance.Write("LanguageData.WriteCSV", ex);
 			}
+		}
+
+		/// <summary>
+		/// A field holding a comma, a quote or a line break is quoted, with its quotes doubled, so
+		/// that ReadCSV reads it back as one field.
+		/// </summary>
+		private static string ToCsvField(string szField)
+		{
+			return szField.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? szField : "\"" + szField.Replace("\"", "\"\"") + "\"";
 		}
 
 		public void WriteXLS(string szFileName)

@@ -68,7 +68,7 @@ namespace CatCommon.MSExcel
                     Origin: Type.Missing,
                     StartRow: Type.Missing,
                     DataType: Excel.XlTextParsingType.xlDelimited,
-                    TextQualifier: Excel.XlTextQualifier.xlTextQualifierNone,
+                    TextQualifier: Excel.XlTextQualifier.xlTextQualifierDoubleQuote,
                     ConsecutiveDelimiter: false,
                     Tab: Type.Missing,
                     Semicolon: bSemiColon,

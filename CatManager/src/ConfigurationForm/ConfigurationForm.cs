@@ -920,6 +920,12 @@ namespace CatManager.ConfigurationForm
         {
             try
             {
+                // A cancelled worker may still be running; a second one would reset its events.
+                if (IsThreadRunning())
+                {
+                    return;
+                }
+
                 // A ManualResetEvent stays signalled until reset, so both are cleared here.
                 // Otherwise a signal left from the previous run would reach the new thread at
                 // once.
@@ -975,16 +981,19 @@ namespace CatManager.ConfigurationForm
 
         void StopDownloadThread()
         {
+            mEventStopDownloadThread.Set();
             mCancelDownloadThreadForm.Close();
         }
 
         void StopUpgradeThread()
         {
+            mEventStopUpgradeThread.Set();
             mCancelUpgradeThreadForm.Close();
         }
 
         void StopGpsMessageThread()
         {
+            mEventStopGpsMessageThread.Set();
             mCancelGpsMessageThreadForm.Close();
         }
 
@@ -1365,6 +1374,11 @@ namespace CatManager.ConfigurationForm
         {
             try
             {
+                if (IsThreadRunning())
+                {
+                    return;
+                }
+
                 mEventStopUpgradeThread.Reset();
                 mEventUpgradeThreadStopped.Reset();
 
@@ -1429,6 +1443,11 @@ namespace CatManager.ConfigurationForm
         {
             try
             {
+                if (IsThreadRunning())
+                {
+                    return;
+                }
+
                 // The message kind is set before the thread starts, and the process is given this
                 // form.
                 mGpsMessage = CatManager.GpsMessage.GpsMessage.GpsMessageType.GPS_RESET;

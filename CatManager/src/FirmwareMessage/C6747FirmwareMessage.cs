@@ -85,8 +85,8 @@ namespace CatManager.FirmwareMessage
                 {
                     // The existing record is read first so that the USB1, USB2 and bootloader
                     // versions and the bootloader CRC and word count already on the device carry
-                    // into the rewritten record. If the sector checksum does not match, the fields
-                    // stay at their defaults and the call still returns 0.
+                    // into the rewritten record. If the sector checksum does not match, -5 is
+                    // returned and the record is not rewritten.
                     iRet = ReadAppFirmwareVersionSector(ref rVersionInformation);
                 }
 
@@ -161,12 +161,12 @@ namespace CatManager.FirmwareMessage
                 System.Console.WriteLine("Sector Checksum Read       = {0:x}", CatCommon.UsbInterface.UsbInterface.GetResponseMessage(index + 13));
                 System.Console.WriteLine("Sector Checksum Calculated = {0:x}", iChecksumCalculated);
 
-                // On a mismatch nothing is copied, and 0 is still returned because iRet only
-                // reflects the transport result. The caller cannot tell a corrupt record from a
-                // valid one.
+                // On a mismatch nothing is copied and -5 is returned, so the caller can tell a
+                // corrupt record from a valid one.
                 if (CatCommon.UsbInterface.UsbInterface.GetResponseMessage(index + 13) != iChecksumCalculated)
                 {
                     System.Console.WriteLine("Checksums do NOT match");
+                    iRet = -5;
                 }
                 else
                 {

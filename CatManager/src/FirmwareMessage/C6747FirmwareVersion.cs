@@ -39,9 +39,8 @@ namespace CatManager.FirmwareMessage
 
         /// <summary>
         /// Any error, such as a missing file, a missing element (which gives a null node) or a
-        /// non-numeric value, is logged and swallowed. Fields assigned before the failure keep
-        /// their new values and the rest keep their old ones, so call Clear first for a consistent
-        /// result.
+        /// non-numeric value, is logged and the fields are cleared, so the empty Product tells the
+        /// caller that no version was read.
         /// </summary>
         public void Read(string szVersionXML)
         {
@@ -71,6 +70,7 @@ namespace CatManager.FirmwareMessage
             catch (Exception ex)
             {
                 ExceptionLog.Instance.Write("C6747FirmwareVersion.Read", ex);
+                Clear();
             }
             
         }

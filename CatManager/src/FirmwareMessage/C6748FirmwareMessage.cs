@@ -322,10 +322,11 @@ namespace CatManager.FirmwareMessage
 
                 // The caller's version object and the cached CRCs and word counts change only when
                 // the checksum matches. On a mismatch they keep their earlier values, and the
-                // method still returns 0.
+                // method returns -5.
                 if (CatCommon.UsbInterface.UsbInterface.GetResponseMessage(nSectorStart + 16) != u32SectorChecksum)
                 {
                     Console.WriteLine("Checksums do NOT match");
+                    n32Result = -5;
                 }
                 else
                 {

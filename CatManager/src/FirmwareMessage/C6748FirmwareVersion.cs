@@ -62,8 +62,7 @@ namespace CatManager.FirmwareMessage
 
                 // Fields are assigned in order until the first failure. A missing element (a null
                 // node) or a value that is not an unsigned decimal number throws. The exception is
-                // logged and swallowed, so earlier fields keep their new values and later ones
-                // keep their old values.
+                // logged and the versions are cleared, so the empty Product tells the caller.
                 Product = xNav.SelectSingleNode("/Version/Product").Value;
                 OverallVersion = Convert.ToUInt32(xNav.SelectSingleNode("/Version/Overall").Value);
                 CatVersion = Convert.ToUInt32(xNav.SelectSingleNode("/Version/Cat").Value);
@@ -78,6 +77,7 @@ namespace CatManager.FirmwareMessage
             catch (Exception ex)
             {
                 ExceptionLog.Instance.Write("C6748FirmwareVersion.Read", ex);
+                Clear();
             }
         }
         public string Product

@@ -282,8 +282,8 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
         }
 
         /// <summary>
-        /// Stores the four CALSafe dates on the unit as whole-day seconds since 1970-01-01. Only
-        /// the CFI read result is returned, or -1 on an exception. The WriteSector result is ignored.
+        /// Stores the four CALSafe dates on the unit as whole-day seconds since 1970-01-01. The CFI
+        /// read result is returned if it fails, else the WriteSector result, or -1 on an exception.
         /// </summary>
         private int WriteCalSafe()
         {
@@ -318,7 +318,7 @@ namespace CatManager.ConfigurationForm.ConfigurationDownloadProcess
 		        tsDate = ConnectionManager.ConnectionManager.Instance.CalSafeData.CalibrationExpiryDate.Date - dt1970.Date;
 		        ecert.ExtendedCalExpiryDate = (uint)tsDate.TotalSeconds;
 
-		        ecertMessage.WriteSector(EcertMessage.EcertMessage.EcertBlock.Ecert, ecert);
+		        nErrorCode = ecertMessage.WriteSector(EcertMessage.EcertMessage.EcertBlock.Ecert, ecert).Code;
 	        }
 	        catch (Exception ex)
 	        {

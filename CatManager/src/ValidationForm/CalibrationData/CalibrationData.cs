@@ -146,11 +146,11 @@ namespace CatManager.ValidationForm.CalibrationData {
 
                 writer.WriteLine("<div id=\"header\">");
 
-                // Only an exact, case-sensitive "Pass" counts as a pass. With no frequency rows
-                // the header reads PASS.
+                // Only an exact, case-sensitive "Pass" with a numeric measured value counts as a
+                // pass. With no frequency rows the header reads PASS.
                 bool bAllPass = true;
                 for (int i = 0; i < this.FlashCalibrationData.FrequencyCount; ++i) {
-                    if (string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass") != 0){
+                    if (string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass") != 0 || !Double.TryParse(this.FlashCalibrationData.FrequencyAt(i).Value, out _)){
                         bAllPass = false;
                         break;
                     }
@@ -162,7 +162,7 @@ namespace CatManager.ValidationForm.CalibrationData {
                 string szPass = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.Pass", "PASS");
                 string szFail = CatCommon.LanguageData.LanguageData.Instance.GetTagFromName("CatManager.ValidationForm.Certificate.Fail", "FAIL");
                 // The status is fixed here and written into the header before the results loop
-                // runs, so the later change to bAllPass does not reach the page.
+                // runs, so the loop above already counts a non-numeric value as a fail.
                 string szStatus = bAllPass ? szPass : szFail;
                 writer.WriteLine("<table width = \"100%\">");
                 writer.Write("<tr><td align=\"left\"><img src=\"{0}\" width=\"200\" ></td>", szRDLogoPath);
