@@ -95,6 +95,7 @@ namespace CatSuite.Tests
                 Assert.Contains("href=\"../Certificate/CalCert_stylesheet.css\"", szHtml);
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(NewestHtml()), "../Certificate/CalCert_stylesheet.css")));
                 Assert.Contains("10/C4AB01-12345", szHtml);
+                Assert.Contains("<h2>PASS</h2>", szHtml);
 
                 // Delete, its question answered Yes: the file and its list entry go.
                 list.Items.Cast<System.Windows.Forms.ListViewItem>().First(item => item.SubItems[1].Text == "Factory Calibration").Selected = true;
@@ -114,10 +115,10 @@ namespace CatSuite.Tests
                 Assert.False(File.Exists(szFile));
                 Assert.DoesNotContain(list.Items.Cast<System.Windows.Forms.ListViewItem>(), item => item.SubItems[1].Text == "Factory Calibration");
 
-                // Every row reads Pass but one measured value is not a number: the certificate reads FAIL.
+                // Every row reads PASS but one measured value is not a number: the certificate reads FAIL.
                 string szUnit = Path.Combine(Path.GetTempPath(), "CatUnitFaultyValue.xml");
                 File.WriteAllText(szUnit, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatUnit.xml"))
-                    .Replace(",PASS", ",Pass").Replace("D,8192,0.998,", "D,8192,----,"));
+                    .Replace("D,8192,0.998,", "D,8192,----,"));
                 try
                 {
                     PlugIn(szUnit);

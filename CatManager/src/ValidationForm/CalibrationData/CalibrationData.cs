@@ -146,11 +146,11 @@ namespace CatManager.ValidationForm.CalibrationData {
 
                 writer.WriteLine("<div id=\"header\">");
 
-                // Only an exact, case-sensitive "Pass" with a numeric measured value counts as a
-                // pass. With no frequency rows the header reads PASS.
+                // Only "Pass", in any case, with a numeric measured value counts as a pass. With
+                // no frequency rows the header reads PASS.
                 bool bAllPass = true;
                 for (int i = 0; i < this.FlashCalibrationData.FrequencyCount; ++i) {
-                    if (string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass") != 0 || !Double.TryParse(this.FlashCalibrationData.FrequencyAt(i).Value, out _)){
+                    if (string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass", true) != 0 || !Double.TryParse(this.FlashCalibrationData.FrequencyAt(i).Value, out _)){
                         bAllPass = false;
                         break;
                     }
@@ -266,7 +266,7 @@ namespace CatManager.ValidationForm.CalibrationData {
                     writer.Write("<td align=\"center\">{0}</td>", System.Web.HttpUtility.HtmlEncode(this.FlashCalibrationData.FrequencyAt(i).LowLimit));
                     // Each row shows the localised PASS or FAIL label from that row's Status
                     // field.
-                    writer.WriteLine("<td align=\"center\">{0}</td></tr>", string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass") == 0 ? szPass : szFail);
+                    writer.WriteLine("<td align=\"center\">{0}</td></tr>", string.Compare(this.FlashCalibrationData.FrequencyAt(i).Status, "Pass", true) == 0 ? szPass : szFail);
                     bFailedResult = bFailedResult && Double.TryParse(this.FlashCalibrationData.FrequencyAt(i).Value, out value);
                 }
                 // A measured value that is not numeric reports a faulty unit to the message log.
