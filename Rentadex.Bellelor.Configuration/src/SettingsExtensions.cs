@@ -116,13 +116,9 @@ namespace Rentadex.Bellelor.Configuration
             if (settingUserScope == SettingUserScope.Roaming)
                 settingsProperty.Attributes.Add(typeof(SettingsManageabilityAttribute), new SettingsManageabilityAttribute(SettingsManageability.Roaming));
 
-            // Reload drops the values changed in memory, so they are set again after it.
-            var unsavedValues = settings.PropertyValues.Cast<SettingsPropertyValue>().Where(propertyValue => propertyValue.IsDirty).Select(propertyValue => new { propertyValue.Name, propertyValue.PropertyValue }).ToList();
-            settings.Properties.Add(settingsProperty);
             // Reload must come before Save so the new property picks up any value already stored
             // under its name.
-            settings.Reload();
-            unsavedValues.ForEach(unsavedValue => settings[unsavedValue.Name] = unsavedValue.PropertyValue);
+            AddPropertyAndReload(settings, settingsProperty);
             settings.Save();
         }
 
@@ -137,6 +133,15 @@ namespace Rentadex.Bellelor.Configuration
             if (settingUserScope == SettingUserScope.Roaming)
                 settingsProperty.Attributes.Add(typeof(SettingsManageabilityAttribute), new SettingsManageabilityAttribute(SettingsManageability.Roaming));
 
+            AddPropertyAndReload(settings, settingsProperty);
+        }
+
+        /// <summary>
+        /// Adds the property and reloads the stored values. Reload drops the values changed in
+        /// memory, so they are set again after it.
+        /// </summary>
+        private static void AddPropertyAndReload(ApplicationSettingsBase settings, SettingsProperty settingsProperty)
+        {
             var unsavedValues = settings.PropertyValues.Cast<SettingsPropertyValue>().Where(propertyValue => propertyValue.IsDirty).Select(propertyValue => new { propertyValue.Name, propertyValue.PropertyValue }).ToList();
             settings.Properties.Add(settingsProperty);
             settings.Reload();
